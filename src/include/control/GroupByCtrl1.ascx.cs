@@ -1,0 +1,13 @@
+using System;
+using System.Web.UI;
+
+namespace Symevik.WebSite.include.control
+{
+    public partial class GroupBuyCtrl1 : UserControl
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Symevik.WebSite.include.control
+{
+    public partial class OrderGoodsListCtrl2
+    {
+        protected System.Web.UI.WebControls.Repeater eliteProductRp;
+        protected System.Web.UI.WebControls.Repeater eliteProductRp2;
+    }
+}

@@ -1,0 +1,17 @@
+namespace Symevik.WebSite.manager.content
+{
+    public partial class edit_qqcredit
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.MultiView MultiView1;
+        protected global::System.Web.UI.WebControls.View View1;
+        protected global::System.Web.UI.WebControls.RadioButtonList typdcb;
+        protected global::Symevik.Control.TextBox titletb;
+        protected global::Symevik.Control.TextBox pricetb;
+        protected global::Symevik.Control.Button addbtn;
+        protected global::Symevik.Control.Button backbtn;
+        protected global::System.Web.UI.WebControls.View View2;
+        protected global::Symevik.WebSite.manager.inc.OperateInfo OperateInfo1;
+    }
+}

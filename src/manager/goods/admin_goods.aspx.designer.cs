@@ -1,0 +1,12 @@
+namespace Symevik.WebSite.manager.goods
+{
+    public partial class admin_goods
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.GridView cgv;
+        protected global::Symevik.Control.Pager Pager1;
+        protected global::Symevik.Control.Button checkbtn;
+        protected global::Symevik.Control.Button storebtn;
+        protected global::Symevik.Control.Button delbtn;
+    }
+}

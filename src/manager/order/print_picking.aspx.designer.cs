@@ -1,0 +1,7 @@
+namespace Symevik.WebSite.manager.order
+{
+    public partial class print_picking
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Symevik.WebSite.manager.shipping
+{
+    public partial class admin_area
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.GridView cgv;
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Symevik.Entity;
+using Symevik.Core;
+
+namespace Symevik.WebSite.usercenter
+{
+    public partial class bulletin : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {         
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Symevik.WebSite.usercenter
+{
+    public partial class msg_send
+    {
+        protected global::System.Web.UI.WebControls.MultiView MultiView1;
+
+        protected global::System.Web.UI.WebControls.View View1;
+
+        protected global::System.Web.UI.WebControls.Label usernametb;
+
+        protected global::Symevik.Control.TextBox inputNametb;
+
+        protected global::Symevik.Control.TextBox subjecttb;
+
+        protected global::Symevik.Control.TextBox msgtb;
+
+        protected global::System.Web.UI.WebControls.Button setbtn;
+
+        protected global::System.Web.UI.WebControls.View View2;
+
+        protected global::Symevik.WebSite.include.control.OperateControl OperateControl1;
+    }
+}

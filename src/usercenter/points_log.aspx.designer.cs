@@ -1,0 +1,8 @@
+namespace Symevik.WebSite.usercenter
+{
+    public partial class points_log
+    {
+        protected global::System.Web.UI.WebControls.GridView cgv;
+        protected global::Symevik.Control.Pager Pager1;
+    }
+}
