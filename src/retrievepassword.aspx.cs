@@ -6,6 +6,7 @@ namespace Symevik.WebSite
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
+	using Symevik.Core;
 
 	/// <summary>
 	/// Reset request: looks a user up by e-mail, stores a random token and mails the reset link.

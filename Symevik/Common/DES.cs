@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Symevik.Common
+{
+    /// <summary>
+    /// DES encryption of text with a text key: the key (UTF-8, cut or padded with '0' to 8 bytes) is both key and IV,
+    /// CBC with PKCS7 padding, result in Base64.
+    /// </summary>
+    public class DES
+    {
+        private static byte[] KeyBytes(string key)
+        {
+            string k = (key ?? string.Empty);
+            byte[] raw = Encoding.UTF8.GetBytes(k);
+            byte[] result = new byte[8];
+            for (int i = 0; i < 8; i++)
+            {
+                result[i] = i < raw.Length ? raw[i] : (byte)'0';
+            }
+            return result;
+        }
+
+        /// <summary>Encrypts text with the key; Base64 result.</summary>
+        public static string Encode(string encryptString, string encryptKey)
+        {
+            byte[] key = KeyBytes(encryptKey);
+            byte[] input = Encoding.UTF8.GetBytes(encryptString ?? string.Empty);
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(key, key), CryptoStreamMode.Write))
+                {
+                    cs.Write(input, 0, input.Length);
+                    cs.FlushFinalBlock();
+                }
+                return Convert.ToBase64String(ms.ToArray());
+            }
+        }
+
+        /// <summary>Decrypts a Base64 text made by Encode with the same key; "" when it is not valid for this key.</summary>
+        public static string Decode(string decryptString, string decryptKey)
+        {
+            if (string.IsNullOrEmpty(decryptString))
+            {
+                return string.Empty;
+            }
+            try
+            {
+                byte[] key = KeyBytes(decryptKey);
+                byte[] input = Convert.FromBase64String(decryptString);
+                using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    using (CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(key, key), CryptoStreamMode.Write))
+                    {
+                        cs.Write(input, 0, input.Length);
+                        cs.FlushFinalBlock();
+                    }
+                    return Encoding.UTF8.GetString(ms.ToArray());
+                }
+            }
+            catch (FormatException)
+            {
+                return string.Empty;
+            }
+            catch (CryptographicException)
+            {
+                return string.Empty;
+            }
+        }
+    }
+}

@@ -1,0 +1,267 @@
+-- Goods: items, types and attributes, specifications (a goods item's own shipping prices are in [Symevik_ShippingPrice], 50-shipping.sql), brands, goods categories, group purchases and their stores.
+
+CREATE TABLE IF NOT EXISTS [Symevik_Goods] (
+    [GoodsId] INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [GoodsName] VARCHAR(200) NULL DEFAULT '',
+    [NameStyle] VARCHAR(100) NULL DEFAULT '',
+    [GoodsType] INT NOT NULL DEFAULT 0,
+    [TypeId] SMALLINT NOT NULL DEFAULT 0,
+    [CategoryId] INT NOT NULL DEFAULT 0,
+    [ParentPath] VARCHAR(255) NULL DEFAULT '',
+    [BrandId] INT NOT NULL DEFAULT 0,
+    [ShopId] INT NOT NULL DEFAULT 0,
+    [SullpierId] INT NOT NULL DEFAULT 0,
+    [SupplierName] VARCHAR(100) NULL DEFAULT '',
+    [SKU] VARCHAR(100) NULL DEFAULT '',
+    [GoodsDesc] TEXT NULL DEFAULT '',
+    [Message] MEDIUMTEXT NULL DEFAULT '',
+    [GoodsImage] VARCHAR(255) NULL DEFAULT '',
+    [GoodsThumb] VARCHAR(255) NULL DEFAULT '',
+    [Title] VARCHAR(255) NULL DEFAULT '',
+    [MetaKey] VARCHAR(255) NULL DEFAULT '',
+    [MetaDesc] VARCHAR(500) NULL DEFAULT '',
+    [ShopPrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [MarketPrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [CostPrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [PromotePrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [IsPromote] TINYINT NOT NULL DEFAULT 0,
+    [StartTime] VARCHAR(30) NULL DEFAULT '',
+    [EndTime] VARCHAR(30) NULL DEFAULT '',
+    [Weight] INT NOT NULL DEFAULT 0,
+    [WeightUnit] TINYINT NOT NULL DEFAULT 0,
+    [Stock] INT NOT NULL DEFAULT 0,
+    [WarnNumbers] INT NOT NULL DEFAULT 0,
+    [Unit] VARCHAR(20) NULL DEFAULT '',
+    [Sales] INT NOT NULL DEFAULT 0,
+    [MinQuantity] INT NOT NULL DEFAULT 0,
+    [MaxQuantity] INT NOT NULL DEFAULT 0,
+    [AddRank] INT NOT NULL DEFAULT 0,
+    [AddIntegral] INT NOT NULL DEFAULT 0,
+    [Integral] INT NOT NULL DEFAULT 0,
+    [BonusTypeId] INT NOT NULL DEFAULT 0,
+    [IsRecommand] TINYINT NOT NULL DEFAULT 0,
+    [IsHot] TINYINT NOT NULL DEFAULT 0,
+    [IsNew] TINYINT NOT NULL DEFAULT 0,
+    [IsSpecialOffer] TINYINT NOT NULL DEFAULT 0,
+    [SaleStatus] TINYINT NOT NULL DEFAULT 0,
+    [IsVirtual] TINYINT NOT NULL DEFAULT 0,
+    [IsAloneSale] INT NOT NULL DEFAULT 0,
+    [IsDiscount] INT NOT NULL DEFAULT 0,
+    [IsShipping] INT NOT NULL DEFAULT -1,
+    [Gurntee] TINYINT NOT NULL DEFAULT 0,
+    [AllowReply] TINYINT NOT NULL DEFAULT 1,
+    [BuyNow] TINYINT NOT NULL DEFAULT 0,
+    [Exchange] TINYINT NOT NULL DEFAULT 0,
+    [Ticket] TINYINT NOT NULL DEFAULT 0,
+    [AfterSales] TEXT NULL DEFAULT '',
+    [ExtLink] VARCHAR(255) NULL DEFAULT '',
+    [Password] VARCHAR(100) NULL DEFAULT '',
+    [RoleIds] VARCHAR(255) NULL DEFAULT '',
+    [Province] INT NOT NULL DEFAULT 0,
+    [City] INT NOT NULL DEFAULT 0,
+    [Hits] INT NOT NULL DEFAULT 0,
+    [Favorites] INT NOT NULL DEFAULT 0,
+    [Replies] INT NOT NULL DEFAULT 0,
+    [SortId] INT NOT NULL DEFAULT 0,
+    [StatusId] TINYINT NOT NULL DEFAULT 0,
+    [SaleType] INT NOT NULL DEFAULT 0,
+    [Colour] INT NOT NULL DEFAULT 0,
+    [AddUser] INT NOT NULL DEFAULT 0,
+    [AddUserName] VARCHAR(50) NULL DEFAULT '',
+    [AddTime] VARCHAR(30) NULL DEFAULT '',
+    [UpTime] VARCHAR(30) NULL DEFAULT '',
+    KEY [IX_Goods_CategoryId] ([CategoryId]),
+    KEY [IX_Goods_SKU] ([SKU])
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_GoodsType] (
+    [TypeId] SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [TypeName] VARCHAR(100) NULL DEFAULT '',
+    [GroupList] TEXT NULL DEFAULT '',
+    [StatusId] INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_Attribute] (
+    [AttrId] SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [TypeId] SMALLINT NOT NULL DEFAULT 0,
+    [AttrName] VARCHAR(100) NULL DEFAULT '',
+    [AttrType] TINYINT NOT NULL DEFAULT 0,
+    [AttrValue] TEXT NULL DEFAULT '',
+    [FormatType] VARCHAR(20) NULL DEFAULT 'nvarchar',
+    [GroupId] SMALLINT NOT NULL DEFAULT 0,
+    [InputType] TINYINT NOT NULL DEFAULT 0,
+    [IsLinked] TINYINT NOT NULL DEFAULT 0,
+    [SearchIs] TINYINT NOT NULL DEFAULT 0,
+    [SortId] SMALLINT NOT NULL DEFAULT 0,
+    KEY [IX_Attribute_TypeId] ([TypeId])
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_GoodsAttribute] (
+    [Id] INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [GoodsId] INT NOT NULL DEFAULT 0,
+    [AttrId] INT NOT NULL DEFAULT 0,
+    [AttrValue] TEXT NULL DEFAULT '',
+    KEY [IX_GoodsAttribute_GoodsId] ([GoodsId])
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_SKU] (
+    [SKUId] INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [GoodsId] INT NOT NULL DEFAULT 0,
+    [UniqueSign] VARCHAR(255) NULL DEFAULT '',
+    [AttrIds] VARCHAR(255) NULL DEFAULT '',
+    [AttrValues] VARCHAR(1000) NULL DEFAULT '',
+    [Price] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [Stock] INT NOT NULL DEFAULT 0,
+    [SKU] VARCHAR(100) NULL DEFAULT '',
+    KEY [IX_SKU_GoodsId] ([GoodsId])
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_AboutGoods] (
+    [Id] INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [GoodsId] INT NOT NULL DEFAULT 0,
+    [GoodsType] INT NOT NULL DEFAULT 0,
+    [CntId] INT NOT NULL DEFAULT 0,
+    [ModelId] INT NOT NULL DEFAULT 0,
+    KEY [IX_AboutGoods_GoodsId] ([GoodsId])
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_Brand] (
+    [BrandId] INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [BrandName] VARCHAR(100) NULL DEFAULT '',
+    [BrandUrl] VARCHAR(255) NULL DEFAULT '',
+    [BrandLogo] VARCHAR(255) NULL DEFAULT '',
+    [BrandDesc] TEXT NULL DEFAULT '',
+    [Keywords] VARCHAR(255) NULL DEFAULT '',
+    [Disabled] TINYINT NOT NULL DEFAULT 0,
+    [SortId] INT NOT NULL DEFAULT 0,
+    [SupplierId] INT NOT NULL DEFAULT 0,
+    [SupplierBrandId] INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_BrandType] (
+    [BrandId] INT NOT NULL DEFAULT 0,
+    [TypeId] INT NOT NULL DEFAULT 0,
+    PRIMARY KEY ([BrandId], [TypeId])
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_GoodsCategory] (
+    [CategoryId] SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [CategoryName] VARCHAR(100) NULL DEFAULT '',
+    [ParentId] SMALLINT NOT NULL DEFAULT 0,
+    [ParentPath] VARCHAR(255) NULL DEFAULT '0',
+    [Depth] INT NOT NULL DEFAULT 0,
+    [Children] VARCHAR(1000) NULL DEFAULT '',
+    [SubCount] INT NOT NULL DEFAULT 0,
+    [LastIs] TINYINT NOT NULL DEFAULT 1,
+    [Grade] INT NOT NULL DEFAULT 1,
+    [SortId] INT NOT NULL DEFAULT 0,
+    [StatusId] INT NOT NULL DEFAULT 99,
+    [TypeId] INT NOT NULL DEFAULT 0,
+    [Unit] INT NOT NULL DEFAULT 0,
+    [ShopId] INT NOT NULL DEFAULT 0,
+    [LinkUrl] VARCHAR(255) NULL DEFAULT '',
+    [MetaKey] VARCHAR(255) NULL DEFAULT '',
+    [MetaDesc] VARCHAR(500) NULL DEFAULT '',
+    [Logo] VARCHAR(255) NULL DEFAULT '',
+    [Rewrite] VARCHAR(255) NULL DEFAULT '',
+    [Sign] VARCHAR(100) NULL DEFAULT '',
+    [Style] VARCHAR(255) NULL DEFAULT '',
+    [Template] VARCHAR(255) NULL DEFAULT '',
+    [FilterAttribute] VARCHAR(255) NULL DEFAULT '',
+    [ShowInTop] TINYINT NOT NULL DEFAULT 0,
+    [ShowInSide] TINYINT NOT NULL DEFAULT 0,
+    [NewWin] TINYINT NOT NULL DEFAULT 0,
+    [CntWin] TINYINT NOT NULL DEFAULT 0,
+    [TopAd] TEXT NULL DEFAULT '',
+    [SideAd] TEXT NULL DEFAULT '',
+    [BottomAd] TEXT NULL DEFAULT '',
+    [BeforeAd] TEXT NULL DEFAULT '',
+    [AfterAd] TEXT NULL DEFAULT '',
+    [CntAd] TEXT NULL DEFAULT '',
+    [CntTopAd] TEXT NULL DEFAULT '',
+    [CntSideAd] TEXT NULL DEFAULT '',
+    [CntBottomAd] TEXT NULL DEFAULT '',
+    [CntBeforeAd] TEXT NULL DEFAULT '',
+    [CntAfterAd] TEXT NULL
+) DEFAULT CHARSET=utf8mb4;
+
+-- Group purchases: GroupType 0 goods group purchases (the goods columns filled), 1 site/voucher group purchases.
+CREATE TABLE IF NOT EXISTS [Symevik_GroupPurchasing] (
+    [GroupId] INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [GroupName] VARCHAR(200) NULL DEFAULT '',
+    [GroupType] INT NOT NULL DEFAULT 0,
+    [TypeId] INT NOT NULL DEFAULT 0,
+    [CategoryId] INT NOT NULL DEFAULT 0,
+    [ShopId] INT NOT NULL DEFAULT 0,
+    [GroupImage] VARCHAR(255) NULL DEFAULT '',
+    [StartTime] DATETIME NULL DEFAULT NULL,
+    [EndTime] DATETIME NULL DEFAULT NULL,
+    [StatusId] INT NOT NULL DEFAULT 0,
+    [Elite] INT NOT NULL DEFAULT 0,
+    [Groups] INT NOT NULL DEFAULT 0,
+    [Totals] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [Hits] INT NOT NULL DEFAULT 0,
+    [SortId] INT NOT NULL DEFAULT 0,
+    [AddTime] DATETIME NULL DEFAULT NULL,
+    [AddUser] INT NOT NULL DEFAULT 0,
+    [Attentions] INT NOT NULL DEFAULT 0,
+    [Remarks] INT NOT NULL DEFAULT 0,
+    [Message] MEDIUMTEXT NULL DEFAULT '',
+    [Proof] MEDIUMTEXT NULL DEFAULT '',
+    [Intro] MEDIUMTEXT NULL DEFAULT '',
+    [Publisher] INT NOT NULL DEFAULT 0,
+    [IsTimeLimited] INT NOT NULL DEFAULT 0,
+    [IsVirtual] INT NOT NULL DEFAULT 0,
+    [IsFreight] TINYINT NOT NULL DEFAULT 0,
+    [ShippingPrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [AddShippingPrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [Weight] INT NOT NULL DEFAULT 0,
+    [AddWeight] INT NOT NULL DEFAULT 0,
+    [AreaId] INT NOT NULL DEFAULT 0,
+    [AllGoods] TINYINT NOT NULL DEFAULT 0,
+    [GoodsId] INT NOT NULL DEFAULT 0,
+    [GoodsName] VARCHAR(200) NULL DEFAULT '',
+    [GoodsLink] VARCHAR(255) NULL DEFAULT '',
+    [ShopPrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [SpecialPrice] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [Discount] DECIMAL(18,4) NOT NULL DEFAULT 0,
+    [MinQuantity] INT NOT NULL DEFAULT 0,
+    [MaxPerUser] INT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_GroupGoods] (
+    [GroupId] INT NOT NULL DEFAULT 0,
+    [GoodsId] INT NOT NULL DEFAULT 0,
+    PRIMARY KEY ([GroupId], [GoodsId])
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_GroupCategory] (
+    [CategoryId] SMALLINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [CategoryName] VARCHAR(100) NULL DEFAULT '',
+    [SortId] SMALLINT NOT NULL DEFAULT 0
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS [Symevik_GroupStore] (
+    [StoreId] INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+    [StoreName] VARCHAR(200) NULL DEFAULT '',
+    [StoreLogo] VARCHAR(255) NULL DEFAULT '',
+    [StoreUrl] VARCHAR(255) NULL DEFAULT '',
+    [SiteName] VARCHAR(100) NULL DEFAULT '',
+    [SiteUrl] VARCHAR(255) NULL DEFAULT '',
+    [Saler] VARCHAR(100) NULL DEFAULT '',
+    [SalerRate] VARCHAR(50) NULL DEFAULT '',
+    [RateUrl] VARCHAR(255) NULL DEFAULT '',
+    [FavRate] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [GoodsPercent] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [ServicePercent] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [ShippingPercent] DECIMAL(18,2) NOT NULL DEFAULT 0,
+    [Intro] MEDIUMTEXT NULL DEFAULT '',
+    [Good] INT NOT NULL DEFAULT 0,
+    [Bad] INT NOT NULL DEFAULT 0,
+    [Best] INT NOT NULL DEFAULT 0,
+    [Elite] INT NOT NULL DEFAULT 0,
+    [Groups] INT NOT NULL DEFAULT 0,
+    [Hits] INT NOT NULL DEFAULT 0,
+    [SortId] INT NOT NULL DEFAULT 0,
+    KEY [IX_GroupStore_StoreUrl] ([StoreUrl])
+) DEFAULT CHARSET=utf8mb4;

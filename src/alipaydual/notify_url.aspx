@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.alipaydual.notify_url" %>

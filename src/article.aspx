@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.article" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<sym:Pager ID="Pager1" runat="server" />
+</form>
+</body>
+</html>

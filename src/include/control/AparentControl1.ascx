@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.include.control.AparentControl1" %>

@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.inc.admin_selDelivery" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:GridView ID="dataView" runat="server">
+</asp:GridView>
+<sym:Pager ID="Pager1" runat="server" />
+</form>
+</body>
+</html>

@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.member.send_message" %>
+<%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
+<asp:View ID="View1" runat="server">
+<asp:Label ID="usernametb" runat="server" />
+<div>inputNametb: <sym:TextBox ID="inputNametb" runat="server" /></div>
+<div>subjecttb: <sym:TextBox ID="subjecttb" runat="server" /></div>
+<div>msgtb: <sym:TextBox ID="msgtb" runat="server" /></div>
+<asp:Button ID="setbtn" runat="server" Text="setbtn" OnClick="setbtn_Click" />
+</asp:View>
+<asp:View ID="View2" runat="server">
+<uc:OperateInfo ID="OperateInfo1" runat="server" />
+</asp:View>
+</asp:MultiView>
+</form>
+</body>
+</html>

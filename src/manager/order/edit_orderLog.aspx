@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.order.edit_orderLog" %>
+<%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
+<asp:View ID="View1" runat="server">
+<div>orderNotb: <sym:TextBox ID="orderNotb" runat="server" /></div>
+<div>remarktb: <sym:TextBox ID="remarktb" runat="server" /></div>
+<div>choosedpl: <sym:DropDownList ID="choosedpl" runat="server" /></div>
+<sym:Button ID="addbtn" runat="server" Text="addbtn" OnClick="addbtn_Click" />
+<sym:Button ID="backbtn" runat="server" Text="backbtn" OnClick="backbtn_Click" />
+</asp:View>
+<asp:View ID="View2" runat="server">
+<uc:OperateInfo ID="OperateInfo1" runat="server" />
+</asp:View>
+</asp:MultiView>
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="Symevik.WebSite.manager.order.setpay" %>

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.shipping.admin_shipping" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:GridView ID="cgv" runat="server" OnRowCommand="cgv_RowCommand" OnDataBinding="cgv_DataBinding" OnRowDataBound="cgv_RowDataBound">
+</asp:GridView>
+<sym:Pager ID="Pager1" runat="server" />
+<sym:Button ID="delbtn" runat="server" Text="delbtn" OnClick="delbtn_Click" />
+</form>
+</body>
+</html>

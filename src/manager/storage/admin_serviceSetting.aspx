@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.storage.admin_serviceSetting" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:HiddenField ID="HiddenField1" runat="server" />
+<asp:GridView ID="cgv" runat="server">
+</asp:GridView>
+<sym:Pager ID="Pager1" runat="server" />
+</form>
+</body>
+</html>

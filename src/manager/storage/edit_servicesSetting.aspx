@@ -1,0 +1,27 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.storage.edit_servicesSetting" %>
+<%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
+<asp:View ID="View1" runat="server">
+<asp:Label ID="serviceNameL" runat="server" />
+<asp:Label ID="areaNameL" runat="server" />
+<div>warehousedpl: <asp:DropDownList ID="warehousedpl" runat="server" /></div>
+<table><tr id="descTR" runat="server"><td></td></tr></table>
+<asp:Label ID="descL" runat="server" />
+<div>pricetb: <sym:TextBox ID="pricetb" runat="server" /></div>
+<div>unitcb: <asp:RadioButtonList ID="unitcb" runat="server" /></div>
+<div>statuscb: <asp:RadioButtonList ID="statuscb" runat="server" /></div>
+<sym:Button ID="addbtn" runat="server" Text="addbtn" OnClick="addbtn_Click" />
+<sym:Button ID="backbtn" runat="server" Text="backbtn" OnClick="backbtn_Click" />
+</asp:View>
+<asp:View ID="View2" runat="server">
+<uc:OperateInfo ID="OperateInfo1" runat="server" />
+</asp:View>
+</asp:MultiView>
+</form>
+</body>
+</html>

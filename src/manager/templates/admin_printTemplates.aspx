@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.templates.admin_printTemplates" %>
+<!DOCTYPE html>
+<html>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<body>
+<form id="form1" runat="server">
+<asp:GridView ID="dataView" runat="server" OnRowCommand="dataView_RowCommand">
+</asp:GridView>
+<sym:Button ID="addindexbtn" runat="server" Text="addindexbtn" OnClick="addindexbtn_Click" />
+</form>
+</body>
+</html>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.tools.set_orderCancel" %>

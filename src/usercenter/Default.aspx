@@ -1,0 +1,6 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.usercenter.Default" MasterPageFile="~/usercenter/User.master" %>
+<%@ Register Src="~/include/control/ArticleListControl2.ascx" TagName="ArticleListControl2" TagPrefix="uc" %>
+<asp:Content ContentPlaceHolderID="MainHolder" runat="server">
+<asp:Image ID="avatarImg" runat="server" />
+<uc:ArticleListControl2 ID="ArticleListControl21" runat="server" />
+</asp:Content>

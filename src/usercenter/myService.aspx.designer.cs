@@ -1,0 +1,9 @@
+namespace Symevik.WebSite.usercenter
+{
+    public partial class myService
+    {
+        protected global::System.Web.UI.WebControls.GridView cgv;
+
+        protected global::Symevik.Control.Pager Pager1;
+    }
+}

@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.usercenter.my_prepaidCard" MasterPageFile="~/usercenter/User.master" %>
+<asp:Content ContentPlaceHolderID="MainHolder" runat="server">
+<asp:GridView ID="cgv" runat="server">
+</asp:GridView>
+</asp:Content>

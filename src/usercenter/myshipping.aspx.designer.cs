@@ -1,0 +1,7 @@
+namespace Symevik.WebSite.usercenter
+{
+    public partial class myshipping
+    {
+        protected global::System.Web.UI.WebControls.GridView dataView;
+    }
+}
