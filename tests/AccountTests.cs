@@ -62,5 +62,32 @@ namespace Symevik.Tests
             site.LoginUser(name);
             Assert.Contains(name, site.Get("/tools/login_status.aspx"));
         }
+
+        [Fact]
+        public void AjaxChecksAndLogin()
+        {
+            Site site = new Site();
+            string name = new Site().NewUser();
+            Assert.Equal("1", site.Get("/tools/check_email.aspx?email=" + name + "@example.com"));
+            Assert.Equal("0", site.Get("/tools/check_email.aspx?email=no" + name + "@example.com"));
+            Assert.Equal("false", site.Get("/include/CheckUser.aspx?usr=" + name));
+            Assert.Equal("true", site.Get("/include/CheckUser.aspx?usr=no" + name));
+            Assert.Equal("0", site.Get("/tools/check_login.aspx?username=" + name + "&password=bad&remember=false"));
+            Assert.Equal("1", site.Get("/include/check_login.aspx?name=" + name + "&pwd=secret1"));
+            Assert.Contains(name, site.Get("/tools/login_status.aspx"));
+            Assert.Equal("1", site.Get("/include/logout.aspx"));
+            Assert.DoesNotContain(name, site.Get("/tools/login_status.aspx"));
+        }
+
+        [Fact]
+        public void AccountNotActivatedIsRefused()
+        {
+            Site site = new Site();
+            string name = new Site().NewUser();
+            Db.Scalar("UPDATE [Symevik_UserFields] SET [AuthFlag]=1 WHERE [UserId]=(SELECT [UserId] FROM [Symevik_User] WHERE [UserName]=@p0)", name);
+            site.LoginUser(name);
+            Assert.Contains("您的帐号尚未激活", site.Html);
+            Assert.Equal("-4", site.Get("/tools/check_login.aspx?username=" + name + "&password=secret1&remember=true"));
+        }
     }
 }

@@ -47,15 +47,16 @@ namespace Symevik.Tests
             IEnumerable<string> headers;
             if (!r.Headers.TryGetValues("Set-Cookie", out headers))
                 return;
+            Dictionary<string, bool> expired = new Dictionary<string, bool>();
             foreach (string h in headers)
             {
                 Match m = Regex.Match(h, "^([^=]+)=.*expires=([^;]+)", RegexOptions.IgnoreCase);
                 DateTime when;
-                if (m.Success && DateTime.TryParse(m.Groups[2].Value, out when) && when < DateTime.Now)
-                    foreach (Cookie c in Cookies.GetCookies(new Uri(Root)))
-                        if (c.Name == m.Groups[1].Value)
-                            c.Expired = true;
+                expired[h.Substring(0, h.IndexOf('='))] = m.Success && DateTime.TryParse(m.Groups[2].Value, out when) && when < DateTime.Now;
             }
+            foreach (Cookie c in Cookies.GetCookies(new Uri(Root)))
+                if (expired.ContainsKey(c.Name) && expired[c.Name])
+                    c.Expired = true;
         }
 
         public byte[] GetBytes(string path)
