@@ -13,6 +13,7 @@
 <uc:HeaderControl ID="HeaderControl1" runat="server" />
 <uc:ShopSiteMenuControl ID="ShopSiteMenuControl1" runat="server" />
 <uc:SideNavControl ID="SideNavControl1" runat="server" />
+<div class="mall"><%= cntList %></div>
 <uc:FooterControl ID="FooterControl1" runat="server" />
 </form>
 </body>

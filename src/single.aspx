@@ -11,6 +11,10 @@
 <uc:AparentControl1 ID="AparentControl11" runat="server" />
 <uc:HeaderControl ID="HeaderControl1" runat="server" />
 <uc:SideNavControl ID="SideNavControl1" runat="server" />
+<div class="single">
+<h1><%# categoryInfo.CategoryName %></h1>
+<div class="cnt"><%# Server.HtmlDecode(categoryInfo.Message) %></div>
+</div>
 <uc:FooterControl ID="FooterControl1" runat="server" />
 </form>
 </body>

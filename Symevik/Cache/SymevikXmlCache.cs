@@ -61,32 +61,5 @@ namespace Symevik.Cache
                 HttpRuntime.Cache.Insert(CacheKey(fileName), dt, new CacheDependency(path));
             }
         }
-
-        /// <summary>The rows of the snapshot fileName (from the web cache, else the file, else rebuilt from the database).</summary>
-        public static DataTable GetCache(string fileName)
-        {
-            DataTable dt = HttpRuntime.Cache[CacheKey(fileName)] as DataTable;
-            if (dt != null)
-            {
-                return dt;
-            }
-            string path = FilePath(fileName);
-            if (!File.Exists(path))
-            {
-                RefreshCache(fileName);
-                dt = HttpRuntime.Cache[CacheKey(fileName)] as DataTable;
-                if (dt != null)
-                {
-                    return dt;
-                }
-            }
-            dt = new DataTable();
-            lock (lockHelper)
-            {
-                dt.ReadXml(path);
-                HttpRuntime.Cache.Insert(CacheKey(fileName), dt, new CacheDependency(path));
-            }
-            return dt;
-        }
     }
 }

@@ -382,9 +382,10 @@ namespace Symevik.Common
 
         #region Files
 
+        /// <summary>Whether the file exists; pages join paths with "\\", which on Unix become "/".</summary>
         public static bool FileExists(string filename)
         {
-            return !string.IsNullOrEmpty(filename) && File.Exists(filename);
+            return !string.IsNullOrEmpty(filename) && File.Exists(Path.DirectorySeparatorChar == '/' ? filename.Replace('\\', '/') : filename);
         }
 
         public static bool ExistDir(string path)

@@ -108,8 +108,8 @@ namespace Symevik.Config
 
         #region Numbering
         /// <summary>
-        /// Order numbers: the prefix/pattern of new numbers; "{date}" stands for the date in DateTimeFormat, "{flow}" for the running
-        /// number padded to FlowNumber digits (both are appended when the pattern has no placeholder).
+        /// Order numbers: the pattern of new numbers (OrderCenter.CreateOrderNo); "{Time}" stands for the date in DateTimeFormat,
+        /// "{Number}" for the running number padded to FlowNumber digits.
         /// </summary>
         public string OrderNoRegular { get; set; }
         public int FlowNumber { get; set; }
@@ -118,7 +118,7 @@ namespace Symevik.Config
         public string StorageNoRegular { get; set; }
         public int StorageFlowNumber { get; set; }
         public int StorageRandomNumber { get; set; }
-        /// <summary>Delivery (parcel) numbers: pattern with "{date}" (DeliveryDateTimeFormat) and "{flow}" (DeliveryFlowNumber digits).</summary>
+        /// <summary>Delivery (waybill) numbers (DeliveryCenter.CreateDeliveryNo): pattern with "{Time}" (DeliveryDateTimeFormat), "{Area}" and "{Number}" (DeliveryFlowNumber digits).</summary>
         public string DeliveryNoRegular { get; set; }
         public int DeliveryFlowNumber { get; set; }
         public string DeliveryDateTimeFormat { get; set; }

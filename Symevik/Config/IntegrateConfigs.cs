@@ -15,7 +15,7 @@ namespace Symevik.Config
             get { return ConfigFiles.ConfigPath("integrate.config"); }
         }
 
-        /// <summary>The current settings (cached, read again when the file changes or after Serialiaze / ResetConfig).</summary>
+        /// <summary>The current settings (cached, read again when the file changes or after Serialiaze).</summary>
         public static IntegrateInfo GetConfig()
         {
             string path = ConfigFilePath;
@@ -34,14 +34,6 @@ namespace Symevik.Config
                 }
             }
             return info;
-        }
-
-        public static void ResetConfig()
-        {
-            lock (lockHelper)
-            {
-                config = null;
-            }
         }
 
         /// <summary>True when the Discuz!NT integration is switched on.</summary>

@@ -44,7 +44,50 @@ namespace Symevik.Core
                 Response.Redirect(LoginUrl, true);
                 return;
             }
+            if (!HasPageRight())
+            {
+                Response.Clear();
+                Response.Write("对不起，您所在的管理组没有访问此页面的权限！");
+                Response.End();
+                return;
+            }
             base.OnPreInit(e);
+        }
+
+        /// <summary>
+        /// The admin's group decides which back-office pages it may open: a group holding "admin_allPower" opens every
+        /// page; otherwise a page that is a link of the menu ([Symevik_Menu].Url, relative to manager/) opens only when
+        /// one of the menu entries linking to it is shown to the group (GroupIds empty or naming it). Pages no menu entry
+        /// links to (frames, editors, helpers) open for every admin.
+        /// </summary>
+        private bool HasPageRight()
+        {
+            AdminRoleInfo role = new Admins().GetAdminRoleById(admininfo.AdminRoleId);
+            if (role != null && role["admin_allPower"])
+            {
+                return true;
+            }
+            string path = Request.AppRelativeCurrentExecutionFilePath ?? string.Empty;
+            const string root = "~/manager/";
+            if (!path.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+            {
+                return true;
+            }
+            System.Data.DataTable links = DbHelper.Query("SELECT [GroupIds] FROM " + DbHelper.Table("Menu")
+                + " WHERE LOWER(SUBSTRING_INDEX([Url],'?',1))=LOWER(@p0)", path.Substring(root.Length));
+            if (links.Rows.Count == 0)
+            {
+                return true;
+            }
+            foreach (System.Data.DataRow row in links.Rows)
+            {
+                string groups = (row[0] == DBNull.Value ? string.Empty : row[0].ToString()).Replace(" ", string.Empty);
+                if (groups == string.Empty || Array.IndexOf(groups.Split(','), admininfo.AdminRoleId.ToString()) >= 0)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>Registers a script block rendered at the end of the form.</summary>

@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using System.Text;
 using Symevik.Entity;
@@ -12,22 +13,6 @@ namespace Symevik.Core
     {
         private static string AreaTable { get { return DbHelper.Table("Area"); } }
         private static string GroupTable { get { return DbHelper.Table("AreaGroup"); } }
-
-        /// <summary>Turns "3,5,,x,7," into "3,5,7": only the integer parts of a comma list (empty when none).</summary>
-        internal static string CleanIds(string ids)
-        {
-            List<string> list = new List<string>();
-            if (!string.IsNullOrEmpty(ids))
-            {
-                foreach (string part in ids.Split(','))
-                {
-                    int id;
-                    if (int.TryParse(part.Trim(), out id))
-                        list.Add(id.ToString());
-                }
-            }
-            return string.Join(",", list);
-        }
 
         /// <summary>The direct children of an area, in sort order (pid 0: the top level).</summary>
         public static IList<AreaInfo> GetAreaByPid(int pid)
@@ -175,7 +160,7 @@ namespace Symevik.Core
         /// <summary>Deletes the groups of a comma-separated id list; their areas are left without a group.</summary>
         public void DeleteAreaGroup(string ids)
         {
-            string list = CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + GroupTable + " WHERE [GroupId] IN (" + list + ")");

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -58,7 +59,7 @@ namespace Symevik.Core
         private static void SaveTypes(int brandId, string typeIds)
         {
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("BrandType") + " WHERE [BrandId]=@p0", brandId);
-            string ids = GoodsCenter.IdList(typeIds);
+            string ids = Utils.GetIdList(typeIds);
             if (ids == string.Empty)
                 return;
             foreach (string id in ids.Split(','))
@@ -73,7 +74,7 @@ namespace Symevik.Core
         /// <summary>Deletes the brands of a comma-separated id list with their type links.</summary>
         public void DeleteBrand(string brandIds)
         {
-            string ids = GoodsCenter.IdList(brandIds);
+            string ids = Utils.GetIdList(brandIds);
             if (ids == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("BrandType") + " WHERE [BrandId] IN (" + ids + ")");

@@ -302,7 +302,8 @@ namespace Symevik.Core
 
         /// <summary>
         /// The address of a site channel: its LinkUrl for an external link (CType 2), single.aspx for a single page
-        /// (CType 3), else its article list (page &gt; 1 adds the page).
+        /// (CType 3), else its article list (page &gt; 1 adds the page); with IsRewriter on a channel with a StaticPath gets
+        /// its short address "/list_news.shtml" ("/list_news_2.shtml").
         /// </summary>
         public static string AspxUrlRewriter(MenuLink ml, int page)
         {
@@ -319,6 +320,11 @@ namespace Symevik.Core
             if (c != null && c.CType == 3)
             {
                 return "/single.aspx?catid=" + ml.CategoryId;
+            }
+            if (c != null && !string.IsNullOrEmpty(c.StaticPath) && Symevik.Config.GeneralConfigs.GetConfig().IsRewriter == 1)
+            {
+                // the short form UrlRewriter resolves
+                return "/list_" + c.StaticPath + (page > 1 ? "_" + page : string.Empty) + ".shtml";
             }
             return "/article_list.aspx?catid=" + ml.CategoryId + (page > 1 ? "&page=" + page : string.Empty);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Symevik.Common;
 using System.Globalization;
 using Symevik.Entity;
 
@@ -62,7 +63,7 @@ namespace Symevik.Core
         /// <summary>Deletes the questions of a comma-separated id list.</summary>
         public void DeleteComment(string ids)
         {
-            string list = Contents.IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length > 0)
             {
                 DbHelper.Execute("DELETE FROM " + Table + " WHERE [CommentId] IN (" + list + ")");

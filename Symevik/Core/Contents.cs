@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -141,13 +142,19 @@ namespace Symevik.Core
         }
 
         /// <summary>
-        /// The address of a content item: its external link when it has one, else its article page (page &gt; 1 adds the page).
+        /// The address of a content item: its external link when it has one, else its article page (page &gt; 1 adds the page),
+        /// "/article_12/" ("/article_12_2/") when IsRewriter is on.
         /// </summary>
         public static string AspxUrlRewriter(int modelId, int categoryId, int cntId, int page, string extLink)
         {
             if (!string.IsNullOrEmpty(extLink) && extLink.Trim().Length > 0)
             {
                 return extLink.Trim();
+            }
+            if (Symevik.Config.GeneralConfigs.GetConfig().IsRewriter == 1)
+            {
+                // the short form UrlRewriter resolves
+                return "/article_" + cntId + (page > 1 ? "_" + page : string.Empty) + "/";
             }
             string url = "/article.aspx?cntid=" + cntId;
             if (categoryId > 0)
@@ -236,7 +243,7 @@ namespace Symevik.Core
         /// <summary>Deletes the content rows of a comma-separated id list ("15,8"); parts that are not ids are skipped.</summary>
         public void DeleteContent(string ids)
         {
-            string list = IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length > 0)
             {
                 DbHelper.Execute("DELETE FROM " + Table + " WHERE [CntId] IN (" + list + ")");
@@ -247,21 +254,6 @@ namespace Symevik.Core
         public void AddContentHits(int cntId)
         {
             DbHelper.Execute("UPDATE " + Table + " SET [Hits]=[Hits]+1 WHERE [CntId]=@p0", cntId);
-        }
-
-        /// <summary>The positive integers of a comma-separated list, joined again by commas ("3,x,5," gives "3,5").</summary>
-        internal static string IdList(string ids)
-        {
-            List<string> list = new List<string>();
-            foreach (string part in (ids ?? string.Empty).Split(','))
-            {
-                int id;
-                if (int.TryParse(part.Trim(), out id) && id > 0 && !list.Contains(id.ToString()))
-                {
-                    list.Add(id.ToString());
-                }
-            }
-            return string.Join(",", list);
         }
 
         #endregion

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -93,7 +94,7 @@ namespace Symevik.Core
         /// <summary>Deletes the currencies of a comma-separated id list.</summary>
         public void DeleteCurrency(string ids)
         {
-            string list = AreaCenter.CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list != string.Empty)
                 DbHelper.Execute("DELETE FROM " + CurrencyTable + " WHERE [CId] IN (" + list + ")");
         }

@@ -168,8 +168,7 @@ namespace Symevik.Core
         /// </summary>
         public static List<T> Page<T>(string name, int pageIndex, int pageSize, string where, string order, params object[] args) where T : new()
         {
-            if (pageIndex < 0) pageIndex = 0;
-            return List<T>("SELECT * FROM " + Table(name) + Where(where) + OrderBy(order) + " LIMIT " + (pageIndex * pageSize) + "," + pageSize, args);
+            return List<T>("SELECT * FROM " + Table(name) + Where(where) + OrderBy(order) + Paging(pageIndex, pageSize), args);
         }
 
         public static int Count(string name, string where, params object[] args)
@@ -198,6 +197,20 @@ namespace Symevik.Core
                 return string.Empty;
             string o = order.Trim();
             return o.StartsWith("ORDER BY", StringComparison.OrdinalIgnoreCase) ? " " + o : " ORDER BY " + o;
+        }
+
+        /// <summary>" LIMIT top" for a positive top; nothing (all rows) otherwise.</summary>
+        public static string Limit(int top)
+        {
+            return top > 0 ? " LIMIT " + top : string.Empty;
+        }
+
+        /// <summary>The LIMIT clause of one page: pageIndex is 0-based (a negative one is the first page), pageSize defaults to 20.</summary>
+        public static string Paging(int pageIndex, int pageSize)
+        {
+            if (pageIndex < 0) pageIndex = 0;
+            if (pageSize <= 0) pageSize = 20;
+            return " LIMIT " + (pageIndex * pageSize) + "," + pageSize;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using Symevik.Config;
 using Symevik.Entity;
@@ -34,24 +35,12 @@ namespace Symevik.Core
             }
         }
 
-        private static string Limit(int top)
-        {
-            return top > 0 ? " LIMIT " + top : string.Empty;
-        }
-
-        private static string Paging(int pageIndex, int pageSize)
-        {
-            if (pageIndex < 0) pageIndex = 0;
-            if (pageSize <= 0) pageSize = 20;
-            return " LIMIT " + (pageIndex * pageSize) + "," + pageSize;
-        }
-
         #region 运单
 
         /// <summary>The first top parcels (0: all) matching the page's condition.</summary>
         public static IList<DeliveryInfo> GetDelivery(int top, string where, string order)
         {
-            return DbHelper.List<DeliveryInfo>("SELECT * FROM " + DeliveryTable + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<DeliveryInfo>("SELECT * FROM " + DeliveryTable + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         /// <summary>One page (0-based index) of parcels.</summary>
@@ -88,13 +77,13 @@ namespace Symevik.Core
         /// <summary>The first top parcels (0: all) with their order's sender data.</summary>
         public static IList<DeliveryListInfo> GetDeliveryList(int top, string where, string order)
         {
-            return DbHelper.List<DeliveryListInfo>("SELECT * FROM " + ListView + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<DeliveryListInfo>("SELECT * FROM " + ListView + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         /// <summary>One page (0-based index) of parcels with their order's sender data.</summary>
         public static IList<DeliveryListInfo> GetDeliveryList(int pageIndex, int pageSize, string where, string order)
         {
-            return DbHelper.List<DeliveryListInfo>("SELECT * FROM " + ListView + DbHelper.Where(where) + DbHelper.OrderBy(order) + Paging(pageIndex, pageSize));
+            return DbHelper.List<DeliveryListInfo>("SELECT * FROM " + ListView + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Paging(pageIndex, pageSize));
         }
 
         public static int GetDeliveryListCount(string where)
@@ -144,7 +133,7 @@ namespace Symevik.Core
         /// <summary>Deletes the parcels of a comma-separated id list with their tracking events.</summary>
         public void DeleteDelivery(string ids)
         {
-            string list = AreaCenter.CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + DeliveryTable + " WHERE [DeliveryId] IN (" + list + ")");
@@ -172,7 +161,7 @@ namespace Symevik.Core
         /// <summary>The first top tracking events (0: all) matching the page's condition.</summary>
         public static IList<TrackInfo> GetTrack(int top, string where, string order)
         {
-            return DbHelper.List<TrackInfo>("SELECT * FROM " + TrackTable + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<TrackInfo>("SELECT * FROM " + TrackTable + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         /// <summary>One page (0-based index) of tracking events.</summary>
@@ -207,7 +196,7 @@ namespace Symevik.Core
         /// <summary>Deletes the tracking events of a comma-separated id list.</summary>
         public void DeleteTrack(string ids)
         {
-            string list = AreaCenter.CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + TrackTable + " WHERE [TackId] IN (" + list + ")");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -55,7 +56,7 @@ namespace Symevik.Core
         /// <summary>Deletes the items of a comma-separated id list.</summary>
         public void DeleteEnum(string ids)
         {
-            string list = Contents.IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length > 0)
             {
                 DbHelper.Execute("DELETE FROM " + EnumTable + " WHERE [EnumId] IN (" + list + ")");
@@ -95,7 +96,7 @@ namespace Symevik.Core
         /// <summary>Deletes the groups of a comma-separated id list with their items; system groups stay.</summary>
         public void DeleteEnumGroup(string ids)
         {
-            string list = Contents.IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length == 0)
             {
                 return;

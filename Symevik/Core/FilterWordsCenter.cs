@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -47,7 +48,7 @@ namespace Symevik.Core
         /// <summary>Deletes the filters of a comma-separated id list.</summary>
         public void DeleteFilterWords(string ids)
         {
-            string list = Contents.IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length > 0)
             {
                 DbHelper.Execute("DELETE FROM " + Table + " WHERE [FilterId] IN (" + list + ")");

@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using Symevik.Entity;
 
@@ -49,7 +50,7 @@ namespace Symevik.Core
         /// <summary>Deletes the site settings of a comma-separated id list.</summary>
         public void DeleteGatherConfig(string ids)
         {
-            string list = Contents.IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length > 0)
             {
                 DbHelper.Execute("DELETE FROM " + Table + " WHERE [GatherId] IN (" + list + ")");

@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -121,7 +122,7 @@ namespace Symevik.Core
         /// <summary>Deletes the goods items of a comma-separated id list with their attribute values, specifications, links and shipping prices.</summary>
         public void DeleteGoods(string goodsIds)
         {
-            string ids = IdList(goodsIds);
+            string ids = Utils.GetIdList(goodsIds);
             if (ids == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("GoodsAttribute") + " WHERE [GoodsId] IN (" + ids + ")");
@@ -139,7 +140,7 @@ namespace Symevik.Core
         /// <summary>Sets the review status (0 pending, 99 approved) of the goods items in a comma-separated id list.</summary>
         public void UpdateGoodsStatus(string goodsIds, int statusId)
         {
-            string ids = IdList(goodsIds);
+            string ids = Utils.GetIdList(goodsIds);
             if (ids == string.Empty)
                 return;
             DbHelper.Execute("UPDATE " + DbHelper.Table("Goods") + " SET [StatusId]=@p0 WHERE [GoodsId] IN (" + ids + ")", statusId);
@@ -165,7 +166,7 @@ namespace Symevik.Core
         public void SetAboutGoods(int goodsId, int goodsType, string cntIds, int modelId)
         {
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("AboutGoods") + " WHERE [GoodsId]=@p0 AND [ModelId]=@p1", goodsId, modelId);
-            string ids = IdList(cntIds);
+            string ids = Utils.GetIdList(cntIds);
             if (ids == string.Empty)
                 return;
             foreach (string id in ids.Split(','))
@@ -191,20 +192,5 @@ namespace Symevik.Core
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("ShippingPrice") + " WHERE [GoodsId]=@p0", goodsId);
         }
 
-        /// <summary>Keeps the positive integers of a comma-separated list, e.g. "12,x,7" gives "12,7"; "" when none.</summary>
-        internal static string IdList(string ids)
-        {
-            List<string> list = new List<string>();
-            if (!string.IsNullOrEmpty(ids))
-            {
-                foreach (string s in ids.Split(','))
-                {
-                    int id;
-                    if (int.TryParse(s.Trim(), out id) && id > 0 && !list.Contains(id.ToString()))
-                        list.Add(id.ToString());
-                }
-            }
-            return string.Join(",", list);
-        }
     }
 }

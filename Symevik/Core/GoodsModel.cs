@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Linq;
@@ -52,7 +53,7 @@ namespace Symevik.Core
         /// <summary>Deletes the goods types of a comma-separated id list with their attributes and brand links.</summary>
         public void DeleteGoodsType(string typeIds)
         {
-            string ids = GoodsCenter.IdList(typeIds);
+            string ids = Utils.GetIdList(typeIds);
             if (ids == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("GoodsAttribute") + " WHERE [AttrId] IN (SELECT [AttrId] FROM " + DbHelper.Table("Attribute") + " WHERE [TypeId] IN (" + ids + "))");
@@ -103,7 +104,7 @@ namespace Symevik.Core
         /// <summary>Deletes the attributes of a comma-separated id list and the goods values stored for them.</summary>
         public void DeleteAttribute(string attrIds)
         {
-            string ids = GoodsCenter.IdList(attrIds);
+            string ids = Utils.GetIdList(attrIds);
             if (ids == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("GoodsAttribute") + " WHERE [AttrId] IN (" + ids + ")");

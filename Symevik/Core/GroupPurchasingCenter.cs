@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -102,7 +103,7 @@ namespace Symevik.Core
         private static void SaveGoods(int groupId, string goodsIds)
         {
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("GroupGoods") + " WHERE [GroupId]=@p0", groupId);
-            string ids = GoodsCenter.IdList(goodsIds);
+            string ids = Utils.GetIdList(goodsIds);
             if (ids == string.Empty)
                 return;
             foreach (string id in ids.Split(','))
@@ -117,7 +118,7 @@ namespace Symevik.Core
         /// <summary>Deletes the group purchases of a comma-separated id list with their goods links.</summary>
         public void DeleteGroupPurchasing(string groupIds)
         {
-            string ids = GoodsCenter.IdList(groupIds);
+            string ids = Utils.GetIdList(groupIds);
             if (ids == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("GroupGoods") + " WHERE [GroupId] IN (" + ids + ")");

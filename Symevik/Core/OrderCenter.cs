@@ -28,22 +28,6 @@ namespace Symevik.Core
 
         #region helpers
 
-        /// <summary>Keeps the integers of a comma separated id list ("3, 5,x" gives "3,5").</summary>
-        private static string IdList(string ids)
-        {
-            List<string> list = new List<string>();
-            if (!string.IsNullOrEmpty(ids))
-            {
-                foreach (string part in ids.Split(','))
-                {
-                    int id;
-                    if (int.TryParse(part.Trim(), out id))
-                        list.Add(id.ToString());
-                }
-            }
-            return string.Join(",", list);
-        }
-
         /// <summary>A WHERE clause of our own condition and the page's fragment (which may be empty or start with WHERE/AND).</summary>
         private static string Where(string condition, string where)
         {
@@ -51,11 +35,6 @@ namespace Symevik.Core
             if (w == string.Empty)
                 return " WHERE " + condition;
             return " WHERE " + condition + " AND (" + w.Substring(" WHERE ".Length) + ")";
-        }
-
-        private static string Limit(int top)
-        {
-            return top > 0 ? " LIMIT " + top : string.Empty;
         }
 
         private static string Now()
@@ -80,7 +59,7 @@ namespace Symevik.Core
         /// <summary>The first <paramref name="top"/> orders matching (all of them when top is 0).</summary>
         public static IList<OrderInfo> GetOrder(int top, string where, string order)
         {
-            return DbHelper.List<OrderInfo>("SELECT * FROM " + DbHelper.Table("Order") + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<OrderInfo>("SELECT * FROM " + DbHelper.Table("Order") + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         public static int GetOrderCount(string where)
@@ -187,7 +166,7 @@ namespace Symevik.Core
         /// <summary>Marks the listed orders (comma separated ids) printed or not.</summary>
         public void UpdateOrderPrintStatus(string orderIds, int printStatus)
         {
-            string ids = IdList(orderIds);
+            string ids = Utils.GetIdList(orderIds);
             if (ids != string.Empty)
                 DbHelper.Execute("UPDATE " + DbHelper.Table("Order") + " SET [PrintStatus]=@p0 WHERE [OrderId] IN (" + ids + ")", printStatus);
         }
@@ -204,7 +183,7 @@ namespace Symevik.Core
         /// </summary>
         public void DeleteOrder(string orderIds)
         {
-            string ids = IdList(orderIds);
+            string ids = Utils.GetIdList(orderIds);
             if (ids == string.Empty)
                 return;
             foreach (string id in ids.Split(','))
@@ -378,7 +357,7 @@ namespace Symevik.Core
         /// <summary>The first <paramref name="top"/> order goods lines matching (all of them when top is 0).</summary>
         public static IList<OrderGoodsInfo> GetOrderGoods(int top, string where, string order)
         {
-            return DbHelper.List<OrderGoodsInfo>("SELECT * FROM " + DbHelper.Table("OrderGoods") + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<OrderGoodsInfo>("SELECT * FROM " + DbHelper.Table("OrderGoods") + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         public static int GetOrderGoodsCount(string where)
@@ -437,7 +416,7 @@ namespace Symevik.Core
         /// <summary>Deletes announced parcels (comma separated ids) that have not arrived yet; parcels in storage stay.</summary>
         public void DeletePreOrderGoods(string orderGoodsIds)
         {
-            string ids = IdList(orderGoodsIds);
+            string ids = Utils.GetIdList(orderGoodsIds);
             if (ids != string.Empty)
                 DbHelper.Execute("DELETE FROM " + DbHelper.Table("OrderGoods") + " WHERE [OrderGoodsId] IN (" + ids + ") AND [ModelId]=@p0 AND [OrderId]<=0 AND [IsConfirmed]=0", ParcelModel);
         }
@@ -481,7 +460,7 @@ namespace Symevik.Core
         /// <summary>Books the listed parcels (comma separated ids) into a warehouse.</summary>
         public void SetGoodsWarehouseId(string orderGoodsIds, int warehouseId)
         {
-            string ids = IdList(orderGoodsIds);
+            string ids = Utils.GetIdList(orderGoodsIds);
             if (ids != string.Empty)
                 DbHelper.Execute("UPDATE " + DbHelper.Table("OrderGoods") + " SET [EnumId]=@p0 WHERE [OrderGoodsId] IN (" + ids + ")", warehouseId);
         }
@@ -501,7 +480,7 @@ namespace Symevik.Core
         /// <summary>Packs the user's listed parcels (comma separated ids) still in storage into the order.</summary>
         public void SetOrderGoodsPackage(int userId, int orderId, string orderNo, string orderGoodsIds)
         {
-            string ids = IdList(orderGoodsIds);
+            string ids = Utils.GetIdList(orderGoodsIds);
             if (ids != string.Empty)
                 DbHelper.Execute("UPDATE " + DbHelper.Table("OrderGoods") + " SET [OrderId]=@p1,[OrderNo]=@p2 WHERE [UserId]=@p0 AND [OrderId]<=0 AND [OrderGoodsId] IN (" + ids + ")",
                     userId, orderId, orderNo ?? string.Empty);
@@ -603,7 +582,7 @@ namespace Symevik.Core
         /// <summary>The first <paramref name="top"/> parcels matching (all of them when top is 0).</summary>
         public static IList<ReceiptInfo> GetReceipt(int top, string where, string order)
         {
-            return DbHelper.List<ReceiptInfo>("SELECT * FROM " + DbHelper.Table("OrderGoods") + ParcelWhere(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<ReceiptInfo>("SELECT * FROM " + DbHelper.Table("OrderGoods") + ParcelWhere(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         public static int GetReceiptCount(string where)
@@ -682,7 +661,7 @@ namespace Symevik.Core
         /// <summary>The first <paramref name="top"/> service records matching (all of them when top is 0).</summary>
         public static IList<OrderServiceInfo> GetOrderService(int top, string where, string order)
         {
-            return DbHelper.List<OrderServiceInfo>("SELECT * FROM " + DbHelper.Table("OrderService") + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<OrderServiceInfo>("SELECT * FROM " + DbHelper.Table("OrderService") + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         /// <summary>The value-added services chosen for an order: ItemValue the service id, ItemName its name.</summary>
@@ -728,7 +707,7 @@ namespace Symevik.Core
         /// <summary>Deletes the listed service records (comma separated ids).</summary>
         public void DeleteOrderService(string recordIds)
         {
-            string ids = IdList(recordIds);
+            string ids = Utils.GetIdList(recordIds);
             if (ids != string.Empty)
                 DbHelper.Execute("DELETE FROM " + DbHelper.Table("OrderService") + " WHERE [RecordId] IN (" + ids + ")");
         }

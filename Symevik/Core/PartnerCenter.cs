@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using Symevik.Entity;
 
@@ -54,7 +55,7 @@ namespace Symevik.Core
         /// <summary>Deletes the carriers of a comma-separated id list.</summary>
         public void DeletePartner(string ids)
         {
-            string list = Contents.IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length > 0)
             {
                 DbHelper.Execute("DELETE FROM " + Table + " WHERE [PartnerId] IN (" + list + ")");

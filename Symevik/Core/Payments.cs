@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -63,7 +64,7 @@ namespace Symevik.Core
         /// <summary>Deletes the payment methods of a comma-separated id list.</summary>
         public void DeletePayment(string ids)
         {
-            string list = AreaCenter.CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list != string.Empty)
                 DbHelper.Execute("DELETE FROM " + PaymentTable + " WHERE [PaymentId] IN (" + list + ")");
         }

@@ -17,14 +17,27 @@ namespace Symevik.Core
             return address.ShippingId;
         }
 
+        /// <summary>Saves an address; only the row that belongs to address.UserId is written (an address keeps its owner).</summary>
         public void UpdateShippingAddress(ShippingAddressInfo address)
         {
-            DbHelper.Update("ShippingAddress", address, "ShippingId");
+            if (GetShippingAddressCount("[ShippingId] = " + address.ShippingId + " AND [UserId] = " + address.UserId) > 0)
+            {
+                DbHelper.Update("ShippingAddress", address, "ShippingId");
+            }
         }
 
-        /// <summary>Deletes the addresses of a comma separated id list.</summary>
+        /// <summary>
+        /// Deletes the addresses of a comma separated id list; in a request of a signed-in member only the member's own
+        /// addresses among them.
+        /// </summary>
         public void DeleteShippingAddress(string ids)
         {
+            UserInfo user = PageBase.GetOnlineUser();
+            if (user != null)
+            {
+                DbHelper.Execute("DELETE FROM " + DbHelper.Table("ShippingAddress") + " WHERE [ShippingId] IN (" + Utils.GetIdList(ids) + ") AND [UserId]=@p0", user.UserId);
+                return;
+            }
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("ShippingAddress") + " WHERE [ShippingId] IN (" + Utils.GetIdList(ids) + ")");
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -29,11 +30,6 @@ namespace Symevik.Core
                     + " LEFT JOIN (SELECT [ShippingId] AS [Sid],MIN([ConfigId]) AS [FirstId] FROM " + ConfigTable + " GROUP BY [ShippingId]) f ON f.[Sid]=s.[ShippingId]"
                     + " LEFT JOIN " + ConfigTable + " c ON c.[ConfigId]=f.[FirstId]) sc";
             }
-        }
-
-        private static string Limit(int top)
-        {
-            return top > 0 ? " LIMIT " + top : string.Empty;
         }
 
         #region 配送方式
@@ -75,7 +71,7 @@ namespace Symevik.Core
         /// <summary>Deletes the shipping methods of a comma-separated id list with their route configs.</summary>
         public void DeleteShipping(string ids)
         {
-            string list = AreaCenter.CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + ShippingTable + " WHERE [ShippingId] IN (" + list + ")");
@@ -89,7 +85,7 @@ namespace Symevik.Core
         /// <summary>The first top methods (0: all) with their route config that match the page's condition.</summary>
         public static IList<ShippingConfigInfo> GetShippingConfig(int top, string where, string order)
         {
-            return DbHelper.List<ShippingConfigInfo>("SELECT * FROM " + ConfigView + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<ShippingConfigInfo>("SELECT * FROM " + ConfigView + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         /// <summary>One page (0-based index) of methods with their route config.</summary>
@@ -112,7 +108,7 @@ namespace Symevik.Core
         /// </summary>
         public static IList<ShippingConfigInfo> GetShippingConfig(string orderIds)
         {
-            string list = AreaCenter.CleanIds(orderIds);
+            string list = Utils.GetIdList(orderIds);
             string where = list == string.Empty ? string.Empty
                 : " WHERE [ShippingId] IN (SELECT [ShippingId] FROM " + DbHelper.Table("Order") + " WHERE [OrderId] IN (" + list + "))";
             return DbHelper.List<ShippingConfigInfo>("SELECT * FROM " + ConfigView + where + " ORDER BY [ShippingId] ASC");
@@ -128,7 +124,7 @@ namespace Symevik.Core
         public static IList<ShortShippingConfigInfo> GetShortShippingConfig(int top, string where, string order)
         {
             return DbHelper.List<ShortShippingConfigInfo>("SELECT * FROM " + ConfigTable + DbHelper.Where(where)
-                + (string.IsNullOrEmpty(order) || order.Trim() == string.Empty ? " ORDER BY [ConfigId] ASC" : DbHelper.OrderBy(order)) + Limit(top));
+                + (string.IsNullOrEmpty(order) || order.Trim() == string.Empty ? " ORDER BY [ConfigId] ASC" : DbHelper.OrderBy(order)) + DbHelper.Limit(top));
         }
 
         /// <summary>

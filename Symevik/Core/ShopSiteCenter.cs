@@ -1,4 +1,5 @@
 using System;
+using Symevik.Common;
 using System.Collections.Generic;
 using Symevik.Entity;
 
@@ -47,7 +48,7 @@ namespace Symevik.Core
         /// <summary>Deletes the sites of a comma-separated id list; parts that are not ids are skipped.</summary>
         public void DeleteShopSite(string ids)
         {
-            string list = Contents.IdList(ids);
+            string list = Utils.GetIdList(ids);
             if (list.Length > 0)
             {
                 DbHelper.Execute("DELETE FROM " + Table + " WHERE [SiteId] IN (" + list + ")");

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Symevik.Common;
 using Symevik.Entity;
 
 namespace Symevik.Core
@@ -26,24 +27,12 @@ namespace Symevik.Core
             }
         }
 
-        private static string Limit(int top)
-        {
-            return top > 0 ? " LIMIT " + top : string.Empty;
-        }
-
-        private static string Paging(int pageIndex, int pageSize)
-        {
-            if (pageIndex < 0) pageIndex = 0;
-            if (pageSize <= 0) pageSize = 20;
-            return " LIMIT " + (pageIndex * pageSize) + "," + pageSize;
-        }
-
         #region 仓库
 
         /// <summary>The first top warehouses (0: all) matching the page's condition, in the given order.</summary>
         public static IList<WarehouseInfo> GetWarehouse(int top, string where, string order)
         {
-            return DbHelper.List<WarehouseInfo>("SELECT * FROM " + HouseTable + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<WarehouseInfo>("SELECT * FROM " + HouseTable + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         /// <summary>One page (0-based index) of warehouses.</summary>
@@ -113,7 +102,7 @@ namespace Symevik.Core
         /// <summary>Deletes the warehouses of a comma-separated id list with their service prices.</summary>
         public void DeleteWarehouse(string ids)
         {
-            string list = AreaCenter.CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + HouseTable + " WHERE [HouseId] IN (" + list + ")");
@@ -158,7 +147,7 @@ namespace Symevik.Core
         /// <summary>Deletes the services of a comma-separated id list with their prices in every warehouse.</summary>
         public void DeleteService(string ids)
         {
-            string list = AreaCenter.CleanIds(ids);
+            string list = Utils.GetIdList(ids);
             if (list == string.Empty)
                 return;
             DbHelper.Execute("DELETE FROM " + ServiceTable + " WHERE [ServiceId] IN (" + list + ")");
@@ -168,12 +157,12 @@ namespace Symevik.Core
         /// <summary>The first top service prices (0: all) with service and warehouse data.</summary>
         public static IList<ServicesSettingListInfo> GetServicesSettingList(int top, string where, string order)
         {
-            return DbHelper.List<ServicesSettingListInfo>("SELECT * FROM " + SettingView + DbHelper.Where(where) + DbHelper.OrderBy(order) + Limit(top));
+            return DbHelper.List<ServicesSettingListInfo>("SELECT * FROM " + SettingView + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Limit(top));
         }
 
         public static IList<ServicesSettingListInfo> GetServicesSettingList(int pageIndex, int pageSize, string where, string order)
         {
-            return DbHelper.List<ServicesSettingListInfo>("SELECT * FROM " + SettingView + DbHelper.Where(where) + DbHelper.OrderBy(order) + Paging(pageIndex, pageSize));
+            return DbHelper.List<ServicesSettingListInfo>("SELECT * FROM " + SettingView + DbHelper.Where(where) + DbHelper.OrderBy(order) + DbHelper.Paging(pageIndex, pageSize));
         }
 
         public static int GetServicesSettingListCount(string where)

@@ -64,7 +64,9 @@ INSERT IGNORE INTO [Symevik_MailTemplate] ([TemplateId], [TemplateCode], [Templa
  '{username} 用户名 {shippingorder} 运单号 {shippingname} 快递公司 {goodsname} 商品名称 {webtitle} 网站名称', 0, 1, 'admin', '2024-01-01 00:00:00', NOW());
 
 -- The back-office menu: root 1, the sections of the left frame (2-14) and their links (URLs relative to manager/,
--- opened in the frame named "main"). Sections 2, 6, 10, 12 and 14 are for super administrators (group 1) only.
+-- opened in the frame named "main"). Sections 2, 6, 10, 12 and 14 are for super administrators (group 1) only; an admin
+-- group may open a back-office page that is a menu link only when it sees that link (AdminPage), so the password
+-- page (141) is shown to every group.
 INSERT IGNORE INTO [Symevik_Menu] ([MenuId], [ParentId], [MenuName], [Url], [Target], [IsOpen], [IsFolder], [GroupIds], [SortId]) VALUES
 (1, 0, '后台菜单', '', 'main', 0, 0, '', 1),
 (2, 1, '系统设置', '', 'main', 1, 1, '1', 1),
@@ -121,7 +123,7 @@ INSERT IGNORE INTO [Symevik_Menu] ([MenuId], [ParentId], [MenuName], [Url], [Tar
 (138, 6, '管理员列表', 'member/admin_admin.aspx', 'main', 0, 0, '1', 1),
 (139, 6, '添加管理员', 'member/admin_add.aspx', 'main', 0, 0, '1', 2),
 (140, 6, '管理组', 'member/admin_adminRole.aspx', 'main', 0, 0, '1', 3),
-(141, 6, '修改密码', 'memberModify.aspx', 'main', 0, 0, '1', 4),
+(141, 6, '修改密码', 'memberModify.aspx', 'main', 0, 0, '', 4),
 (142, 7, '文章管理', 'content/admin_content.aspx', 'main', 0, 0, '1,2', 1),
 (143, 7, '产品管理', 'content/admin_product.aspx', 'main', 0, 0, '1,2', 2),
 (144, 7, '促销管理', 'content/admin_promotion.aspx', 'main', 0, 0, '1,2', 3),

@@ -1,7 +1,10 @@
 -- Shipping seed: a small area tree, one currency, one warehouse, one shipping method with its route config
 -- (so the estimate page works at start), two services, and one payment method per gateway the payment pages
--- use. The gateway credentials are test values; the gateway addresses themselves are not stored here (the
--- payment pages and the gateway stand-ins hold them).
+-- use. The gateway credentials are test values; the gateway addresses are not stored here: Web.config's appSettings
+-- (AlipayGateway, YeepayGateway, ChinaBankGateway) point them at the stand-in of stubs/PaymentGateway
+-- (http://127.0.0.1:8080/gateway.do), which answers unpaid. 支付宝（担保交易） and PayPal are seeded disabled:
+-- usercenter/pay.aspx posts the former straight to Alipay's public gateway and sends the latter to a
+-- /paypal/default.aspx the site does not have, so neither can be pointed at the stand-in.
 
 INSERT INTO [Symevik_AreaGroup] ([GroupId], [GroupName]) VALUES
     (1, '北美'),
@@ -46,7 +49,7 @@ INSERT INTO [Symevik_Shipping] ([ShippingId], [ShippingName], [ShippingCode], [S
 ON DUPLICATE KEY UPDATE [ShippingName] = VALUES([ShippingName]);
 
 INSERT INTO [Symevik_ShippingConfig] ([ConfigId], [ShippingId], [Origin], [Destination], [Agreement], [MustAgree], [UseRegPoints], [PrintTemplate]) VALUES
-    (1, 1, 1, 2, '', 0, 1, '')
+    (1, 1, 1, 2, '', 0, 1, 'express.htm')
 ON DUPLICATE KEY UPDATE [ShippingId] = VALUES([ShippingId]);
 
 INSERT INTO [Symevik_Service] ([ServiceId], [ServiceName], [Description], [Module]) VALUES
@@ -63,10 +66,10 @@ INSERT INTO [Symevik_Payment] ([PaymentId], [PaymentName], [Gateway], [Charge], 
     [MerchantCode], [SecretKey], [SecondKey], [Partner], [Email], [SortId], [StatusId]) VALUES
     (1, '支付宝（双接口）', 'alipaydual', 0, 0, 1, 0, '使用支付宝账户在线支付。', '2088000000000001', 'test-alipay-key-0000000000000000', '', '', 'seller@example.com', 8, 1),
     (2, '支付宝（即时到账）', 'alipaydirect', 0, 0, 1, 0, '使用支付宝即时到账或网银支付。', '2088000000000001', 'test-alipay-key-0000000000000000', '', '', 'seller@example.com', 7, 1),
-    (3, '支付宝（担保交易）', 'alipayassure', 0, 0, 1, 0, '使用支付宝担保交易支付。', '2088000000000001', 'test-alipay-key-0000000000000000', '', '', 'seller@example.com', 6, 1),
+    (3, '支付宝（担保交易）', 'alipayassure', 0, 0, 1, 0, '使用支付宝担保交易支付。', '2088000000000001', 'test-alipay-key-0000000000000000', '', '', 'seller@example.com', 6, 0),
     (4, '网银在线', 'chinabank', 0, 0, 1, 0, '使用网银在线支付。', '1000001', 'test-chinabank-key', '', '', '', 5, 1),
     (5, '易宝支付', 'yeepay_common', 0, 0, 1, 0, '使用易宝通用支付接口支付。', '10000000001', 'test-yeepay-key', '', '', '', 4, 1),
-    (6, 'PayPal', 'paypal', 0, 0, 1, 0, '使用 PayPal 账户支付。', '', 'test-paypal-token', '', '', 'seller@example.com', 3, 1),
+    (6, 'PayPal', 'paypal', 0, 0, 1, 0, '使用 PayPal 账户支付。', '', 'test-paypal-token', '', '', 'seller@example.com', 3, 0),
     (7, '银行汇款', 'bank', 0, 0, 0, 0, '请汇款至本站银行账户，并在备注中注明订单号。', '', '', '', '', '', 2, 1),
     (8, '信用卡支付', 'creditcard', 0, 0, 0, 0, '提交信用卡信息，由工作人员人工扣款。', '', '', '', '', '', 1, 1)
 ON DUPLICATE KEY UPDATE [PaymentName] = VALUES([PaymentName]);

@@ -1,1 +1,2 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.chinabank.AutoReceive" %>
+<%= status_msg %>

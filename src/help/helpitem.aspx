@@ -11,6 +11,10 @@
 <uc:AparentControl1 ID="AparentControl11" runat="server" />
 <uc:HeaderControl ID="HeaderControl1" runat="server" />
 <uc:HelpSideControl ID="HelpSideControl1" runat="server" />
+<div class="helpmain">
+<h1><%# categoryInfo.CategoryName %></h1>
+<div class="helpcnt"><%# Server.HtmlDecode(categoryInfo.Message) %></div>
+</div>
 <uc:FooterControl ID="FooterControl1" runat="server" />
 </form>
 </body>

@@ -17,7 +17,7 @@ namespace Symevik.WebSite.include
             context.Response.Charset = "utf-8";
 
             HttpPostedFile postedFile = context.Request.Files["Filedata"];
-            string savepath = HttpContext.Current.Server.MapPath(context.Request["folder"]) + "\\";
+            string savepath = HttpContext.Current.Server.MapPath(context.Request["folder"]) + "/";
             if (postedFile != null)
             {
                 if (!Directory.Exists(savepath))

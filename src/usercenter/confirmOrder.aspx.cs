@@ -191,7 +191,7 @@ namespace Symevik.WebSite.usercenter
             if (Page.IsValid)
             {
 
-                if (AppraiseCenter.GetAppraiseCount("[ItemType] = 2 AND [ItemId] = " + oi.OrderId) == 0)
+                if (AppraiseCenter.GetAppraiseCount("[ItemType] = 1 AND [ItemId] = " + oi.OrderId) == 0)
                 {
                     AppraiseInfo ai = new AppraiseInfo()
                     {
@@ -201,7 +201,7 @@ namespace Symevik.WebSite.usercenter
                         ComeAgain = true,
                         Explanation = string.Empty,
                         ItemId = oi.OrderId,
-                        ItemType = 2,
+                        ItemType = 1,
                         Message = Server.HtmlEncode(msgtb.Text.Trim()),
                         Saler = BaseConfigs.GetFounderUid,
                         SalerAddTime = string.Empty,

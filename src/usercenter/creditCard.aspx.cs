@@ -23,7 +23,7 @@ namespace Symevik.WebSite.usercenter
 
         private void CgvGridBind()
         {
-            dataView.DataSource = CreditCardCenter.GetCreditCard(0, string.Empty, "order by [CardId] desc");
+            dataView.DataSource = CreditCardCenter.GetCreditCard(0, "[UserId] = " + userid, "order by [CardId] desc");
             dataView.DataBind();
         }
 

@@ -218,7 +218,7 @@ namespace Symevik.WebSite.usercenter
                             }
                             break;
                         case "yeepay_common":
-                            Response.Redirect("/yeepay/default.aspx?amount=" + amounttb.Text.Trim());
+                            Response.Redirect("/yeepay/_default.aspx?amount=" + amounttb.Text.Trim());
                             break;
                         case "paypal":
                             Response.Redirect("/paypal/default.aspx?price=" + amounttb.Text.Trim());

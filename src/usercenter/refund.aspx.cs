@@ -38,7 +38,7 @@ namespace Symevik.WebSite.usercenter
                 }
                 else
                 {
-                    int cout = uc.GetAcountCount("[UserId] = " + this.userid + " AND DateDiff(dd,[AddTime],getdate()) = 0 ");
+                    int cout = uc.GetAcountCount("[UserId] = " + this.userid + " AND DateDiff([AddTime],NOW()) = 0 ");
                     if (cout > 0)
                     {
                         this.OperateControl1.SetInfo("", "今天您已经提交过提现申请，如仍需申请其它提现请求，请于次日再次提交。 ");

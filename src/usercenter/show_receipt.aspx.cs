@@ -60,7 +60,7 @@ namespace Symevik.WebSite.usercenter
                         #endregion
 
                         #region 验货数据
-                        IList<OrderServiceInfo> yanhuo = OrderCenter.GetOrderService(0, "[ItemId] = " + receiptInfo.OrderGoodsId + " AND [ItemType] = 2 AND [Module] = 'photo'", string.Empty);
+                        IList<OrderServiceInfo> yanhuo = OrderCenter.GetOrderService(0, "[ItemId] = " + receiptInfo.OrderGoodsId + " AND [ItemType] = 2 AND [IsPhoto] = 1", string.Empty);
                         if (yanhuo.Count > 0)
                         {
                             OrderServiceInfo photoInfo = yanhuo.First();

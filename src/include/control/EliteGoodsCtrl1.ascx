@@ -1,4 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.include.control.EliteGoodsCtrl1" %>
+<div class="elitegoods"><h3>推荐产品</h3><ul>
 <asp:Repeater ID="eliteGoodsRp" runat="server">
-<ItemTemplate></ItemTemplate>
+<ItemTemplate><li><a href="<%# Symevik.Core.Contents.AspxUrlRewriter((int)Eval("ModelId"), (int)Eval("CategoryId"), (int)Eval("CntId"), 0, (string)Eval("ExtLink")) %>" target="_blank" title="<%# Eval("Title") %>"><img src="<%# Eval("TitleImage") %>" alt="<%# Eval("Title") %>" /></a><span class="name"><a href="<%# Symevik.Core.Contents.AspxUrlRewriter((int)Eval("ModelId"), (int)Eval("CategoryId"), (int)Eval("CntId"), 0, (string)Eval("ExtLink")) %>" target="_blank"><%# Eval("Title") %></a></span><span class="price">￥<%# Eval("Price") %></span></li></ItemTemplate>
 </asp:Repeater>
+</ul></div>

@@ -210,7 +210,7 @@ namespace Symevik.WebSite.manager.global
                         // edited appears in the chosen parent's path, the parent is a descendant
                         // of this category. Accepting it would create a cycle in the tree.
                         string[] lidlist = ci.ParentPath.Split(',');
-                        if (lidlist.Contains(SYMEVIKRequest.GetInt("id", 0).ToString()))
+                        if (lidlist.Contains(SYMEVIKRequest.GetInt("id", -1).ToString()))
                         {
                             this.Response.Write("<script language=\"javascript\">alert('对不起，分类不可以设置为自身子类的子类！');history.go(-1);</script>");
                             check = false;

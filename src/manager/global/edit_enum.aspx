@@ -2,17 +2,17 @@
 <%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑枚举项</title></head>
 <body>
 <form id="form1" runat="server">
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
-<div>groupdpl: <sym:DropDownList ID="groupdpl" runat="server" /></div>
-<div>itemnametb: <sym:TextBox ID="itemnametb" runat="server" /></div>
-<div>itemvaluetb: <sym:TextBox ID="itemvaluetb" runat="server" /></div>
-<div>sortidtb: <sym:TextBox ID="sortidtb" runat="server" /></div>
-<sym:Button ID="addbtn" runat="server" Text="addbtn" OnClick="addbtn_Click" />
-<sym:Button ID="backbtn" runat="server" Text="backbtn" OnClick="backbtn_Click" />
+<div>所属分组: <sym:DropDownList ID="groupdpl" runat="server" /></div>
+<div>名称: <sym:TextBox ID="itemnametb" runat="server" CanBeNull="必填" /></div>
+<div>值: <sym:TextBox ID="itemvaluetb" runat="server" CanBeNull="必填" /></div>
+<div>排序: <sym:TextBox ID="sortidtb" runat="server" Text="0" MinimumValue="0" /></div>
+<sym:Button ID="addbtn" runat="server" Text="添加" OnClick="addbtn_Click" />
+<sym:Button ID="backbtn" runat="server" Text="返回" OnClick="backbtn_Click" CausesValidation="false" />
 </asp:View>
 <asp:View ID="View2" runat="server">
 <uc:OperateInfo ID="OperateInfo1" runat="server" />

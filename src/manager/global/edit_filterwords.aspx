@@ -1,16 +1,16 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.global.edit_filterwords" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Inherits="Symevik.WebSite.manager.global.edit_filterwords" %>
 <%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑过滤词</title></head>
 <body>
 <form id="form1" runat="server">
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
-<div>filterwordstb: <sym:TextBox ID="filterwordstb" runat="server" /></div>
-<div>replacewordstb: <sym:TextBox ID="replacewordstb" runat="server" /></div>
-<sym:Button ID="addbtn" runat="server" Text="addbtn" OnClick="addbtn_Click" />
-<sym:Button ID="backbtn" runat="server" Text="backbtn" OnClick="backbtn_Click" />
+<div>过滤词: <sym:TextBox ID="filterwordstb" runat="server" CanBeNull="必填" /></div>
+<div>替换为: <sym:TextBox ID="replacewordstb" runat="server" /></div>
+<sym:Button ID="addbtn" runat="server" Text="添加" OnClick="addbtn_Click" />
+<sym:Button ID="backbtn" runat="server" Text="返回" OnClick="backbtn_Click" CausesValidation="false" />
 </asp:View>
 <asp:View ID="View2" runat="server">
 <uc:OperateInfo ID="OperateInfo1" runat="server" />

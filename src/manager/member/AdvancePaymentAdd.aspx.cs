@@ -131,7 +131,7 @@ namespace Symevik.WebSite.manager.member
                         Id = SYMEVIKRequest.GetInt("id", 0),
                         IsPaid = (byte)this.ispayedrb.SelectedIndex,
                         PaidTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
-                        Payment = this.paymentdpl.SelectedValue,
+                        Payment = this.paymentdpl.SelectedItem.Text,
                         ProcessType = (short)this.typecb.SelectedIndex,
                         UserId = UserCenter.GetUserId(this.nametb.Text.Trim()),
                         UserNote = this.usernotetb.Text.Trim()
