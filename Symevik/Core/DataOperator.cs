@@ -21,6 +21,13 @@ namespace Symevik.Core
             {
                 throw new ArgumentException("Not a database name: " + dbName);
             }
+            filePath = Path.GetFullPath(filePath);
+            string root = BackupRoot();
+            if (root != null && !filePath.StartsWith(root, StringComparison.Ordinal))
+            {
+                // IIS refuses to map a path outside the application; Mono maps it, so the dump could land anywhere.
+                throw new ArgumentException("The backup file must lie in the backup folder: " + filePath);
+            }
             string dir = Path.GetDirectoryName(filePath);
             if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
             {
@@ -46,6 +53,18 @@ namespace Symevik.Core
                 }
                 throw new InvalidOperationException("Backup of " + name + " failed: " + error);
             }
+        }
+
+        /// <summary>The full path of the BackupPath folder of Web.config (with a trailing separator) in a running site, else null.</summary>
+        private static string BackupRoot()
+        {
+            if (!System.Web.Hosting.HostingEnvironment.IsHosted)
+            {
+                return null;
+            }
+            string folder = System.Configuration.ConfigurationManager.AppSettings["BackupPath"];
+            string root = System.Web.Hosting.HostingEnvironment.MapPath(string.IsNullOrEmpty(folder) ? "~/backup/" : folder);
+            return Path.GetFullPath(root).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
         }
 
         private static string Quote(string value)

@@ -1,23 +1,20 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.manager.global.edit_mailTemplate" %>
+<%@ Page Language="C#" AutoEventWireup="true" ValidateRequest="false" Inherits="Symevik.WebSite.manager.global.edit_mailTemplate" %>
 <%@ Register Assembly="Symevik.WebSite" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑邮件模板</title></head>
 <body>
 <form id="form1" runat="server">
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
-<asp:Label ID="codeTypeL" runat="server" />
-<div>templateCodedpl: <sym:DropDownList ID="templateCodedpl" runat="server" /></div>
-<asp:Label ID="tags" runat="server" />
-<div>tagstb: <asp:TextBox ID="tagstb" runat="server" /></div>
-<div>maildesctb: <sym:TextBox ID="maildesctb" runat="server" /></div>
-<asp:Label ID="maildescL" runat="server" />
-<div>sujecttb: <sym:TextBox ID="sujecttb" runat="server" /></div>
-<FCKeditorV2:FCKeditor ID="msgtb" runat="server" />
-<sym:Button ID="addbtn" runat="server" Text="addbtn" OnClick="addbtn_Click" />
-<sym:Button ID="backbtn" runat="server" Text="backbtn" OnClick="backbtn_Click" />
+<div>模板类型: <asp:Label ID="codeTypeL" runat="server" /><sym:DropDownList ID="templateCodedpl" runat="server"><asp:ListItem Value="Register">注册成功通知</asp:ListItem><asp:ListItem Value="Active">帐户激活</asp:ListItem><asp:ListItem Value="ResetPassword">找回密码</asp:ListItem><asp:ListItem Value="OrderCreate">订单提交</asp:ListItem><asp:ListItem Value="OrderPay">订单支付</asp:ListItem><asp:ListItem Value="OrderProcess">订单处理</asp:ListItem><asp:ListItem Value="OrderShipping">订单发货</asp:ListItem><asp:ListItem Value="OrderFinish">订单完成</asp:ListItem><asp:ListItem Value="GoodsNotify">到货入库</asp:ListItem></sym:DropDownList></div>
+<div>可用标签: <asp:Label ID="tags" runat="server" /><asp:TextBox ID="tagstb" runat="server" TextMode="MultiLine" Rows="2" Columns="60" /></div>
+<div>模板说明: <sym:TextBox ID="maildesctb" runat="server" /><asp:Label ID="maildescL" runat="server" /></div>
+<div>标题: <sym:TextBox ID="sujecttb" runat="server" CanBeNull="必填" Columns="60" /></div>
+<div>内容: <FCKeditorV2:FCKeditor ID="msgtb" runat="server" Height="300" /></div>
+<sym:Button ID="addbtn" runat="server" Text="添加" OnClick="addbtn_Click" />
+<sym:Button ID="backbtn" runat="server" Text="返回" OnClick="backbtn_Click" CausesValidation="false" />
 </asp:View>
 <asp:View ID="View2" runat="server">
 <uc:OperateInfo ID="OperateInfo1" runat="server" />

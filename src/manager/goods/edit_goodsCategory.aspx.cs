@@ -167,7 +167,7 @@ namespace Symevik.WebSite.manager.goods
                         // editing id 5 with parent path "0,5,9" is rejected. For a new category
                         // the id is 0, so a path containing "0" also hits this check.
                         string[] rql = parentCategory.ParentPath.Split(',');
-                        if (rql.Contains(SYMEVIKRequest.GetInt("id", 0).ToString()))
+                        if (rql.Contains(SYMEVIKRequest.GetInt("id", -1).ToString()))
                         {
                             Response.Write("<script language=\"javascript\">alert('对不起，分类不可以设置为自身子类的子类！');history.go(-1);</script>");
                             bol = false;

@@ -171,7 +171,7 @@ namespace Symevik.WebSite.manager.order
         {
             // MapPath returns backslash paths, so the text after the last backslash is the bare
             // file name.
-            string[] fi = file.Split('\\');
+            string[] fi = file.Split('\\', '/');
             return folder + "\\" + fi[fi.Length - 1];
         }
 
@@ -254,7 +254,7 @@ namespace Symevik.WebSite.manager.order
                     Stream stream = File.OpenRead(zfile);
                     // Entries use the bare file name with no folder, so two files with the same
                     // name land on the same entry name.
-                    string[] fi = zfile.Split('\\');
+                    string[] fi = zfile.Split('\\', '/');
                     string filename = fi[fi.Length - 1];
                     ZipEntry ent = new ZipEntry(ZipEntry.CleanName(filename));
                     ent.Size = stream.Length;

@@ -45,7 +45,7 @@ namespace Symevik.WebSite.manager.order
                                 ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
                                 ItemId = ogid,
                                 ItemType = (byte)OrderGoodsType.OrderGoodsType,
-                                Remark = "确认状态由管理员" + username + "更改为" + OrderCenter.GetGoodsConfirmString(1),
+                                Remark = "确认状态由管理员" + username + "更改为" + OrderCenter.GetGoodsConfirmString(99),
                                 UserId = userid,
                                 UserName = username
                             };
