@@ -63,6 +63,13 @@ INSERT IGNORE INTO [Symevik_MailTemplate] ([TemplateId], [TemplateCode], [Templa
  '{username}您好，您的包裹{shippingorder}（{goodsname}）已入库。【{webtitle}】',
  '{username} 用户名 {shippingorder} 运单号 {shippingname} 快递公司 {goodsname} 商品名称 {webtitle} 网站名称', 0, 1, 'admin', '2024-01-01 00:00:00', NOW());
 
+-- The SMS API the site sends its texts through: on this machine the stand-in of stubs/SmsGateway (Web.config maps
+-- /smsgateway.do), which keeps each message in src/App_Data/sms-outbox.txt and answers "OK". Accounts (Symevik_SMS)
+-- belong to ApiId 1, the one edit_sms.aspx registers them under.
+INSERT IGNORE INTO [Symevik_SMSAPI] ([ApiId], [ApiName], [ApiCode], [ServiceUrl], [SendParam], [SendResult], [Encoding], [IsDefault]) VALUES
+(1, '本机短信网关（替身）', 'standin', 'http://127.0.0.1:8080/smsgateway.do',
+ 'user={corpid}&pwd={corppwd}&service={corpservice}&mobile={mobile}&content={content}', 'OK', 'utf-8', 1);
+
 -- The back-office menu: root 1, the sections of the left frame (2-14) and their links (URLs relative to manager/,
 -- opened in the frame named "main"). Sections 2, 6, 10, 12 and 14 are for super administrators (group 1) only; an admin
 -- group may open a back-office page that is a menu link only when it sees that link (AdminPage), so the password

@@ -2,13 +2,13 @@
 <asp:Content ContentPlaceHolderID="MainHolder" runat="server">
 <h2>确认收货</h2>
 <table>
-<tr><th>订单号：</th><td><%# oi.OrderNo %></td></tr>
-<tr><th>配送线路：</th><td><%# Server.HtmlEncode(oi.ShippingName) %> <%# siInfo %></td></tr>
-<tr><th>收件人：</th><td><%# Server.HtmlEncode(oi.ShipTo) %> <%# Server.HtmlEncode(oi.Address) %></td></tr>
-<tr><th>重量：</th><td><%# oi.Weight %></td></tr>
-<tr><th>运费：</th><td><%# oi.CurrencyCode %><%# oi.ShippingPrice.ToString("N2") %></td></tr>
-<tr><th>订单金额：</th><td><%# oi.CurrencyCode %><%# oi.TotalPrice.ToString("N2") %></td></tr>
-<tr><th>状态：</th><td><%# GetShippingStatus(oi.ShippingStatus, oi.StatusId) %></td></tr>
+<tr><th>订单号：</th><td><%# oi?.OrderNo %></td></tr>
+<tr><th>配送线路：</th><td><%# Server.HtmlEncode(oi?.ShippingName) %> <%# siInfo %></td></tr>
+<tr><th>收件人：</th><td><%# Server.HtmlEncode(oi?.ShipTo) %> <%# Server.HtmlEncode(oi?.Address) %></td></tr>
+<tr><th>重量：</th><td><%# oi?.Weight %></td></tr>
+<tr><th>运费：</th><td><%# oi?.CurrencyCode %><%# oi?.ShippingPrice.ToString("N2") %></td></tr>
+<tr><th>订单金额：</th><td><%# oi?.CurrencyCode %><%# oi?.TotalPrice.ToString("N2") %></td></tr>
+<tr><th>状态：</th><td><%# oi == null ? "" : GetShippingStatus(oi.ShippingStatus, oi.StatusId) %></td></tr>
 </table>
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">

@@ -123,12 +123,21 @@ namespace Discuz.Toolkit
             }
         }
 
-        /// <summary>Ends the forum session (if any) and removes the forum's login cookie for cookieDomain.</summary>
+        /// <summary>
+        /// Ends the forum session (this client's, or else the one the request's forum login cookie names) and removes
+        /// the forum's login cookie for cookieDomain.
+        /// </summary>
         public void Logout(string cookieDomain)
         {
             HttpContext context = HttpContext.Current;
+            string sessionKey = session_info != null ? session_info.SessionKey : null;
             if (context != null)
             {
+                HttpCookie sent = context.Request.Cookies[CookieName];
+                if (string.IsNullOrEmpty(sessionKey) && sent != null)
+                {
+                    sessionKey = sent.Values["sessionkey"];
+                }
                 HttpCookie cookie = new HttpCookie(CookieName, string.Empty);
                 cookie.Expires = DateTime.Now.AddYears(-1);
                 if (!string.IsNullOrEmpty(cookieDomain))
@@ -137,12 +146,11 @@ namespace Discuz.Toolkit
                 }
                 context.Response.Cookies.Add(cookie);
             }
-            SessionInfo info = session_info;
             session_info = null;
-            if (info != null && !string.IsNullOrEmpty(info.SessionKey))
+            if (!string.IsNullOrEmpty(sessionKey))
             {
                 Dictionary<string, string> args = new Dictionary<string, string>();
-                args["session_key"] = info.SessionKey;
+                args["session_key"] = sessionKey;
                 Call("auth.logout", args);
             }
         }

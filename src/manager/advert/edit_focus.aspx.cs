@@ -167,7 +167,7 @@ namespace Symevik.WebSite.manager.advert
                     }
                     try
                     {
-                        string filePath = Server.MapPath("~/UpFiles/focus/" + username);//文件上传到服务器上面的路径
+                        string filePath = Server.MapPath("~/upfiles/focus/" + username);//文件上传到服务器上面的路径
                         if (!Directory.Exists(filePath))
                         {
                             Directory.CreateDirectory(filePath);
@@ -177,9 +177,9 @@ namespace Symevik.WebSite.manager.advert
                         // time get the same prefix.
                         string newfilename = DateTime.Now.ToString("yyyyMMddhhmmss") + "!focus" + Path.GetFileName(filename);//文件保存到服务器上面的名字     
                         FileUpload1.PostedFile.SaveAs(filePath + "/" + newfilename);
-                        OldImg.Value = "/UpFiles/focus/" + username + "/" + newfilename;
+                        OldImg.Value = "/upfiles/focus/" + username + "/" + newfilename;
                         ShopUtils.MakeThumbPhoto(filePath + "/" + newfilename, filePath + "/thumb!" + newfilename, 627, 356, "Cut");
-                        thumbtb.Value = "/UpFiles/focus/" + username + "/thumb!" + newfilename;
+                        thumbtb.Value = "/upfiles/focus/" + username + "/thumb!" + newfilename;
 
                     }
                     catch (Exception ex)

@@ -2,7 +2,7 @@
 <%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑链接</title></head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
@@ -11,23 +11,22 @@
 <asp:UpdatePanel ID="UpdatePanel1" runat="server">
 <ContentTemplate></ContentTemplate>
 </asp:UpdatePanel>
-<div>typedpl: <sym:DropDownList ID="typedpl" runat="server" /></div>
-<div>linktypecb: <asp:RadioButtonList ID="linktypecb" runat="server" OnSelectedIndexChanged="linktypecb_SelectedIndexChanged" AutoPostBack="true" /></div>
-<table><tr id="txtTR" runat="server"><td></td></tr></table>
-<div>linknametb: <sym:TextBox ID="linknametb" runat="server" /></div>
-<table><tr id="logoTR" runat="server"><td></td></tr></table>
-<asp:Image ID="logoImg" runat="server" />
-<div>logoUp: <asp:FileUpload ID="logoUp" runat="server" /></div>
-<div>linkurltb: <sym:TextBox ID="linkurltb" runat="server" /></div>
-<div>desctb: <sym:TextBox ID="desctb" runat="server" /></div>
-<div>nametb: <sym:TextBox ID="nametb" runat="server" /></div>
-<div>qqtb: <sym:TextBox ID="qqtb" runat="server" /></div>
-<div>connectstb: <sym:TextBox ID="connectstb" runat="server" /></div>
-<div>sortidtb: <sym:TextBox ID="sortidtb" runat="server" /></div>
-<div>indefaulttb: <asp:RadioButtonList ID="indefaulttb" runat="server" /></div>
-<div>passedrb: <asp:RadioButtonList ID="passedrb" runat="server" /></div>
-<sym:Button ID="addbtn" runat="server" Text="addbtn" OnClick="addbtn_Click" />
-<sym:Button ID="backbtn" runat="server" Text="backbtn" OnClick="backbtn_Click" />
+<table>
+<tr><td>分类:</td><td><sym:DropDownList ID="typedpl" runat="server" /></td></tr>
+<tr><td>链接类型:</td><td><asp:RadioButtonList ID="linktypecb" runat="server" OnSelectedIndexChanged="linktypecb_SelectedIndexChanged" AutoPostBack="true" RepeatDirection="Horizontal"><asp:ListItem Value="0" Selected="True">不限</asp:ListItem><asp:ListItem Value="1">文字</asp:ListItem><asp:ListItem Value="2">图片</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr id="txtTR" runat="server"><td>链接名称:</td><td><sym:TextBox ID="linknametb" runat="server" CanBeNull="必填" /></td></tr>
+<tr id="logoTR" runat="server"><td>Logo:</td><td><asp:Image ID="logoImg" runat="server" Visible="false" /> <asp:FileUpload ID="logoUp" runat="server" /></td></tr>
+<tr><td>链接地址:</td><td><sym:TextBox ID="linkurltb" runat="server" CanBeNull="必填" Columns="50" /></td></tr>
+<tr><td>说明:</td><td><sym:TextBox ID="desctb" runat="server" Columns="50" /></td></tr>
+<tr><td>联系人:</td><td><sym:TextBox ID="nametb" runat="server" /></td></tr>
+<tr><td>QQ:</td><td><sym:TextBox ID="qqtb" runat="server" /></td></tr>
+<tr><td>联系方式:</td><td><sym:TextBox ID="connectstb" runat="server" /></td></tr>
+<tr><td>排序:</td><td><sym:TextBox ID="sortidtb" runat="server" Text="0" MinimumValue="0" /></td></tr>
+<tr><td>首页显示:</td><td><asp:RadioButtonList ID="indefaulttb" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td>审核:</td><td><asp:RadioButtonList ID="passedrb" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1" Selected="True">通过</asp:ListItem><asp:ListItem Value="0">未通过</asp:ListItem></asp:RadioButtonList></td></tr>
+</table>
+<sym:Button ID="addbtn" runat="server" Text="添加" OnClick="addbtn_Click" />
+<sym:Button ID="backbtn" runat="server" Text="返回" OnClick="backbtn_Click" CausesValidation="false" />
 </asp:View>
 <asp:View ID="View2" runat="server">
 <uc:OperateInfo ID="OperateInfo1" runat="server" />

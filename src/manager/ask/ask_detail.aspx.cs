@@ -48,7 +48,7 @@ namespace Symevik.WebSite.manager.ask
                 }
                 else
                 {
-                    Response.Redirect("askList.aspx");
+                    Response.Redirect("admin_ask.aspx");
                 }
             }
         }
@@ -86,7 +86,7 @@ namespace Symevik.WebSite.manager.ask
         }
         protected void backbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("askList.aspx");
+            Response.Redirect("admin_ask.aspx");
         }
     }
 

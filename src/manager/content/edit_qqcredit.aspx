@@ -2,16 +2,16 @@
 <%@ Register Src="~/manager/inc/OperateInfo.ascx" TagName="OperateInfo" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><meta charset="utf-8" /><title></title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑Q币</title></head>
 <body>
 <form id="form1" runat="server">
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
-<div>typdcb: <asp:RadioButtonList ID="typdcb" runat="server" /></div>
-<div>titletb: <sym:TextBox ID="titletb" runat="server" /></div>
-<div>pricetb: <sym:TextBox ID="pricetb" runat="server" /></div>
-<sym:Button ID="addbtn" runat="server" Text="addbtn" OnClick="addbtn_Click" />
-<sym:Button ID="backbtn" runat="server" Text="backbtn" OnClick="backbtn_Click" />
+<div>类型: <asp:RadioButtonList ID="typdcb" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="0" Selected="True">Q币</asp:ListItem><asp:ListItem Value="1">Q点</asp:ListItem></asp:RadioButtonList></div>
+<div>名称: <sym:TextBox ID="titletb" runat="server" CanBeNull="必填" Columns="40" /></div>
+<div>价格: <sym:TextBox ID="pricetb" runat="server" CanBeNull="必填" MinimumValue="0" /></div>
+<sym:Button ID="addbtn" runat="server" Text="添加" OnClick="addbtn_Click" />
+<sym:Button ID="backbtn" runat="server" Text="返回" OnClick="backbtn_Click" CausesValidation="false" />
 </asp:View>
 <asp:View ID="View2" runat="server">
 <uc:OperateInfo ID="OperateInfo1" runat="server" />

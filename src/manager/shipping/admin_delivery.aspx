@@ -50,7 +50,7 @@ function checkAll(on) {
 <asp:TemplateField HeaderText="操作"><ItemTemplate>
 <a href="edit_delivery.aspx?id=<%# Eval("DeliveryId") %>">编辑</a>
 <a href="admin_track.aspx?did=<%# Eval("DeliveryId") %>">跟踪</a>
-<a href="edit_track.aspx?did=<%# Eval("DeliveryId") %>">添加跟踪</a>
+<a href="edit_track.aspx?did=<%# Eval("DeliveryId") %>&amp;orderid=<%# Eval("OrderId") %>">添加跟踪</a>
 <asp:LinkButton ID="delLb" runat="server" CommandName="DelItem" CommandArgument='<%# Eval("DeliveryId") %>' OnClientClick="return confirm('确定删除吗？');">删除</asp:LinkButton>
 </ItemTemplate></asp:TemplateField>
 </Columns>

@@ -255,7 +255,7 @@ namespace Symevik.WebSite.manager.shipping
                     {
                         // With only a start date, this matches SHIPPING events on that same
                         // calendar day, since DateDiff in days returns 0.
-                        builder.Append(" AND DateDiff(dd,CAST([ActionTime] AS DATETIME), CAST('" + shippingTime + "' AS DATETIME)) = 0)");
+                        builder.Append(" AND DateDiff(CAST([ActionTime] AS DATETIME), CAST('" + shippingTime + "' AS DATETIME)) = 0)");
                     }
                 }
                 // If every filter is blank the fragment is empty, so the call gets no condition
