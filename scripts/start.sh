@@ -38,7 +38,7 @@ fi
 # web: mono fastcgi (the site, and the licence stand-in under /verify) behind nginx
 if ! (exec 3<>/dev/tcp/127.0.0.1/9000) 2>/dev/null; then
   nohup fastcgi-mono-server4 /applications=/:"$ROOT/src",/verify:"$ROOT/stubs/VerifyService" \
-    /socket=tcp:127.0.0.1:9000 >"$DATA/log/fastcgi.log" 2>&1 &
+    /socket=tcp:127.0.0.1:9000 >>"$DATA/log/fastcgi.log" 2>&1 &
 fi
 sed "s|@ROOT@|$ROOT|g" "$ROOT/scripts/nginx.conf" > "$DATA/nginx/nginx.conf"
 if [ -f "$DATA/nginx/nginx.pid" ] && kill -0 "$(cat "$DATA/nginx/nginx.pid")" 2>/dev/null; then
