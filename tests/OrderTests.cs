@@ -293,7 +293,7 @@ namespace Symevik.Tests
             Assert.Contains(shopNo, site.Get("/usercenter/order.aspx"));
             Assert.DoesNotContain(orderNo, site.Html);
 
-            Db.Scalar("INSERT INTO [Symevik_Content] ([ModelId],[Title],[ProductName],[ProductNo],[Price]) VALUES (2,'代购商品','代购商品','P-7',30)");
+            Db.Scalar("INSERT INTO [Symevik_Content] ([ModelId],[Title],[ProductName],[ProductNo],[Price],[AddTime]) VALUES (2,'代购商品','代购商品','P-7',30,'2026-01-01 00:00:00')");
             int product = Int(Db.Scalar("SELECT MAX([CntId]) FROM [Symevik_Content] WHERE [ProductNo]='P-7'"));
             Db.Scalar("INSERT INTO [Symevik_OrderGoods] ([OrderId],[ModelId],[UserId],[GoodsId],[GoodsName],[Quantity],[ListPrice],[ItemAdjustedPrice],[Attribute]) VALUES (-1,1,@p0,@p1,'代购商品',2,30,30,'红色')", uid, product);
             int line = Int(Db.Scalar("SELECT MAX([OrderGoodsId]) FROM [Symevik_OrderGoods] WHERE [UserId]=@p0 AND [ModelId]=1", uid));

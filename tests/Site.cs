@@ -153,10 +153,10 @@ namespace Symevik.Tests
             return m.Success ? m.Groups[1].Value : null;
         }
 
-        /// <summary>The name attribute of the input whose id ends with the given server id.</summary>
+        /// <summary>The name attribute of the input with the given server id (inside naming containers: ...$id).</summary>
         public string NameOf(string id)
         {
-            Match m = Regex.Match(Html, "<(?:input|select|textarea)[^>]*name=\"([^\"]*" + Regex.Escape(id) + ")\"", RegexOptions.IgnoreCase);
+            Match m = Regex.Match(Html, "<(?:input|select|textarea)[^>]*name=\"((?:[^\"]*\\$)?" + Regex.Escape(id) + ")\"");
             if (!m.Success)
                 throw new Exception("no field " + id + " in " + Location);
             return m.Groups[1].Value;
