@@ -7,6 +7,9 @@ using System.Text.RegularExpressions;
 using System.Web;
 using MySqlConnector;
 
+// The tests share one started site, its database and its config files: run them one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Symevik.Tests
 {
     /// <summary>A browser session against the started site (http://127.0.0.1:8080/): cookies, GETs and Web Forms postbacks.</summary>

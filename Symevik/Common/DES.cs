@@ -39,37 +39,5 @@ namespace Symevik.Common
                 return Convert.ToBase64String(ms.ToArray());
             }
         }
-
-        /// <summary>Decrypts a Base64 text made by Encode with the same key; "" when it is not valid for this key.</summary>
-        public static string Decode(string decryptString, string decryptKey)
-        {
-            if (string.IsNullOrEmpty(decryptString))
-            {
-                return string.Empty;
-            }
-            try
-            {
-                byte[] key = KeyBytes(decryptKey);
-                byte[] input = Convert.FromBase64String(decryptString);
-                using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
-                using (MemoryStream ms = new MemoryStream())
-                {
-                    using (CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(key, key), CryptoStreamMode.Write))
-                    {
-                        cs.Write(input, 0, input.Length);
-                        cs.FlushFinalBlock();
-                    }
-                    return Encoding.UTF8.GetString(ms.ToArray());
-                }
-            }
-            catch (FormatException)
-            {
-                return string.Empty;
-            }
-            catch (CryptographicException)
-            {
-                return string.Empty;
-            }
-        }
     }
 }

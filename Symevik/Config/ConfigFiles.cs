@@ -62,9 +62,13 @@ namespace Symevik.Config
             }
             if (File.Exists(path))
             {
-                File.Delete(path);
+                // One rename: a reader never finds the file missing between a delete and a move.
+                File.Replace(tmp, path, null);
             }
-            File.Move(tmp, path);
+            else
+            {
+                File.Move(tmp, path);
+            }
         }
     }
 }

@@ -44,22 +44,30 @@ namespace Symevik.Core
         }
 
         /// <summary>
-        /// A folder address ("/usercenter/", which nginx hands on as "/usercenter/_default.aspx") goes to the folder's
-        /// default.aspx (or Default.aspx) when the folder has no _default.aspx; null otherwise.
+        /// The page a request names when its file is spelled in another case ("admin_Prepaid.aspx" for admin_prepaid.aspx,
+        /// as some of the pages' redirects write it; file names are case-sensitive here), and for a folder address
+        /// ("/usercenter/", which nginx hands on as "/usercenter/_default.aspx") the folder's default.aspx when it has no
+        /// _default.aspx; null when the file exists or nothing matches.
         /// </summary>
         private static string FolderDefault(HttpContext context)
         {
             string path = context.Request.Path;
-            if (!path.EndsWith("/_default.aspx", StringComparison.OrdinalIgnoreCase) || System.IO.File.Exists(context.Server.MapPath(path)))
+            string file = context.Server.MapPath(path);
+            string dir = System.IO.Path.GetDirectoryName(file);
+            if (System.IO.File.Exists(file) || !System.IO.Directory.Exists(dir))
             {
                 return null;
             }
-            string folder = path.Substring(0, path.Length - "_default.aspx".Length);
-            foreach (string name in new string[] { "default.aspx", "Default.aspx" })
+            string name = System.IO.Path.GetFileName(file);
+            if (string.Equals(name, "_default.aspx", StringComparison.OrdinalIgnoreCase))
             {
-                if (System.IO.File.Exists(context.Server.MapPath(folder + name)))
+                name = "default.aspx";
+            }
+            foreach (string found in System.IO.Directory.GetFiles(dir))
+            {
+                if (string.Equals(System.IO.Path.GetFileName(found), name, StringComparison.OrdinalIgnoreCase))
                 {
-                    return folder + name + "?";
+                    return path.Substring(0, path.LastIndexOf('/') + 1) + System.IO.Path.GetFileName(found) + "?";
                 }
             }
             return null;

@@ -35,10 +35,6 @@ namespace System.Data.OleDb
             throw NotRegistered(ConnectionString);
         }
 
-        public void Close()
-        {
-        }
-
         public void Dispose()
         {
         }
