@@ -37,7 +37,7 @@ namespace Symevik.WebSite.manager.coupon
                 }
                 else
                 {
-                    Response.Redirect("admin_coupon.aspx");
+                    Response.Redirect("admin_Coupon.aspx");
                 }
             }
             Page.DataBind();

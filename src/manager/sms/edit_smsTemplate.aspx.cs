@@ -55,7 +55,7 @@ namespace Symevik.WebSite.manager.sms
                     addbtn.Text = "更新";
                 }
                 else
-                    Response.Redirect("admin_smsTemplate.aspx");
+                    Response.Redirect("admin_smstemplate.aspx");
             }
         }
 
@@ -86,24 +86,24 @@ namespace Symevik.WebSite.manager.sms
                 if (mti.TemplateId > 0)
                 {
                     mc.UpdateTemplate(mti);
-                    OperateInfo1.SetInfo("", "模板信息已更新，现在将返回管理页面！<br/>如果长时间没有响应，请<a href=\"admin_smsTemplate.aspx\">点此直接返回</a>。");
+                    OperateInfo1.SetInfo("", "模板信息已更新，现在将返回管理页面！<br/>如果长时间没有响应，请<a href=\"admin_smstemplate.aspx\">点此直接返回</a>。");
                 }
                 else
                 {
                     if (mc.CreateTemplate(mti) > 0)
-                        OperateInfo1.SetInfo("", "模板信息已添加，现在将返回管理页面！<br/>如果长时间没有响应，请<a href=\"admin_smsTemplate.aspx\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "模板信息已添加，现在将返回管理页面！<br/>如果长时间没有响应，请<a href=\"admin_smstemplate.aspx\">点此直接返回</a>。");
                     else
-                        OperateInfo1.SetInfo("", "模板信息添加失败，现在将返回管理页面！<br/>如果长时间没有响应，请<a href=\"admin_smsTemplate.aspx\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "模板信息添加失败，现在将返回管理页面！<br/>如果长时间没有响应，请<a href=\"admin_smstemplate.aspx\">点此直接返回</a>。");
                 }
                 // The active view index is also kept in ViewState under "v".
                 ViewState["v"] = MultiView1.ActiveViewIndex = 1; ;
-                Response.Write("<script language=\"javascript\">setTimeout(\"location.href='admin_smsTemplate.aspx'\",2000);</script>");
+                Response.Write("<script language=\"javascript\">setTimeout(\"location.href='admin_smstemplate.aspx'\",2000);</script>");
             }
         }
 
         protected void backbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("admin_smsTemplate.aspx");
+            Response.Redirect("admin_smstemplate.aspx");
         }
     }
 }

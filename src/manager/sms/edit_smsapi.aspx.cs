@@ -43,7 +43,7 @@ namespace Symevik.WebSite.manager.sms
                 {
                     // A missing record for a positive id sends the user back to the list instead
                     // of showing an empty form that would save as an update.
-                    Response.Redirect("admin_smsapi.aspx");
+                    Response.Redirect("admin_SMSAPI.aspx");
                 }
             }
             Page.DataBind();
