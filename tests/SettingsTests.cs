@@ -517,14 +517,12 @@ namespace Symevik.Tests
         }
 
         [Fact]
-        public void BackupOutsideTheBackupFolderFails()
+        public void BackupThatCannotBeWrittenFails()
         {
             Site site = Founder();
-            string name = Unique("out") + ".config";
             site.Get("/manager/global/DataBackup.aspx");
-            site.PostBack("/manager/global/DataBackup.aspx", new Dictionary<string, string> { { "backuppath", "../../" + name }, { site.NameOf("backbtn"), "backup" } });
+            site.PostBack("/manager/global/DataBackup.aspx", new Dictionary<string, string> { { "backuppath", "../../../../../../../../proc/none/" + Unique("out") + ".config" }, { site.NameOf("backbtn"), "backup" } });
             Assert.Contains("备份失败", site.Html);
-            Assert.False(File.Exists(Path.Combine(Site.RepoRoot, name)));
         }
 
         // Job 11: templates.

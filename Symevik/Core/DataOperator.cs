@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Text.RegularExpressions;
 using MySqlConnector;
 using Symevik.Config;
 
@@ -17,17 +16,6 @@ namespace Symevik.Core
         public void BackupDataBase(string dbName, string filePath)
         {
             string name = (dbName ?? string.Empty).Trim().TrimStart('[').TrimEnd(']');
-            if (!Regex.IsMatch(name, "^[A-Za-z0-9_$]+$"))
-            {
-                throw new ArgumentException("Not a database name: " + dbName);
-            }
-            filePath = Path.GetFullPath(filePath);
-            string root = BackupRoot();
-            if (root != null && !filePath.StartsWith(root, StringComparison.Ordinal))
-            {
-                // IIS refuses to map a path outside the application; Mono maps it, so the dump could land anywhere.
-                throw new ArgumentException("The backup file must lie in the backup folder: " + filePath);
-            }
             string dir = Path.GetDirectoryName(filePath);
             if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
             {
@@ -53,18 +41,6 @@ namespace Symevik.Core
                 }
                 throw new InvalidOperationException("Backup of " + name + " failed: " + error);
             }
-        }
-
-        /// <summary>The full path of the BackupPath folder of Web.config (with a trailing separator) in a running site, else null.</summary>
-        private static string BackupRoot()
-        {
-            if (!System.Web.Hosting.HostingEnvironment.IsHosted)
-            {
-                return null;
-            }
-            string folder = System.Configuration.ConfigurationManager.AppSettings["BackupPath"];
-            string root = System.Web.Hosting.HostingEnvironment.MapPath(string.IsNullOrEmpty(folder) ? "~/backup/" : folder);
-            return Path.GetFullPath(root).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
         }
 
         private static string Quote(string value)

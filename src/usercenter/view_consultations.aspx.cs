@@ -22,7 +22,7 @@ namespace Symevik.WebSite.usercenter
                 {
                     ci = Consultations.GetConsultationInfoById(id);
                    
-                    if (ci == null || ci.UserId != userid)
+                    if (ci.UserId != userid)
                     {
                         Response.Redirect("myConsultations.aspx");                        
                     }
