@@ -393,6 +393,7 @@ namespace Symevik.Tests
             site.Get("/manager/order/quick_shipping.aspx");
             site.PostBack("/manager/order/quick_shipping.aspx", new Dictionary<string, string> { { "orderNotb", o.OrderNo }, { "addbtn", "出库" } });
             Assert.Contains("订单已成功出库", site.Html);
+            Assert.Contains("location.href='quick_shipping.aspx'", site.Html); // back to the scan form (needs the page's ScriptManager under Mono)
             Assert.Equal("1|1", Str("SELECT CONCAT(o.[ShippingStatus],'|',g.[IsShipped]) FROM [Symevik_Order] o JOIN [Symevik_OrderGoods] g ON g.[OrderId]=o.[OrderId] WHERE o.[OrderId]=@p0", o.OrderId));
             Assert.Contains("确认发货（出库）", LastOrderLog(o.OrderId));
 

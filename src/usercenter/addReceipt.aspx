@@ -1,6 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.usercenter.addReceipt" MasterPageFile="~/usercenter/User.master" %>
 <%@ Register Src="~/include/control/OperateControl.ascx" TagName="OperateControl" TagPrefix="uc" %>
 <asp:Content ContentPlaceHolderID="MainHolder" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <h2>预报运单</h2>
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">

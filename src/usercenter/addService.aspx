@@ -1,6 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.usercenter.addService" MasterPageFile="~/usercenter/User.master" %>
 <%@ Register Src="~/include/control/OperateControl.ascx" TagName="OperateControl" TagPrefix="uc" %>
 <asp:Content ContentPlaceHolderID="MainHolder" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <h2>提交附加服务申请</h2>
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">

@@ -1,6 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.usercenter.ask_detail" MasterPageFile="~/usercenter/User.master" Title="问题详细" %>
 <%@ Register Src="~/include/control/OperateControl.ascx" TagName="OperateControl" TagPrefix="uc" %>
 <asp:Content ContentPlaceHolderID="MainHolder" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
 <h2><asp:Label ID="titleL" runat="server" /></h2>

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.usercenter.myOrder" MasterPageFile="~/usercenter/User.master" %>
 <asp:Content ContentPlaceHolderID="MainHolder" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <h2>我的订单</h2>
 <div class="tab"><%= tab %></div>
 <div>

@@ -1,6 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Symevik.WebSite.usercenter.prepaid_buyNow" MasterPageFile="~/usercenter/User.master" Title="购买充值卡" %>
 <%@ Register Src="~/include/control/OperateControl.ascx" TagName="OperateControl" TagPrefix="uc" %>
 <asp:Content ContentPlaceHolderID="MainHolder" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
 <h2>购买充值卡</h2>

@@ -85,6 +85,7 @@ window.onload = function () { if (el("typedpl") && el("typedpl").value != "0") L
 </head>
 <body>
 <form id="form1" runat="server" enctype="multipart/form-data">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:HiddenField ID="uniquetb" runat="server" />
 <asp:HiddenField ID="priceListtb" runat="server" />
 <asp:HiddenField ID="storeListtb" runat="server" />

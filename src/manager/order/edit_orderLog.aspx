@@ -9,6 +9,7 @@ function setOrder(no) { document.getElementById("<%= orderNotb.ClientID %>").val
 </head>
 <body>
 <form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
 <table>

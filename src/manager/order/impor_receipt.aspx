@@ -5,6 +5,7 @@
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>导入运单</title></head>
 <body>
 <form id="form1" runat="server" enctype="multipart/form-data">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
 <div>Excel 文件（列：运单, 客户编号, 重量, 国内目的地, 仓库）: <asp:FileUpload ID="fileUp" runat="server" /></div>

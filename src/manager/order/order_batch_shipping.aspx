@@ -5,6 +5,7 @@
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>批量发货</title></head>
 <body>
 <form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
 <table>

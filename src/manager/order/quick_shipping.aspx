@@ -26,6 +26,7 @@ function setDelivery(id, no, orderNo) { setOrder(orderNo); }
 </head>
 <body>
 <form id="form1" runat="server" defaultbutton="addbtn">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
 <div>订单号: <sym:TextBox ID="orderNotb" runat="server" CanBeNull="必填" ErrorMessage="请扫描或填写订单号" onchange="loadDeliveries()" />

@@ -6,6 +6,7 @@
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑配送方式</title></head>
 <body>
 <form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
 <div>配送方式名称: <sym:TextBox ID="shippingnametb" runat="server" CanBeNull="必填" MaxLength="100" /></div>

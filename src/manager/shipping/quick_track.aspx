@@ -5,6 +5,7 @@
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>批量添加物流跟踪</title></head>
 <body>
 <form id="form1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server" />
 <div><a href="admin_track.aspx">跟踪记录</a> | <a href="admin_delivery.aspx">运单管理</a></div>
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
