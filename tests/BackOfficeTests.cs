@@ -68,11 +68,6 @@ namespace Symevik.Tests
             site.PostBack(path, new Dictionary<string, string> { { "__EVENTTARGET", target }, { "__EVENTARGUMENT", "" } });
         }
 
-        private static long Count(string sql, params object[] args)
-        {
-            return Convert.ToInt64(Db.Scalar(sql, args));
-        }
-
         // Job 2: the frame, the dashboard and the licence check.
 
         [Fact]
@@ -230,12 +225,12 @@ namespace Symevik.Tests
             Site site = Founder();
             site.Get("/manager/member/admin_user.aspx");
             site.PostBack("/manager/member/admin_user.aspx", new Dictionary<string, string> { { "HiddenField1", "1," + one }, { "delbtn", "删除选中" } });
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_User] WHERE [UserId]=@p0", one));
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM [Symevik_User] WHERE [UserId]=1"));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_User] WHERE [UserId]=@p0", one));
+            Assert.Equal(1L, Db.Count("SELECT COUNT(*) FROM [Symevik_User] WHERE [UserId]=1"));
             string path = "/manager/member/admin_user.aspx?type=1&keyword=" + name;
             site.Get(path);
             Click(site, path, RowLink(site.Html, name + "@example.com", "DelLink"));
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_User] WHERE [UserId]=@p0", two));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_User] WHERE [UserId]=@p0", two));
         }
 
         // Job 4: member groups, admins and admin groups.
@@ -256,7 +251,7 @@ namespace Symevik.Tests
             Assert.Equal("mail,message", Db.Scalar("SELECT [Powers] FROM [Symevik_Role] WHERE [RoleId]=@p0", id));
             site.Get("/manager/member/admin_role.aspx");
             Click(site, "/manager/member/admin_role.aspx", RowLink(site.Html, name, "DelLink"));
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_Role] WHERE [RoleId]=@p0", id));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_Role] WHERE [RoleId]=@p0", id));
         }
 
         [Fact]
@@ -270,11 +265,11 @@ namespace Symevik.Tests
             Assert.Null(RowLink(site.Html, "普通会员", "DelLink"));
             Click(site, "/manager/member/admin_role.aspx", RowLink(site.Html, name, "DelLink"));
             Assert.Contains("该组中存在会员", site.Html);
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM [Symevik_Role] WHERE [RoleId]=@p0", role));
+            Assert.Equal(1L, Db.Count("SELECT COUNT(*) FROM [Symevik_Role] WHERE [RoleId]=@p0", role));
             site.Get("/manager/member/admin_role.aspx");
             Click(site, "/manager/member/admin_role.aspx", "dataView$ctl03$DelLink");
             Assert.Contains("系统组不允许删除", site.Html);
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM [Symevik_Role] WHERE [RoleId]=2"));
+            Assert.Equal(1L, Db.Count("SELECT COUNT(*) FROM [Symevik_Role] WHERE [RoleId]=2"));
         }
 
         [Fact]
@@ -296,16 +291,16 @@ namespace Symevik.Tests
             site.Get("/manager/member/admin_admin.aspx");
             Assert.Contains(name, site.Html);
             Click(site, "/manager/member/admin_admin.aspx", RowLink(site.Html, "admin", "DelLink"));
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM [Symevik_Admin] WHERE [AdminId]=1"));
+            Assert.Equal(1L, Db.Count("SELECT COUNT(*) FROM [Symevik_Admin] WHERE [AdminId]=1"));
             Click(site, "/manager/member/admin_admin.aspx", RowLink(site.Html, name, "DelLink"));
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_Admin] WHERE [AdminId]=@p0", id));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_Admin] WHERE [AdminId]=@p0", id));
         }
 
         [Fact]
         public void AdminGroupRightsDecideWhatItsAdminsOpen()
         {
             int rank = 0;
-            while (rank == 0 || Count("SELECT COUNT(*) FROM [Symevik_AdminRole] WHERE [RankId]=@p0", rank) > 0)
+            while (rank == 0 || Db.Count("SELECT COUNT(*) FROM [Symevik_AdminRole] WHERE [RankId]=@p0", rank) > 0)
                 rank = new Random().Next(1000, 100000);
             Site site = Founder();
             site.Get("/manager/member/edit_adminRole.aspx");
@@ -328,7 +323,7 @@ namespace Symevik.Tests
             Assert.Contains("系统组不允许删除", site.Html);
             site.Get("/manager/member/admin_adminRole.aspx");
             Click(site, "/manager/member/admin_adminRole.aspx", RowLink(site.Html, "管理组" + rank, "DelLink"));
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_AdminRole] WHERE [RankId]=@p0", rank));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_AdminRole] WHERE [RankId]=@p0", rank));
         }
 
         // Job 5: notices and mail.
@@ -350,7 +345,7 @@ namespace Symevik.Tests
             Assert.Contains("请查收 &lt;b&gt;包裹&lt;/b&gt;", site.Get("/manager/member/view_message.aspx?id=" + id));
             site.Get("/manager/member/admin_message.aspx");
             site.PostBack("/manager/member/admin_message.aspx", new Dictionary<string, string> { { "idstb", id.ToString() }, { "delbtn", "删除选中" } });
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_PrivateMessage] WHERE [MessageId]=@p0", id));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_PrivateMessage] WHERE [MessageId]=@p0", id));
         }
 
         [Fact]
@@ -362,7 +357,7 @@ namespace Symevik.Tests
             site.PostBack("/manager/member/send_message.aspx", new Dictionary<string, string> {
                 { "inputNametb", "nobody" + subject }, { "subjecttb", subject }, { "msgtb", "x" }, { "setbtn", "发送" } });
             Assert.Contains("收件人用户名不存在", site.Html);
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_PrivateMessage] WHERE [Subject]=@p0", subject));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_PrivateMessage] WHERE [Subject]=@p0", subject));
         }
 
         [Fact]
@@ -407,7 +402,7 @@ namespace Symevik.Tests
             site.Get("/manager/member/admin_prepaid.aspx");
             Assert.Contains(card, site.Html);
             Click(site, "/manager/member/admin_prepaid.aspx", RowLink(site.Html, card, "DelLink"));
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_Prepaid] WHERE [PrepaidId]=@p0", id));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_Prepaid] WHERE [PrepaidId]=@p0", id));
         }
 
         [Fact]
@@ -415,13 +410,13 @@ namespace Symevik.Tests
         {
             string name = new Site().NewUser("bp");
             int uid = UserId(name);
-            long points = Count("SELECT [PayPoints] FROM [Symevik_User] WHERE [UserId]=@p0", uid);
+            long points = Db.Count("SELECT [PayPoints] FROM [Symevik_User] WHERE [UserId]=@p0", uid);
             Site site = Founder();
             site.Get("/manager/member/add_points.aspx");
             site.PostBack("/manager/member/add_points.aspx", new Dictionary<string, string> {
                 { "typecb", "1" }, { "userNametb", name }, { "pointstb", "25" }, { "desctb", "活动奖励" }, { "setbtn", "赠送" } });
             Assert.Contains("积分赠送成功", site.Html);
-            Assert.Equal(points + 25, Count("SELECT [PayPoints] FROM [Symevik_User] WHERE [UserId]=@p0", uid));
+            Assert.Equal(points + 25, Db.Count("SELECT [PayPoints] FROM [Symevik_User] WHERE [UserId]=@p0", uid));
             Assert.Equal(25m, Convert.ToDecimal(Db.Scalar("SELECT [PayPoints] FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ChangeDesc]='活动奖励'", uid)));
             site.Get("/manager/member/add_points.aspx");
             site.PostBack("/manager/member/add_points.aspx", new Dictionary<string, string> {

@@ -8,11 +8,6 @@ namespace Symevik.Tests
     /// <summary>Articles, help, shop directory, consultations, reviews and the shared controls (issue 3).</summary>
     public class PublicPagesTests
     {
-        private static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
         private static int NewId()
         {
             return 100000 + new Random(Guid.NewGuid().GetHashCode()).Next(800000000);
@@ -39,11 +34,11 @@ namespace Symevik.Tests
         [Fact]
         public void ArticleListPagesThroughAChannelByItsShortLinks()
         {
-            string path = Unique("t");
+            string path = Site.Unique("t");
             int catid = NewChannel(path, 2);
             try
             {
-                string first = Unique("A"), second = Unique("B"), third = Unique("C");
+                string first = Site.Unique("A"), second = Site.Unique("B"), third = Site.Unique("C");
                 NewArticle(catid, first, "");
                 NewArticle(catid, second, "");
                 NewArticle(catid, third, "");
@@ -71,7 +66,7 @@ namespace Symevik.Tests
         [Fact]
         public void ArticleSplitsItsTextOverShortLinkPages()
         {
-            string title = Unique("Art");
+            string title = Site.Unique("Art");
             int id = NewArticle(2, title, "[title=0][/title][title=1]Second part[/title][page=0]&lt;p&gt;first page text&lt;/p&gt;[/page][page=1]&lt;p&gt;second page text&lt;/p&gt;[/page]");
             try
             {
@@ -99,7 +94,7 @@ namespace Symevik.Tests
         [Fact]
         public void TestPageShowsTheArticleInTheSiteLayout()
         {
-            string title = Unique("T");
+            string title = Site.Unique("T");
             int id = NewArticle(4, title, "[page=0]&lt;p&gt;layout body&lt;/p&gt;[/page]");
             try
             {
@@ -127,7 +122,7 @@ namespace Symevik.Tests
         public void UnknownShortLinksAndArticlesLeadNowhere()
         {
             Site site = new Site();
-            site.Get("/list_" + Unique("none") + ".shtml");
+            site.Get("/list_" + Site.Unique("none") + ".shtml");
             Assert.Equal(HttpStatusCode.NotFound, site.Status);
             site.Get("/article_999999999/");
             Assert.Equal(new Uri(Site.Root + "/"), site.Location);   // article.aspx sends a missing article home
@@ -137,7 +132,7 @@ namespace Symevik.Tests
         public void HelpCentreListsCategoriesAndShowsAnItem()
         {
             int id = NewId();
-            string name = Unique("H"), text = Unique("help text ");
+            string name = Site.Unique("H"), text = Site.Unique("help text ");
             Db.Scalar("INSERT INTO [Symevik_Category] ([Module],[CategoryId],[CategoryName],[ParentId],[ParentPath],[Depth],[DisplayInSide],[Message]) VALUES ('majhelp',@p0,@p1,2,'0,2',2,1,@p2)", id, name, "&lt;p&gt;" + text + "&lt;/p&gt;");
             try
             {
@@ -158,7 +153,7 @@ namespace Symevik.Tests
         [Fact]
         public void ShopDirectoryGroupsSitesByClass()
         {
-            string cls = Unique("Class"), siteName = Unique("Shop");
+            string cls = Site.Unique("Class"), siteName = Site.Unique("Shop");
             int classId = Int(Db.Scalar("INSERT INTO [Symevik_Class] ([ClassName],[Module],[ParentId],[ParentPath],[SortId]) VALUES (@p0,'shopsite',0,'0',99); SELECT LAST_INSERT_ID()", cls));
             Db.Scalar("INSERT INTO [Symevik_ShopSite] ([ClassId],[SiteName],[SiteUrl],[Description]) VALUES (@p0,@p1,'https://shop.example/','d')", classId, siteName);
             try
@@ -183,7 +178,7 @@ namespace Symevik.Tests
             string name = site.NewUser("c");
             site.LoginUser(name);
             int pid = NewId();
-            string msg = Unique("question ");
+            string msg = Site.Unique("question ");
             Assert.Equal("1", site.Get("/include/create_consultation.aspx?pid=" + pid + "&tit=t&message=" + Uri.EscapeDataString(msg)).Trim());
             string html = new Site().Get("/include/consultation.aspx?pid=" + pid);
             Assert.Contains(msg, html);
@@ -198,7 +193,7 @@ namespace Symevik.Tests
             string name = site.NewUser("c");
             site.LoginUser(name);
             int uid = Int(Db.Scalar("SELECT [UserId] FROM [Symevik_User] WHERE [UserName]=@p0", name));
-            string title = Unique("ask ");
+            string title = Site.Unique("ask ");
             site.Get("/consultations.aspx");
             Assert.Contains(name, site.Html);
             site.PostBack("/consultations.aspx", new Dictionary<string, string> { { site.NameOf("titletb"), title }, { site.NameOf("msgtb"), "how long?" }, { site.NameOf("askbtn") + ".x", "1" }, { site.NameOf("askbtn") + ".y", "1" } });
@@ -227,7 +222,7 @@ namespace Symevik.Tests
         [Fact]
         public void VisitorCannotPostThroughTheAjaxPage()
         {
-            string msg = Unique("anon ");
+            string msg = Site.Unique("anon ");
             Assert.Equal("", new Site().Get("/include/create_consultation.aspx?pid=1&message=" + msg).Trim());
             Assert.Equal(0, Int(Db.Scalar("SELECT COUNT(*) FROM [Symevik_Consultation] WHERE [Message]=@p0", msg)));
         }
@@ -236,8 +231,8 @@ namespace Symevik.Tests
         public void ReviewsShowPublishedAppraisalsWithTheOrderCity()
         {
             int orderId = NewId();
-            string shippingNo = Unique("SN"), good = Unique("great "), hidden = Unique("hidden ");
-            Db.Scalar("INSERT INTO [Symevik_Order] ([OrderId],[OrderNo],[AreaId],[ShippingOrder],[StatusId]) VALUES (@p0,@p1,5,@p2,4)", orderId, Unique("O"), shippingNo);
+            string shippingNo = Site.Unique("SN"), good = Site.Unique("great "), hidden = Site.Unique("hidden ");
+            Db.Scalar("INSERT INTO [Symevik_Order] ([OrderId],[OrderNo],[AreaId],[ShippingOrder],[StatusId]) VALUES (@p0,@p1,5,@p2,4)", orderId, Site.Unique("O"), shippingNo);
             Db.Scalar("INSERT INTO [Symevik_Appraise] ([ItemId],[UserId],[Message],[Appraise],[AddTime],[StatusId]) VALUES (@p0,1,@p1,2,'2024-03-01 10:00:00',99)", orderId, good);
             Db.Scalar("INSERT INTO [Symevik_Appraise] ([ItemId],[UserId],[Message],[Appraise],[AddTime],[StatusId]) VALUES (@p0,1,@p1,2,'2024-03-01 10:00:00',0)", orderId, hidden);
             try
@@ -261,8 +256,8 @@ namespace Symevik.Tests
         public void ReviewPagesPageByPage()
         {
             int orderId = NewId();
-            string oldest = Unique("old ");
-            Db.Scalar("INSERT INTO [Symevik_Order] ([OrderId],[OrderNo],[AreaId]) VALUES (@p0,@p1,5)", orderId, Unique("O"));
+            string oldest = Site.Unique("old ");
+            Db.Scalar("INSERT INTO [Symevik_Order] ([OrderId],[OrderNo],[AreaId]) VALUES (@p0,@p1,5)", orderId, Site.Unique("O"));
             int firstId = Int(Db.Scalar("INSERT INTO [Symevik_Appraise] ([ItemId],[UserId],[Message],[Appraise],[StatusId]) VALUES (@p0,1,@p1,2,99); SELECT LAST_INSERT_ID()", orderId, oldest));
             for (int i = 0; i < 12; i++)
                 Db.Scalar("INSERT INTO [Symevik_Appraise] ([ItemId],[UserId],[Message],[Appraise],[StatusId]) VALUES (@p0,1,'newer',2,99)", orderId);
@@ -286,7 +281,7 @@ namespace Symevik.Tests
         [Fact]
         public void SharedControlsRenderTheSiteFromTheDatabase()
         {
-            string goods = Unique("Goods"), product = Unique("Prod"), group = Unique("Group"), link = Unique("Link");
+            string goods = Site.Unique("Goods"), product = Site.Unique("Prod"), group = Site.Unique("Group"), link = Site.Unique("Link");
             int goodsId = Int(Db.Scalar("INSERT INTO [Symevik_Goods] ([GoodsName],[StatusId],[IsHot],[Hits],[ShopPrice]) VALUES (@p0,99,1,999999,12.5); SELECT LAST_INSERT_ID()", goods));
             int cntId = Int(Db.Scalar("INSERT INTO [Symevik_Content] ([CategoryId],[ModelId],[Title],[StatusId],[Elite],[Price]) VALUES (0,2,@p0,99,1,'30'); SELECT LAST_INSERT_ID()", product));
             int groupId = Int(Db.Scalar("INSERT INTO [Symevik_GroupPurchasing] ([GroupName],[StatusId],[Elite],[StartTime],[EndTime]) VALUES (@p0,1,1,NOW(),NOW() + INTERVAL 7 DAY); SELECT LAST_INSERT_ID()", group));

@@ -23,11 +23,6 @@ namespace Symevik.Tests
             return site;
         }
 
-        private static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static Dictionary<string, string> Form(Site site, params string[] idsAndValues)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
@@ -43,43 +38,9 @@ namespace Symevik.Tests
             site.PostBack(path, form);
         }
 
-        /// <summary>The postback target of a link button in the grid row that holds the marker text.</summary>
-        private static string RowLink(string html, string marker, string link)
-        {
-            foreach (string row in Regex.Split(html, "<tr"))
-            {
-                if (row.Contains(marker))
-                {
-                    Match m = Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$" + link + ")&#39;");
-                    if (m.Success)
-                        return m.Groups[1].Value;
-                }
-            }
-            throw new Exception("no " + link + " in the row of " + marker);
-        }
-
-        /// <summary>The name of the row's check box (CheckBox1) in the grid row that holds the marker text.</summary>
-        private static string RowCheckBox(string html, string marker)
-        {
-            foreach (string row in Regex.Split(html, "<tr"))
-                if (row.Contains(marker))
-                    return Regex.Match(row, "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
-            throw new Exception("no row of " + marker);
-        }
-
         private static void Click(Site site, string path, string target)
         {
             site.PostBack(path, new Dictionary<string, string> { { "__EVENTTARGET", target }, { "__EVENTARGUMENT", "" } });
-        }
-
-        private static long Count(string sql, params object[] args)
-        {
-            return Convert.ToInt64(Db.Scalar(sql, args));
-        }
-
-        private static int Id(string sql, params object[] args)
-        {
-            return Convert.ToInt32(Db.Scalar(sql, args));
         }
 
         /// <summary>Runs the action with general.config (or another file) put back as it was afterwards.</summary>
@@ -119,7 +80,7 @@ namespace Symevik.Tests
             KeepingFile(GeneralConfig, () =>
             {
                 Site site = Founder();
-                string keywords = Unique("关键字");
+                string keywords = Site.Unique("关键字");
                 site.Get("/manager/global/sys_setting.aspx");
                 Save(site, "/manager/global/sys_setting.aspx", site.NameOf("updatebtn"), "webkeytb", keywords, "faxtb", "010-12345678");
                 Assert.Contains("<WebKey>" + keywords + "</WebKey>", File.ReadAllText(GeneralConfig));
@@ -174,7 +135,7 @@ namespace Symevik.Tests
                 Site site = Founder();
                 site.Get("/manager/global/reg_info.aspx");
                 string host = Regex.Match(site.Html, "id=\"domainL\">([^<]*)<").Groups[1].Value;
-                string owner = Unique("公司");
+                string owner = Site.Unique("公司");
                 Save(site, "/manager/global/reg_info.aspx", site.NameOf("createbtn"), "registeFortb", owner);
                 string key = Symevik.Core.SymevikToolKit.CreateCode(owner, host);
                 Assert.Contains("value=\"" + key + "\"", site.Html);
@@ -191,9 +152,9 @@ namespace Symevik.Tests
         [Fact]
         public void OnlyTheFounderOpensRegistrationInfo()
         {
-            string name = Unique("ra");
+            string name = Site.Unique("ra");
             Db.Scalar("INSERT INTO [Symevik_Admin] ([AdminName],[Password],[AdminRoleId],[SequCode]) VALUES (@p0,@p1,1,'')", name, Symevik.Common.Utils.SHA256("secret1"));
-            int adminId = Id("SELECT [AdminId] FROM [Symevik_Admin] WHERE [AdminName]=@p0", name);
+            int adminId = Db.Int("SELECT [AdminId] FROM [Symevik_Admin] WHERE [AdminName]=@p0", name);
             try
             {
                 string key = System.Xml.Linq.XDocument.Load(GeneralConfig).Root.Element("PasswordKey").Value;
@@ -217,14 +178,14 @@ namespace Symevik.Tests
         public void AdminMenuIsAddedWithRightsEditedAndDeletedWithItsChildren()
         {
             Site site = Founder();
-            string name = Unique("菜单");
+            string name = Site.Unique("菜单");
             site.Get("/manager/global/edit_menu.aspx");
             Dictionary<string, string> form = Form(site, "menuNametb", name, "urltb", "global/x.aspx", "parentIdtb", "1");
             form["groupcb$1"] = "2";
             form[site.NameOf("addbtn")] = "add";
             site.PostBack("/manager/global/edit_menu.aspx", form);
             Assert.Contains("菜单已成功添加", site.Html);
-            int id = Id("SELECT [MenuId] FROM [Symevik_Menu] WHERE [MenuName]=@p0", name);
+            int id = Db.Int("SELECT [MenuId] FROM [Symevik_Menu] WHERE [MenuName]=@p0", name);
             Assert.Equal("2", (string)Db.Scalar("SELECT [GroupIds] FROM [Symevik_Menu] WHERE [MenuId]=@p0", id));
             Db.Scalar("INSERT INTO [Symevik_Menu] ([ParentId],[MenuName],[Url]) VALUES (@p0,@p1,'')", id, name + "子");
 
@@ -235,8 +196,8 @@ namespace Symevik.Tests
 
             site.Get("/manager/global/admin_menu.aspx?pid=1");
             Assert.Contains(name, site.Html);
-            Click(site, "/manager/global/admin_menu.aspx?pid=1", RowLink(site.Html, "edit_menu.aspx?id=" + id + "\"", "DelLink"));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Menu] WHERE [MenuName] LIKE @p0", name + "%"));
+            Click(site, "/manager/global/admin_menu.aspx?pid=1", Site.RowLink(site.Html, "edit_menu.aspx?id=" + id + "\"", "DelLink"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Menu] WHERE [MenuName] LIKE @p0", name + "%"));
         }
 
         // Job 4: classes and categories.
@@ -245,66 +206,66 @@ namespace Symevik.Tests
         public void CategoryIsAddedBelowItsParentWithThePathAndTheCacheIsRebuilt()
         {
             Site site = Founder();
-            string parent = Unique("栏目"), child = Unique("子栏目");
+            string parent = Site.Unique("栏目"), child = Site.Unique("子栏目");
             site.Get("/manager/global/edit_category.aspx");
             Save(site, "/manager/global/edit_category.aspx", site.NameOf("addbtn"), "categoryNametb", parent, "staticpathtb", parent.Substring(2));
-            int parentId = Id("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", parent);
+            int parentId = Db.Int("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", parent);
             site.Get("/manager/global/edit_category.aspx");
             Save(site, "/manager/global/edit_category.aspx", site.NameOf("addbtn"), "categoryNametb", child, "staticpathtb", child.Substring(3), "catelistdpl", parentId.ToString());
             Assert.Contains("已成功添加", site.Html);
             Assert.Equal("0," + parentId, (string)Db.Scalar("SELECT [ParentPath] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", child));
             Assert.Contains(child, File.ReadAllText(Path.Combine(Site.RepoRoot, "src/config/cache/category.xml")));
 
-            int childId = Id("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", child);
+            int childId = Db.Int("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", child);
             site.Get("/manager/global/edit_category.aspx?id=" + childId);
             Save(site, "/manager/global/edit_category.aspx?id=" + childId, site.NameOf("addbtn"), "titletb", "标题" + child);
             Assert.Equal("标题" + child, (string)Db.Scalar("SELECT [Title] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryId]=@p0", childId));
 
             site.Get("/manager/global/admin_category.aspx");
-            Click(site, "/manager/global/admin_category.aspx", RowLink(site.Html, "edit_category.aspx?id=" + parentId + "\"", "DelLink"));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName] IN (@p0,@p1)", parent, child));
+            Click(site, "/manager/global/admin_category.aspx", Site.RowLink(site.Html, "edit_category.aspx?id=" + parentId + "\"", "DelLink"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName] IN (@p0,@p1)", parent, child));
         }
 
         [Fact]
         public void CategoryWithAStaticPathInUseIsRefused()
         {
             Site site = Founder();
-            string name = Unique("栏目");
+            string name = Site.Unique("栏目");
             site.Get("/manager/global/edit_category.aspx");
             Save(site, "/manager/global/edit_category.aspx", site.NameOf("addbtn"), "categoryNametb", name, "staticpathtb", "NEWS");
             Assert.Contains("指定的静态目录已存在", site.Html);
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Category] WHERE [CategoryName]=@p0", name));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Category] WHERE [CategoryName]=@p0", name));
         }
 
         [Fact]
         public void CategoryCannotMoveBelowItsOwnChild()
         {
             Site site = Founder();
-            string parent = Unique("栏目"), child = Unique("子栏目");
+            string parent = Site.Unique("栏目"), child = Site.Unique("子栏目");
             site.Get("/manager/global/edit_category.aspx");
             Save(site, "/manager/global/edit_category.aspx", site.NameOf("addbtn"), "categoryNametb", parent, "staticpathtb", parent.Substring(2));
-            int parentId = Id("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", parent);
+            int parentId = Db.Int("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", parent);
             site.Get("/manager/global/edit_category.aspx");
             Save(site, "/manager/global/edit_category.aspx", site.NameOf("addbtn"), "categoryNametb", child, "staticpathtb", child.Substring(3), "catelistdpl", parentId.ToString());
-            int childId = Id("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", child);
+            int childId = Db.Int("SELECT [CategoryId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryName]=@p0", child);
 
             site.Get("/manager/global/edit_category.aspx?id=" + parentId);
             Save(site, "/manager/global/edit_category.aspx?id=" + parentId, site.NameOf("addbtn"), "catelistdpl", childId.ToString());
             Assert.Contains("分类不可以设置为自身子类的子类", site.Html);
-            Assert.Equal(0, Id("SELECT [ParentId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryId]=@p0", parentId));
+            Assert.Equal(0, Db.Int("SELECT [ParentId] FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryId]=@p0", parentId));
             site.Get("/manager/global/admin_category.aspx");
-            Click(site, "/manager/global/admin_category.aspx", RowLink(site.Html, "edit_category.aspx?id=" + parentId + "\"", "DelLink"));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryId] IN (@p0,@p1)", parentId, childId));
+            Click(site, "/manager/global/admin_category.aspx", Site.RowLink(site.Html, "edit_category.aspx?id=" + parentId + "\"", "DelLink"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Category] WHERE [Module]='majcms' AND [CategoryId] IN (@p0,@p1)", parentId, childId));
         }
 
         [Fact]
         public void ClassIsAddedBelowItsParentAndDeletedWithItsSubtree()
         {
             Site site = Founder();
-            string parent = Unique("分类"), child = Unique("子分类");
+            string parent = Site.Unique("分类"), child = Site.Unique("子分类");
             site.Get("/manager/global/edit_class.aspx?module=shopsite");
             Save(site, "/manager/global/edit_class.aspx?module=shopsite", site.NameOf("addbtn"), "classnametb", parent);
-            int parentId = Id("SELECT [ClassId] FROM [Symevik_Class] WHERE [ClassName]=@p0", parent);
+            int parentId = Db.Int("SELECT [ClassId] FROM [Symevik_Class] WHERE [ClassName]=@p0", parent);
             site.Get("/manager/global/edit_class.aspx?module=shopsite");
             Save(site, "/manager/global/edit_class.aspx?module=shopsite", site.NameOf("addbtn"), "classnametb", child, "classdpl", parentId.ToString());
             Assert.Contains("分类信息已添加", site.Html);
@@ -312,8 +273,8 @@ namespace Symevik.Tests
 
             site.Get("/manager/global/admin_class.aspx?module=shopsite");
             Assert.Contains(child, site.Html);
-            Click(site, "/manager/global/admin_class.aspx?module=shopsite", RowLink(site.Html, "edit_class.aspx?id=" + parentId + "&amp;", "DelLink"));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Class] WHERE [ClassName] IN (@p0,@p1)", parent, child));
+            Click(site, "/manager/global/admin_class.aspx?module=shopsite", Site.RowLink(site.Html, "edit_class.aspx?id=" + parentId + "&amp;", "DelLink"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Class] WHERE [ClassName] IN (@p0,@p1)", parent, child));
         }
 
         // Job 5: enums.
@@ -322,13 +283,13 @@ namespace Symevik.Tests
         public void EnumGroupAndItemAreAddedEditedAndDeletedTogether()
         {
             Site site = Founder();
-            string group = Unique("分组"), item = Unique("项");
+            string group = Site.Unique("分组"), item = Site.Unique("项");
             site.Get("/manager/global/edit_enumgroup.aspx");
             Save(site, "/manager/global/edit_enumgroup.aspx", site.NameOf("addbtn"), "groupnametb", group);
-            int groupId = Id("SELECT [GroupId] FROM [Symevik_EnumGroup] WHERE [GroupName]=@p0", group);
+            int groupId = Db.Int("SELECT [GroupId] FROM [Symevik_EnumGroup] WHERE [GroupName]=@p0", group);
             site.Get("/manager/global/edit_enum.aspx");
             Save(site, "/manager/global/edit_enum.aspx", site.NameOf("addbtn"), "groupdpl", groupId.ToString(), "itemnametb", item, "itemvaluetb", "V1");
-            int enumId = Id("SELECT [EnumId] FROM [Symevik_Enum] WHERE [ItemName]=@p0", item);
+            int enumId = Db.Int("SELECT [EnumId] FROM [Symevik_Enum] WHERE [ItemName]=@p0", item);
             site.Get("/manager/global/edit_enum.aspx?id=" + enumId);
             Save(site, "/manager/global/edit_enum.aspx?id=" + enumId, site.NameOf("addbtn"), "itemvaluetb", "V2");
             site.Get("/manager/global/admin_enum.aspx?gid=" + groupId);
@@ -336,9 +297,9 @@ namespace Symevik.Tests
 
             site.Get("/manager/global/admin_enumgroup.aspx");
             site.PostBack("/manager/global/admin_enumgroup.aspx", new Dictionary<string, string> {
-                { RowCheckBox(site.Html, "<td>" + group + "</td>"), "on" }, { site.NameOf("delbtn"), "del" } });
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_EnumGroup] WHERE [GroupId]=@p0", groupId));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Enum] WHERE [GroupId]=@p0", groupId));
+                { Site.RowCheckBox(site.Html, "<td>" + group + "</td>"), "on" }, { site.NameOf("delbtn"), "del" } });
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_EnumGroup] WHERE [GroupId]=@p0", groupId));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Enum] WHERE [GroupId]=@p0", groupId));
         }
 
         [Fact]
@@ -347,8 +308,8 @@ namespace Symevik.Tests
             Site site = Founder();
             site.Get("/manager/global/admin_enumgroup.aspx");
             site.PostBack("/manager/global/admin_enumgroup.aspx", new Dictionary<string, string> {
-                { RowCheckBox(site.Html, "<td>快递公司</td>"), "on" }, { site.NameOf("delbtn"), "del" } });
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM [Symevik_EnumGroup] WHERE [GroupName]='快递公司'"));
+                { Site.RowCheckBox(site.Html, "<td>快递公司</td>"), "on" }, { site.NameOf("delbtn"), "del" } });
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM [Symevik_EnumGroup] WHERE [GroupName]='快递公司'"));
             Assert.Contains("快递公司", site.Html);
         }
 
@@ -358,14 +319,14 @@ namespace Symevik.Tests
         public void FilterWordsAreAddedEditedAndDeletedBySelection()
         {
             Site site = Founder();
-            string a = Unique("词"), b = Unique("词");
+            string a = Site.Unique("词"), b = Site.Unique("词");
             foreach (string w in new[] { a, b })
             {
                 site.Get("/manager/global/edit_filterwords.aspx");
                 Save(site, "/manager/global/edit_filterwords.aspx", site.NameOf("addbtn"), "filterwordstb", w, "replacewordstb", "**");
             }
-            int idA = Id("SELECT [FilterId] FROM [Symevik_FilterWords] WHERE [FilterWords]=@p0", a);
-            int idB = Id("SELECT [FilterId] FROM [Symevik_FilterWords] WHERE [FilterWords]=@p0", b);
+            int idA = Db.Int("SELECT [FilterId] FROM [Symevik_FilterWords] WHERE [FilterWords]=@p0", a);
+            int idB = Db.Int("SELECT [FilterId] FROM [Symevik_FilterWords] WHERE [FilterWords]=@p0", b);
             site.Get("/manager/global/edit_filterwords.aspx?id=" + idA);
             Save(site, "/manager/global/edit_filterwords.aspx?id=" + idA, site.NameOf("addbtn"), "replacewordstb", "##");
             Assert.Equal("##", (string)Db.Scalar("SELECT [ReplaceWords] FROM [Symevik_FilterWords] WHERE [FilterId]=@p0", idA));
@@ -373,29 +334,29 @@ namespace Symevik.Tests
             site.Get("/manager/global/admin_filterwords.aspx");
             Assert.Contains(b, site.Html);
             Save(site, "/manager/global/admin_filterwords.aspx", site.NameOf("delbtn"), "idstb", idA + "," + idB);
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_FilterWords] WHERE [FilterId] IN (@p0,@p1)", idA, idB));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_FilterWords] WHERE [FilterId] IN (@p0,@p1)", idA, idB));
         }
 
         [Fact]
         public void FilterWordMustNotBeEmpty()
         {
             Site site = Founder();
-            long before = Count("SELECT COUNT(*) FROM [Symevik_FilterWords]");
+            long before = Db.Count("SELECT COUNT(*) FROM [Symevik_FilterWords]");
             site.Get("/manager/global/edit_filterwords.aspx");
             Save(site, "/manager/global/edit_filterwords.aspx", site.NameOf("addbtn"), "filterwordstb", "", "replacewordstb", "x");
             Assert.Contains("此项不能为空", site.Html);
-            Assert.Equal(before, Count("SELECT COUNT(*) FROM [Symevik_FilterWords]"));
+            Assert.Equal(before, Db.Count("SELECT COUNT(*) FROM [Symevik_FilterWords]"));
         }
 
         [Fact]
         public void PartnerIsAddedEditedAndDeleted()
         {
             Site site = Founder();
-            string name = Unique("伙伴");
+            string name = Site.Unique("伙伴");
             site.Get("/manager/global/edit_partner.aspx");
             Save(site, "/manager/global/edit_partner.aspx", site.NameOf("addbtn"), "partnernametb", name, "partnercodetb", "tp",
                 "actionurltb", "http://track.example/?no={0}&x=1", "fromwheretb", "<td>(.*?)</td>");
-            int id = Id("SELECT [PartnerId] FROM [Symevik_Partner] WHERE [PartnerName]=@p0", name);
+            int id = Db.Int("SELECT [PartnerId] FROM [Symevik_Partner] WHERE [PartnerName]=@p0", name);
             site.Get("/manager/global/edit_partner.aspx?id=" + id);
             Assert.Contains("value=\"http://track.example/?no={0}&amp;x=1\"", site.Html);
             Assert.Contains("&lt;td&gt;(.*?)&lt;/td&gt;", site.Html);
@@ -403,8 +364,8 @@ namespace Symevik.Tests
             Assert.Equal("tp2", (string)Db.Scalar("SELECT [PartnerCode] FROM [Symevik_Partner] WHERE [PartnerId]=@p0", id));
 
             site.Get("/manager/global/admin_partner.aspx");
-            Click(site, "/manager/global/admin_partner.aspx", RowLink(site.Html, "edit_partner.aspx?id=" + id + "\"", "DelLink"));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Partner] WHERE [PartnerId]=@p0", id));
+            Click(site, "/manager/global/admin_partner.aspx", Site.RowLink(site.Html, "edit_partner.aspx?id=" + id + "\"", "DelLink"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Partner] WHERE [PartnerId]=@p0", id));
         }
 
         // Job 7: forum integration.
@@ -415,7 +376,7 @@ namespace Symevik.Tests
             KeepingFile(IntegrateConfig, () =>
             {
                 Site site = Founder();
-                string prefix = Unique("p") + "_";
+                string prefix = Site.Unique("p") + "_";
                 site.Get("/manager/global/admin_integrate.aspx");
                 Save(site, "/manager/global/admin_integrate.aspx", site.NameOf("setbtn"), "discuzNtcb", "0", "tablefixtb", prefix);
                 string text = File.ReadAllText(IntegrateConfig);
@@ -447,10 +408,10 @@ namespace Symevik.Tests
         public void GatherSiteIsAddedEditedAndDeletedBySelection()
         {
             Site site = Founder();
-            string name = Unique("站点");
+            string name = Site.Unique("站点");
             site.Get("/manager/global/edit_gatherconfig.aspx");
             Save(site, "/manager/global/edit_gatherconfig.aspx", site.NameOf("addbtn"), "sitenametb", name, "domaintb", "shop.example", "catedpl", "2");
-            int id = Id("SELECT [GatherId] FROM [Symevik_GatherConfig] WHERE [SiteName]=@p0", name);
+            int id = Db.Int("SELECT [GatherId] FROM [Symevik_GatherConfig] WHERE [SiteName]=@p0", name);
             site.Get("/manager/global/edit_gatherconfig.aspx?id=" + id);
             Assert.Matches("<option selected=\"selected\" value=\"2\">", site.Html);
             Save(site, "/manager/global/edit_gatherconfig.aspx?id=" + id, site.NameOf("addbtn"), "encodingtb", "gb2312");
@@ -458,8 +419,8 @@ namespace Symevik.Tests
 
             site.Get("/manager/global/admin_gatherconfig.aspx");
             site.PostBack("/manager/global/admin_gatherconfig.aspx", new Dictionary<string, string> {
-                { RowCheckBox(site.Html, "<td>" + name + "</td>"), "on" }, { site.NameOf("delbtn"), "del" } });
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_GatherConfig] WHERE [GatherId]=@p0", id));
+                { Site.RowCheckBox(site.Html, "<td>" + name + "</td>"), "on" }, { site.NameOf("delbtn"), "del" } });
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_GatherConfig] WHERE [GatherId]=@p0", id));
         }
 
         // Job 9: mail templates.
@@ -470,7 +431,7 @@ namespace Symevik.Tests
             Site site = Founder();
             site.Get("/manager/global/mail_template.aspx?type=1");
             Assert.Contains("GoodsNotify", site.Html);
-            int id = Id("SELECT [TemplateId] FROM [Symevik_MailTemplate] WHERE [TemplateCode]='GoodsNotify' AND [TemplateType]=1");
+            int id = Db.Int("SELECT [TemplateId] FROM [Symevik_MailTemplate] WHERE [TemplateCode]='GoodsNotify' AND [TemplateType]=1");
             string subject = (string)Db.Scalar("SELECT [Subject] FROM [Symevik_MailTemplate] WHERE [TemplateId]=@p0", id);
             try
             {
@@ -478,7 +439,7 @@ namespace Symevik.Tests
                 Save(site, "/manager/global/edit_mailTemplate.aspx?id=" + id + "&typeid=1", site.NameOf("addbtn"), "sujecttb", "到货{username}", "msgtb", "<p>{goodsname}已到</p>");
                 Assert.Contains("模板信息已更新", site.Html);
                 Assert.Equal("到货{username}", (string)Db.Scalar("SELECT [Subject] FROM [Symevik_MailTemplate] WHERE [TemplateId]=@p0", id));
-                Assert.Equal(1, Id("SELECT [TemplateType] FROM [Symevik_MailTemplate] WHERE [TemplateId]=@p0", id));
+                Assert.Equal(1, Db.Int("SELECT [TemplateType] FROM [Symevik_MailTemplate] WHERE [TemplateId]=@p0", id));
                 Assert.Equal("GoodsNotify", (string)Db.Scalar("SELECT [TemplateCode] FROM [Symevik_MailTemplate] WHERE [TemplateId]=@p0", id));
             }
             finally
@@ -486,7 +447,7 @@ namespace Symevik.Tests
                 Db.Scalar("UPDATE [Symevik_MailTemplate] SET [Subject]=@p0 WHERE [TemplateId]=@p1", subject, id);
             }
 
-            string desc = Unique("说明");
+            string desc = Site.Unique("说明");
             site.Get("/manager/global/edit_mailTemplate.aspx?typeid=1");
             Save(site, "/manager/global/edit_mailTemplate.aspx?typeid=1", site.NameOf("addbtn"), "templateCodedpl", "OrderFinish", "maildesctb", desc, "sujecttb", "完成");
             Assert.Equal("OrderFinish", (string)Db.Scalar("SELECT [TemplateCode] FROM [Symevik_MailTemplate] WHERE [MailDesc]=@p0 AND [TemplateType]=1", desc));
@@ -521,7 +482,7 @@ namespace Symevik.Tests
         {
             Site site = Founder();
             site.Get("/manager/global/DataBackup.aspx");
-            site.PostBack("/manager/global/DataBackup.aspx", new Dictionary<string, string> { { "backuppath", "../../../../../../../../proc/none/" + Unique("out") + ".config" }, { site.NameOf("backbtn"), "backup" } });
+            site.PostBack("/manager/global/DataBackup.aspx", new Dictionary<string, string> { { "backuppath", "../../../../../../../../proc/none/" + Site.Unique("out") + ".config" }, { site.NameOf("backbtn"), "backup" } });
             Assert.Contains("备份失败", site.Html);
         }
 
@@ -531,7 +492,7 @@ namespace Symevik.Tests
         public void TemplateFolderIsMadeStoredEditedGivenAFileAndTakenOut()
         {
             Site site = Founder();
-            string folder = Unique("tpl");
+            string folder = Site.Unique("tpl");
             string dir = Path.Combine(Site.RepoRoot, "src/templates", folder);
             try
             {
@@ -547,7 +508,7 @@ namespace Symevik.Tests
 
                 site.Get("/manager/templates/put_store.aspx?folder=" + folder);
                 Assert.Contains("指定的模板已入库", site.Html);
-                int id = Id("SELECT [Id] FROM [Symevik_Template] WHERE [Folder]=@p0", folder);
+                int id = Db.Int("SELECT [Id] FROM [Symevik_Template] WHERE [Folder]=@p0", folder);
 
                 string path = "/manager/templates/edit_template.aspx?dir=" + folder + "&folder=index";
                 site.Get(path);
@@ -559,8 +520,8 @@ namespace Symevik.Tests
                 Assert.Equal("<html>v2</html>", File.ReadAllText(Path.Combine(dir, "index", "index.htm")).TrimStart('\uFEFF'));
 
                 site.Get("/manager/templates/admin_templates.aspx");
-                Click(site, "/manager/templates/admin_templates.aspx", RowLink(site.Html, "edit_templates.aspx?id=" + id + "\"", "DelLink"));
-                Assert.Equal(0, Count("SELECT COUNT(*) FROM [Symevik_Template] WHERE [Folder]=@p0", folder));
+                Click(site, "/manager/templates/admin_templates.aspx", Site.RowLink(site.Html, "edit_templates.aspx?id=" + id + "\"", "DelLink"));
+                Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Template] WHERE [Folder]=@p0", folder));
                 Assert.True(Directory.Exists(dir));
             }
             finally
@@ -575,7 +536,7 @@ namespace Symevik.Tests
         public void TemplateFileMustBeAnHtmFile()
         {
             Site site = Founder();
-            string name = Unique("t") + ".aspx";
+            string name = Site.Unique("t") + ".aspx";
             string path = "/manager/templates/edit_template.aspx?dir=default&folder=delivery";
             site.Get(path);
             Save(site, path, site.NameOf("setbtn"), "filenametb", name, "templatecnttb", "<%= 1 %>");

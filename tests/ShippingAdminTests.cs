@@ -15,15 +15,9 @@ namespace Symevik.Tests
             return Guid.NewGuid().ToString("N").Substring(0, 10);
         }
 
-        private static int Id(string sql, params object[] args)
-        {
-            object o = Db.Scalar(sql, args);
-            return o == null ? 0 : Convert.ToInt32(o);
-        }
-
         private static int Insert(string sql, params object[] args)
         {
-            return Id(sql + "; SELECT LAST_INSERT_ID()", args);
+            return Db.Int(sql + "; SELECT LAST_INSERT_ID()", args);
         }
 
         private static Site Admin()
@@ -48,28 +42,6 @@ namespace Symevik.Tests
             return site.PostBack(path, form);
         }
 
-        /// <summary>The postback target of the row link "link" in the grid row that contains text.</summary>
-        private static string RowTarget(string html, string text, string link)
-        {
-            foreach (Match row in Regex.Matches(html, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline))
-                if (row.Value.Contains(text))
-                {
-                    Match m = Regex.Match(row.Value, "__doPostBack\\(&#39;([^&]*\\$" + link + ")&#39;");
-                    if (m.Success)
-                        return m.Groups[1].Value;
-                }
-            throw new Exception("no " + link + " in the row of " + text);
-        }
-
-        /// <summary>The name of the row check box of the grid row that contains text.</summary>
-        private static string RowBox(string html, string text)
-        {
-            foreach (Match row in Regex.Matches(html, "<tr[^>]*>.*?</tr>", RegexOptions.Singleline))
-                if (row.Value.Contains(text))
-                    return Regex.Match(row.Value, "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
-            throw new Exception("no row " + text);
-        }
-
         private static int TopArea(string name)
         {
             return Insert("INSERT INTO [Symevik_Area] ([ParentId],[Name],[Depth],[SortId],[ParentPath]) VALUES (0,@p0,1,99,'0,')", name);
@@ -84,16 +56,16 @@ namespace Symevik.Tests
             Site site = Admin();
             Assert.Contains("区域分组添加成功", Save(site, "/manager/shipping/edit_areagroup.aspx", "nametb", "组" + t, "addbtn", "x"));
             Assert.Contains("区域分组添加失败", Save(site, "/manager/shipping/edit_areagroup.aspx", "nametb", "组" + t, "addbtn", "x"));
-            int gid = Id("SELECT [GroupId] FROM [Symevik_AreaGroup] WHERE [GroupName]=@p0", "组" + t);
+            int gid = Db.Int("SELECT [GroupId] FROM [Symevik_AreaGroup] WHERE [GroupName]=@p0", "组" + t);
             Assert.Contains("区域分组更新成功", Save(site, "/manager/shipping/edit_areagroup.aspx?id=" + gid, "nametb", "新组" + t, "addbtn", "x"));
 
             Assert.Contains("区域信息已成功添加", Save(site, "/manager/shipping/edit_area.aspx", "Nametb", "国" + t, "Parentdpl", "0", "areagroupdpl", gid.ToString(), "addbtn", "x"));
-            int top = Id("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "国" + t);
+            int top = Db.Int("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "国" + t);
             Assert.Contains("区域信息已成功添加", Save(site, "/manager/shipping/edit_area.aspx", "Nametb", "省" + t, "Parentdpl", top.ToString(), "addbtn", "x"));
             // The same name twice under one parent is refused; an empty name is asked for again.
             Assert.Contains("区域信息已存在", Save(site, "/manager/shipping/edit_area.aspx", "Nametb", "省" + t, "Parentdpl", top.ToString(), "addbtn", "x"));
             Assert.Contains("此项不能为空", Save(site, "/manager/shipping/edit_area.aspx", "Nametb", "", "addbtn", "x"));
-            int sub = Id("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "省" + t);
+            int sub = Db.Int("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "省" + t);
             Assert.Contains("区域信息已成功更新", Save(site, "/manager/shipping/edit_area.aspx?id=" + sub, "Nametb", "州" + t, "Parentdpl", top.ToString(), "addbtn", "x"));
 
             Assert.Contains("州" + t, site.Get("/manager/shipping/admin_area.aspx?pid=" + top));
@@ -101,13 +73,13 @@ namespace Symevik.Tests
             Assert.Contains("新组" + t, site.Get("/manager/shipping/admin_areagroup.aspx"));
 
             // Ticked groups are deleted; their areas are left without a group.
-            Post(site, "/manager/shipping/admin_areagroup.aspx", RowBox(site.Html, "新组" + t), "on", "delbtn", "x");
+            Post(site, "/manager/shipping/admin_areagroup.aspx", Site.RowCheckBox(site.Html, "新组" + t), "on", "delbtn", "x");
             Assert.DoesNotContain("新组" + t, site.Html);
-            Assert.Equal(0, Id("SELECT [GroupId] FROM [Symevik_Area] WHERE [Id]=@p0", top));
+            Assert.Equal(0, Db.Int("SELECT [GroupId] FROM [Symevik_Area] WHERE [Id]=@p0", top));
 
             site.Get("/manager/shipping/admin_area.aspx");
-            Post(site, "/manager/shipping/admin_area.aspx", "__EVENTTARGET", RowTarget(site.Html, "pid=" + top + "\"", "delLb"));
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM [Symevik_Area] WHERE [Id] IN (@p0,@p1)", top, sub));
+            Post(site, "/manager/shipping/admin_area.aspx", "__EVENTTARGET", Site.RowLink(site.Html, "pid=" + top + "\"", "delLb"));
+            Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_Area] WHERE [Id] IN (@p0,@p1)", top, sub));
         }
 
         [Fact]
@@ -119,23 +91,23 @@ namespace Symevik.Tests
             int a = TopArea("甲" + t), d = TopArea("丁" + t);
             Db.Scalar("UPDATE [Symevik_Area] SET [GroupId]=@p0 WHERE [Id]=@p1", g, d);
             Save(site, "/manager/shipping/edit_area.aspx", "Nametb", "乙" + t, "Parentdpl", a.ToString(), "addbtn", "x");
-            int b = Id("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "乙" + t);
+            int b = Db.Int("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "乙" + t);
             Save(site, "/manager/shipping/edit_area.aspx", "Nametb", "丙" + t, "Parentdpl", b.ToString(), "addbtn", "x");
-            int c = Id("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "丙" + t);
+            int c = Db.Int("SELECT [Id] FROM [Symevik_Area] WHERE [Name]=@p0", "丙" + t);
             Assert.Equal("3|0," + a + "," + b + ",", Db.Scalar("SELECT CONCAT([Depth],'|',[ParentPath]) FROM [Symevik_Area] WHERE [Id]=@p0", c));
 
             // Moving 乙 under 丁 moves 丙 along and gives both 丁's group.
             Save(site, "/manager/shipping/edit_area.aspx?id=" + b, "Parentdpl", d.ToString(), "addbtn", "x");
             Assert.Equal("3|0," + d + "," + b + ",|" + g, Db.Scalar("SELECT CONCAT([Depth],'|',[ParentPath],'|',[GroupId]) FROM [Symevik_Area] WHERE [Id]=@p0", c));
-            Assert.Equal(1, Id("SELECT [SubCount] FROM [Symevik_Area] WHERE [Id]=@p0", d));
+            Assert.Equal(1, Db.Int("SELECT [SubCount] FROM [Symevik_Area] WHERE [Id]=@p0", d));
             // An area cannot move below its own child.
             Save(site, "/manager/shipping/edit_area.aspx?id=" + b, "Parentdpl", c.ToString(), "addbtn", "x");
-            Assert.Equal(d, Id("SELECT [ParentId] FROM [Symevik_Area] WHERE [Id]=@p0", b));
+            Assert.Equal(d, Db.Int("SELECT [ParentId] FROM [Symevik_Area] WHERE [Id]=@p0", b));
 
             // Deleting 丁 deletes its whole subtree.
             site.Get("/manager/shipping/admin_area.aspx");
-            Post(site, "/manager/shipping/admin_area.aspx", "__EVENTTARGET", RowTarget(site.Html, "pid=" + d + "\"", "delLb"));
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM [Symevik_Area] WHERE [Id] IN (@p0,@p1,@p2)", d, b, c));
+            Post(site, "/manager/shipping/admin_area.aspx", "__EVENTTARGET", Site.RowLink(site.Html, "pid=" + d + "\"", "delLb"));
+            Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_Area] WHERE [Id] IN (@p0,@p1,@p2)", d, b, c));
             Db.Scalar("DELETE FROM [Symevik_Area] WHERE [Id]=@p0; DELETE FROM [Symevik_AreaGroup] WHERE [GroupId]=@p1", a, g);
         }
 
@@ -155,8 +127,8 @@ namespace Symevik.Tests
             Assert.Contains("折扣须在0到1之间", Save(site, "/manager/shipping/edit_shipping.aspx", form));
             form[form.Length - 3] = "0.8";
             Assert.Contains("配送线路添加成功", Post(site, "/manager/shipping/edit_shipping.aspx", form));
-            int sid = Id("SELECT [ShippingId] FROM [Symevik_Shipping] WHERE [ShippingName]=@p0", name);
-            Assert.Equal(1, Id("SELECT COUNT(*) FROM [Symevik_ShippingConfig] WHERE [ShippingId]=@p0 AND [Origin]=@p1 AND [Destination]=@p2", sid, origin, dest));
+            int sid = Db.Int("SELECT [ShippingId] FROM [Symevik_Shipping] WHERE [ShippingName]=@p0", name);
+            Assert.Equal(1, Db.Int("SELECT COUNT(*) FROM [Symevik_ShippingConfig] WHERE [ShippingId]=@p0 AND [Origin]=@p1 AND [Destination]=@p2", sid, origin, dest));
 
             // Weight 2, 10 x 10 x 10: (10 + 2 x 3 + 8 x 2) x 0.8 = 25.6.
             string estimate = new Site().Get("/tools/load_estimate.aspx?hid=" + house + "&dest=" + dest + "&w=2&l=10&wi=10&h=10");
@@ -166,8 +138,8 @@ namespace Symevik.Tests
             Assert.Equal(20m, Convert.ToDecimal(Db.Scalar("SELECT [Price] FROM [Symevik_Shipping] WHERE [ShippingId]=@p0", sid)));
             Assert.Contains("起" + t + " → 终" + t, site.Get("/manager/shipping/admin_shipping.aspx"));
 
-            Post(site, "/manager/shipping/admin_shipping.aspx", "__EVENTTARGET", RowTarget(site.Html, name, "delLb"));
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM [Symevik_ShippingConfig] WHERE [ShippingId]=@p0", sid) + Id("SELECT COUNT(*) FROM [Symevik_Shipping] WHERE [ShippingId]=@p0", sid));
+            Post(site, "/manager/shipping/admin_shipping.aspx", "__EVENTTARGET", Site.RowLink(site.Html, name, "delLb"));
+            Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_ShippingConfig] WHERE [ShippingId]=@p0", sid) + Db.Int("SELECT COUNT(*) FROM [Symevik_Shipping] WHERE [ShippingId]=@p0", sid));
             Db.Scalar("DELETE FROM [Symevik_Warehouse] WHERE [HouseId]=@p0; DELETE FROM [Symevik_Area] WHERE [Id] IN (@p1,@p2)", house, origin, dest);
         }
 
@@ -194,7 +166,7 @@ namespace Symevik.Tests
             Post(site, path, "__EVENTTARGET", "countrydpl", "countrydpl", "2");
             Assert.Contains(">上海</option>", Post(site, path, "__EVENTTARGET", "provincedpl", "countrydpl", "2", "provincedpl", "7"));
             Assert.Contains("运单添加成功", Post(site, path, "countrydpl", "2", "provincedpl", "7", "citydpl", "10", "orderNotb", "O" + t, "shiptotb", "收" + t, "addbtn", "x"));
-            int id = Id("SELECT [DeliveryId] FROM [Symevik_Delivery] WHERE [OrderNo]=@p0 AND [City]=10 AND [StatusId]=0", "O" + t);
+            int id = Db.Int("SELECT [DeliveryId] FROM [Symevik_Delivery] WHERE [OrderNo]=@p0 AND [City]=10 AND [StatusId]=0", "O" + t);
             Assert.Contains("收" + t, site.Get("/manager/shipping/admin_delivery.aspx"));
 
             // A parcel marked sent needs a waybill number.
@@ -202,7 +174,7 @@ namespace Symevik.Tests
             Assert.Contains("运单号不能为空", Save(site, path + "?id=" + id, edit));
             edit[1] = "N" + t;
             Assert.Contains("运单更新成功", Save(site, path + "?id=" + id, edit));
-            Assert.Equal(1, Id("SELECT [StatusId] FROM [Symevik_Delivery] WHERE [DeliveryId]=@p0", id));
+            Assert.Equal(1, Db.Int("SELECT [StatusId] FROM [Symevik_Delivery] WHERE [DeliveryId]=@p0", id));
 
             site.Get("/manager/shipping/admin_delivery.aspx");
             byte[] xls = Export(site, "/manager/shipping/admin_delivery.aspx", "exportbtn", "x", "idstb", id.ToString());
@@ -210,7 +182,7 @@ namespace Symevik.Tests
 
             site.Get("/manager/shipping/admin_delivery.aspx");
             Post(site, "/manager/shipping/admin_delivery.aspx", "idstb", id.ToString(), "delbtn", "x");
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM [Symevik_Delivery] WHERE [DeliveryId]=@p0", id));
+            Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_Delivery] WHERE [DeliveryId]=@p0", id));
         }
 
         /// <summary>The hidden and text fields of the last page fetched.</summary>
@@ -251,7 +223,7 @@ namespace Symevik.Tests
             Assert.Contains("orderNotb", site.Get("/manager/shipping/create_delivery.aspx"));
             Assert.Contains("CreateDelivery(" + a + ")", site.Get("/manager/inc/load_orderDelivery.aspx?orderno=G" + t));
             Assert.Equal("1", site.Get("/tools/set_delivery.aspx?did=" + a + "&ship=1&number=GN" + t));
-            Assert.Equal(3, Id("SELECT [ShippingStatus] FROM [Symevik_Order] WHERE [OrderId]=@p0", order));
+            Assert.Equal(3, Db.Int("SELECT [ShippingStatus] FROM [Symevik_Order] WHERE [OrderId]=@p0", order));
 
             // The list's "确认发货" (paid, unsent parcels) numbers and sends the other one: the order is shipped.
             string list = "/manager/shipping/admin_delivery.aspx?pay=1&statusid=0";
@@ -259,7 +231,7 @@ namespace Symevik.Tests
             Post(site, list, "idstb", b.ToString(), "sendbtn", "x");
             string no = (string)Db.Scalar("SELECT [DeliveryNo] FROM [Symevik_Delivery] WHERE [DeliveryId]=@p0 AND [StatusId]=1", b);
             Assert.StartsWith("DN", no);
-            Assert.Equal(1, Id("SELECT [ShippingStatus] FROM [Symevik_Order] WHERE [OrderId]=@p0", order));
+            Assert.Equal(1, Db.Int("SELECT [ShippingStatus] FROM [Symevik_Order] WHERE [OrderId]=@p0", order));
             Assert.DoesNotContain("sendbtn", site.Get("/manager/shipping/admin_delivery.aspx"));
 
             Site visitor = new Site();
@@ -278,7 +250,7 @@ namespace Symevik.Tests
             string add = "/manager/shipping/edit_track.aspx?did=" + parcel + "&orderid=" + order;
             Assert.Contains("此项不能为空", Save(site, add, "messagetb", "", "addbtn", "x"));
             Assert.Contains("物流跟踪添加成功", Post(site, add, "messagetb", "到达上海" + t, "actionCodedpl", "ARRIVED", "addbtn", "x"));
-            int id = Id("SELECT [TackId] FROM [Symevik_Delivery_Track] WHERE [DeliverId]=@p0 AND [OrderNo]=@p1 AND [ActionCode]='ARRIVED'", parcel, "K" + t);
+            int id = Db.Int("SELECT [TackId] FROM [Symevik_Delivery_Track] WHERE [DeliverId]=@p0 AND [OrderNo]=@p1 AND [ActionCode]='ARRIVED'", parcel, "K" + t);
             Assert.Contains("物流跟踪更新成功", Save(site, "/manager/shipping/edit_track.aspx?id=" + id, "messagetb", "已签收" + t, "actionCodedpl", "SIGNED", "addbtn", "x"));
             Assert.Contains("已签收" + t, new Site().Get("/tools/get_track.aspx?delivery=KN" + t));
 
@@ -288,8 +260,8 @@ namespace Symevik.Tests
             Assert.Contains("运单不存在", Save(site, quick, "deliveryNotb", "NONE" + t, "messagetb", "x", "addbtn", "x"));
             Assert.Contains("运输中" + t, site.Get("/manager/shipping/admin_track.aspx?did=" + parcel));
 
-            Post(site, "/manager/shipping/admin_track.aspx?did=" + parcel, RowBox(site.Html, "已签收" + t), "on", "delbtn", "x");
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM [Symevik_Delivery_Track] WHERE [TackId]=@p0", id));
+            Post(site, "/manager/shipping/admin_track.aspx?did=" + parcel, Site.RowCheckBox(site.Html, "已签收" + t), "on", "delbtn", "x");
+            Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_Delivery_Track] WHERE [TackId]=@p0", id));
         }
 
         [Fact]
@@ -325,13 +297,13 @@ namespace Symevik.Tests
             string edit = "/manager/storage/edit_warehouse.aspx";
             Assert.Contains("此项不能为空", Save(site, edit, "housenametb", "", "addbtn", "x"));
             Assert.Contains("仓库添加成功", Post(site, edit, "housenametb", "仓" + t, "areadpl", area.ToString(), "currencydpl", "1", "storagetb", "0.2", "addresstb", "1 Main St", "addbtn", "x"));
-            int house = Id("SELECT [HouseId] FROM [Symevik_Warehouse] WHERE [HouseName]=@p0 AND [AreaName]=@p1 AND [CurrencyCode]='$'", "仓" + t, "区" + t);
+            int house = Db.Int("SELECT [HouseId] FROM [Symevik_Warehouse] WHERE [HouseName]=@p0 AND [AreaName]=@p1 AND [CurrencyCode]='$'", "仓" + t, "区" + t);
             Assert.Contains("仓库更新成功", Save(site, edit + "?id=" + house, "citytb", "Los Angeles", "areadpl", area.ToString(), "currencydpl", "1", "addbtn", "x"));
             Assert.Equal("Los Angeles", Db.Scalar("SELECT [City] FROM [Symevik_Warehouse] WHERE [HouseId]=@p0", house));
             Assert.Contains("仓" + t, new Site().Get("/estimates.aspx"));
 
             Assert.Contains("服务类型添加成功", Save(site, "/manager/storage/edit_service.aspx", "servicenametb", "服" + t, "moduledpl", "order", "addbtn", "x"));
-            int service = Id("SELECT [ServiceId] FROM [Symevik_Service] WHERE [ServiceName]=@p0", "服" + t);
+            int service = Db.Int("SELECT [ServiceId] FROM [Symevik_Service] WHERE [ServiceName]=@p0", "服" + t);
             string setting = "/manager/storage/edit_servicesSetting.aspx?sid=" + service;
             Assert.Contains("此项不能为空", Save(site, setting, "warehousedpl", house.ToString(), "pricetb", "", "addbtn", "x"));
             Assert.Contains("服务设置列表添加成功", Post(site, setting, "warehousedpl", house.ToString(), "pricetb", "3.5", "unitcb", "1", "addbtn", "x"));
@@ -342,11 +314,11 @@ namespace Symevik.Tests
             Assert.DoesNotContain("服" + t, site.Get("/tools/load_services.aspx?id=" + house));
 
             site.Get("/manager/storage/admin_service.aspx");
-            Post(site, "/manager/storage/admin_service.aspx", "__EVENTTARGET", RowTarget(site.Html, "服" + t, "delLb"));
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM [Symevik_ServicesSetting] WHERE [ServiceId]=@p0", service));
+            Post(site, "/manager/storage/admin_service.aspx", "__EVENTTARGET", Site.RowLink(site.Html, "服" + t, "delLb"));
+            Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_ServicesSetting] WHERE [ServiceId]=@p0", service));
             site.Get("/manager/storage/admin_warehouse.aspx");
             Post(site, "/manager/storage/admin_warehouse.aspx", "HiddenField1", house.ToString(), "delbtn", "x");
-            Assert.Equal(0, Id("SELECT COUNT(*) FROM [Symevik_Warehouse] WHERE [HouseId]=@p0", house));
+            Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_Warehouse] WHERE [HouseId]=@p0", house));
             Db.Scalar("DELETE FROM [Symevik_Area] WHERE [Id]=@p0", area);
         }
 

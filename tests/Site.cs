@@ -150,6 +150,36 @@ namespace Symevik.Tests
             }
         }
 
+        /// <summary>A name no other test run uses: prefix and 8 random hex digits.</summary>
+        public static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>The postback target of a link button in the grid row that holds the marker text.</summary>
+        public static string RowLink(string html, string marker, string link)
+        {
+            foreach (string row in Regex.Split(html, "<tr"))
+            {
+                if (row.Contains(marker))
+                {
+                    Match m = Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$" + link + ")&#39;");
+                    if (m.Success)
+                        return m.Groups[1].Value;
+                }
+            }
+            throw new Exception("no " + link + " in the row of " + marker);
+        }
+
+        /// <summary>The name of the row's check box (CheckBox1) in the grid row that holds the marker text.</summary>
+        public static string RowCheckBox(string html, string marker)
+        {
+            foreach (string row in Regex.Split(html, "<tr"))
+                if (row.Contains(marker))
+                    return Regex.Match(row, "name=\"([^\"]*CheckBox1)\"").Groups[1].Value;
+            throw new Exception("no row of " + marker);
+        }
+
         private static string Attr(string tag, string name)
         {
             Match m = Regex.Match(tag, "\\s" + name + "\\s*=\\s*\"([^\"]*)\"", RegexOptions.IgnoreCase);
@@ -170,6 +200,17 @@ namespace Symevik.Tests
     public static class Db
     {
         public const string ConnectionString = "Server=127.0.0.1;Port=3306;Database=symevik;User ID=symevik;Password=symevik;CharSet=utf8mb4;SslMode=None";
+
+        /// <summary>The first column of the first row as an int (0 when there is none).</summary>
+        public static int Int(string sql, params object[] args)
+        {
+            return Convert.ToInt32(Scalar(sql, args));
+        }
+
+        public static long Count(string sql, params object[] args)
+        {
+            return Convert.ToInt64(Scalar(sql, args));
+        }
 
         public static object Scalar(string sql, params object[] args)
         {

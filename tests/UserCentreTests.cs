@@ -19,11 +19,6 @@ namespace Symevik.Tests
             return Db.Scalar("SELECT [UserId] FROM [Symevik_User] WHERE [UserName]=@p0", name);
         }
 
-        private static long Count(string sql, params object[] args)
-        {
-            return Convert.ToInt64(Db.Scalar(sql, args));
-        }
-
         /// <summary>A signed-in new user (NewUser leaves the session signed in).</summary>
         private static Site SignedIn(string prefix, out string name)
         {
@@ -121,7 +116,7 @@ namespace Symevik.Tests
             object uid = UserId(name);
             Assert.Equal("San|Zhang|13900001111|pet?", Db.Scalar("SELECT CONCAT([FirstName],'|',[LastName],'|',[Mobile],'|',[Ask]) FROM [Symevik_User] WHERE [UserId]=@p0", uid));
             Assert.Equal("2|6|9|Chang'an Ave 1", Db.Scalar("SELECT CONCAT([Country],'|',[Province],'|',[City],'|',[Address1]) FROM [Symevik_UserFields] WHERE [UserId]=@p0", uid));
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM [Symevik_ShippingAddress] WHERE [UserId]=@p0 AND [CityName]='北京市'", uid));
+            Assert.Equal(1L, Db.Count("SELECT COUNT(*) FROM [Symevik_ShippingAddress] WHERE [UserId]=@p0 AND [CityName]='北京市'", uid));
             string html = site.Get(path);
             Assert.Contains("value=\"San\"", html);
             Assert.Contains("<option selected=\"selected\" value=\"9\">北京市</option>", html);
@@ -185,8 +180,8 @@ namespace Symevik.Tests
             Assert.StartsWith("/upfiles/avatar/avatar!", avatar);
             Assert.True(File.Exists(Path.Combine(Site.RepoRoot, "src" + avatar)));
             Assert.Contains("src=\"" + avatar + "\"", site.Get("/usercenter/upload_avatar.aspx"));
-            Assert.Equal(50L, Count("SELECT [UpPoints] FROM [Symevik_AcountDetail] WHERE [UserId]=@p0", uid));
-            Assert.Equal(1L, Count("SELECT COUNT(*) FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ActionCode]='UPAVATAR'", uid));
+            Assert.Equal(50L, Db.Count("SELECT [UpPoints] FROM [Symevik_AcountDetail] WHERE [UserId]=@p0", uid));
+            Assert.Equal(1L, Db.Count("SELECT COUNT(*) FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ActionCode]='UPAVATAR'", uid));
         }
 
         [Fact]
@@ -199,7 +194,7 @@ namespace Symevik.Tests
             Assert.Contains("只能上传jpg、gif、png、bmp格式的图片", site.Html);
             object uid = UserId(name);
             Assert.Equal("", Db.Scalar("SELECT [Avatar] FROM [Symevik_UserFields] WHERE [UserId]=@p0", uid));
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ActionCode]='UPAVATAR'", uid));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ActionCode]='UPAVATAR'", uid));
         }
 
         [Fact]
@@ -242,7 +237,7 @@ namespace Symevik.Tests
 
             site.Get("/usercenter/myAddress.aspx");
             site.PostBack("/usercenter/myAddress.aspx", new Dictionary<string, string> { { site.NameOf("idstb"), id.ToString() }, { site.NameOf("delbtn"), "delete" } });
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_ShippingAddress] WHERE [UserId]=@p0", uid));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_ShippingAddress] WHERE [UserId]=@p0", uid));
         }
 
         [Fact]
@@ -288,7 +283,7 @@ namespace Symevik.Tests
             Assert.Contains("收件箱(1)", b.Html);
             object id = Db.Scalar("SELECT [MessageId] FROM [Symevik_PrivateMessage] WHERE [MsgToId]=@p0 AND [Folder]=0", UserId(receiver));
             Assert.Contains("body of hello there", b.Get("/usercenter/view_msg.aspx?id=" + id));
-            Assert.Equal(0L, Count("SELECT [NewIs] FROM [Symevik_PrivateMessage] WHERE [MessageId]=@p0", id));
+            Assert.Equal(0L, Db.Count("SELECT [NewIs] FROM [Symevik_PrivateMessage] WHERE [MessageId]=@p0", id));
             Assert.Contains("收件箱(0)", b.Get("/usercenter/msg_box.aspx"));
         }
 
@@ -299,7 +294,7 @@ namespace Symevik.Tests
             Site a = SignedIn("mc", out sender);
             Send(a, "no" + sender, "lost");
             Assert.Contains("收件人用户名不存在", a.Html);
-            Assert.Equal(0L, Count("SELECT COUNT(*) FROM [Symevik_PrivateMessage] WHERE [MsgFromId]=@p0", UserId(sender)));
+            Assert.Equal(0L, Db.Count("SELECT COUNT(*) FROM [Symevik_PrivateMessage] WHERE [MsgFromId]=@p0", UserId(sender)));
         }
 
         [Fact]
@@ -339,8 +334,8 @@ namespace Symevik.Tests
                 { "confirm_passwordtb", "secret1" }, { "check_codetb", friend.VerifyCode() }, { "regBtn.x", "1" }, { "regBtn.y", "1" } });
 
             Assert.Contains("会员" + name + "注册成功", site.Get("/usercenter/invite_friends.aspx"));
-            Assert.Equal(Convert.ToInt64(UserId(inviter)), Count("SELECT [Refencer] FROM [Symevik_User] WHERE [UserName]=@p0", name));
-            Assert.True(Count("SELECT [PromotionPoints] FROM [Symevik_AcountDetail] WHERE [UserId]=@p0", UserId(inviter)) > 0);
+            Assert.Equal(Convert.ToInt64(UserId(inviter)), Db.Count("SELECT [Refencer] FROM [Symevik_User] WHERE [UserName]=@p0", name));
+            Assert.True(Db.Count("SELECT [PromotionPoints] FROM [Symevik_AcountDetail] WHERE [UserId]=@p0", UserId(inviter)) > 0);
         }
 
         [Fact]
