@@ -305,7 +305,7 @@ namespace Symevik.Tests
         {
             Site site = new Site();
             int uid = SignedIn(site);
-            Assert.Equal("/yeepay/_default.aspx?amount=15", TopUp(site, "yeepay_common", 15));
+            Assert.Equal("/yeepay/default.aspx?amount=15", TopUp(site, "yeepay_common", 15));
             Assert.Contains("action=\"Req.aspx\"", site.Html);
             Assert.Contains("value=\"15\"", site.Html);
             site.Post("/yeepay/Req.aspx", new Dictionary<string, string> {
@@ -320,6 +320,23 @@ namespace Symevik.Tests
             Assert.Equal("15", form["p3_Amt"]);
             SendToGateway(action, form);
             Assert.Equal(0, IsPaid(form["p2_Order"]));
+            Assert.Equal(0m, Money(uid));
+        }
+
+        [Fact]
+        public void PayPalTopUpIsRecordedAndSentToTheGatewayUnpaid()
+        {
+            Site site = new Site();
+            int uid = SignedIn(site);
+            Assert.Equal("/paypal/default.aspx?price=20", TopUp(site, "paypal", 20));
+            string action;
+            Dictionary<string, string> form = GatewayForm(site.Html, out action);
+            Assert.Equal(Db.Scalar("SELECT [Email] FROM [Symevik_Payment] WHERE [Gateway]='paypal'"), form["business"]);
+            Assert.Equal("20.00", form["amount"]);
+            Assert.Equal(Site.Root + "/paypal/cancelreturn.aspx", form["cancel_return"]);
+            Assert.Equal(20m, Convert.ToDecimal(Db.Scalar("SELECT [Amount] FROM [Symevik_Acount] WHERE [Id]=@p0 AND [UserId]=@p1", form["invoice"], uid)));
+            SendToGateway(action, form);
+            Assert.Equal(0, IsPaid(form["invoice"]));
             Assert.Equal(0m, Money(uid));
         }
 

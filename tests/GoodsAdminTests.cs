@@ -179,6 +179,29 @@ namespace Symevik.Tests
         }
 
         [Fact]
+        public void AlbumPictureBecomesTheGoodsPictureAndDeletedOnesGo()
+        {
+            Site s = Admin();
+            string t = Tag(), a = "/upfiles/images/a" + t + ".jpg", b = "/upfiles/images/b" + t + ".jpg";
+            Db.Scalar("INSERT INTO [Symevik_GoodsType] ([TypeName]) VALUES (@p0)", "T" + t);
+            int type = Id("GoodsType", "TypeName", "T" + t);
+            Db.Scalar("INSERT INTO [Symevik_Goods] ([GoodsName],[GoodsType],[TypeId],[Message],[GoodsThumb],[StatusId]) VALUES (@p0,@p1,@p1,'x','/upfiles/images/t.jpg',99)", "G" + t, type);
+            int goods = Id("Goods", "GoodsName", "G" + t);
+            Db.Scalar("INSERT INTO [Symevik_Attachment] ([CntId],[FilePath],[IsImage]) VALUES (@p0,@p1,1),(@p0,@p2,1)", goods, a, b);
+            string edit = "/manager/goods/edit_goods.aspx?id=" + goods;
+            string html = s.Get(edit);
+            Assert.Contains("<script type=\"text/javascript\" src=\"/javascript/jquery/jquery.min.js\">", html);
+            Assert.Contains("jQuery", s.Get("/javascript/jquery/jquery.min.js"));
+            Assert.Contains("onclick='SetThumb(\"" + a + "\")'", html);
+            Assert.Contains("function SetThumb(path)", html);
+            // The hidden fields as SetThumb (the picture clicked) and FillFields (the album left after a delete) fill them.
+            Save(s, edit, "typedpl", type.ToString(), "goodsNametb", "G" + t, "messagetb", "x", "thumbtb", a, "attListtb", a);
+            Assert.Contains("商品更新成功", s.Html);
+            Assert.Equal(a, Str("SELECT [GoodsImage] FROM [Symevik_Goods] WHERE [GoodsId]=@p0", goods));
+            Assert.Equal(a, Str("SELECT GROUP_CONCAT([FilePath]) FROM [Symevik_Attachment] WHERE [CntId]=@p0", goods));
+        }
+
+        [Fact]
         public void GoodsAreSavedWithAttributesAndSkuRows()
         {
             Site s = Admin();

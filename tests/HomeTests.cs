@@ -17,6 +17,17 @@ namespace Symevik.Tests
         }
 
         [Fact]
+        public void SideLoginBoxLoadsTheLoginStatusAndLogsInThroughCheckLogin()
+        {
+            string html = new Site().Get("/");
+            Assert.Contains("id=\"sideLogin\"", html);
+            Assert.Contains("\"/tools/login_status.aspx", html);
+            Assert.Contains("function CheckLogin()", html);
+            Assert.Contains("x.open(\"POST\", \"/tools/check_login.aspx\"", html);
+            Assert.Contains("function doClick(e)", html);
+        }
+
+        [Fact]
         public void OrderSearchChecksTheVerifyCode()
         {
             Site site = new Site();

@@ -537,16 +537,22 @@ namespace Symevik.Tests
             Assert.Equal(0, Int("SELECT COUNT(*) FROM [Symevik_Appraise] WHERE [AppraiseId]=@p0", id));
         }
 
+        /// <summary>The member's request, as usercenter/addService stores it, of the seeded service of that name on a parcel; returns its id.</summary>
+        private static int ServiceRequest(Member m, int parcel, string track, string service)
+        {
+            string record = Unique("RS");
+            Db.Scalar("INSERT INTO [Symevik_OrderService] ([RecordNo],[UserId],[ItemId],[ItemType],[Module],[ShippingOrder],[HouseId],[HouseName],[ServiceId],[ServiceName],[ServicePrice],[Description],[StatusId],[AddTime]) "
+                + "VALUES (@p0,@p1,@p2,2,'service',@p3,1,'美国洛杉矶仓',(SELECT [ServiceId] FROM [Symevik_Service] WHERE [ServiceName]=@p4),@p4,5,'请处理',0,NOW())", record, m.Id, parcel, track, service);
+            return Int("SELECT [RecordId] FROM [Symevik_OrderService] WHERE [RecordNo]=@p0", record);
+        }
+
         [Fact]
         public void ApprovedReturnServiceCancelsTheParcel()
         {
             Member m = NewMember();
             string track = Unique("TRK");
             int parcel = NewParcel(m, track, true);
-            string record = Unique("RS");
-            Db.Scalar("INSERT INTO [Symevik_OrderService] ([RecordNo],[UserId],[ItemId],[ItemType],[Module],[ShippingOrder],[HouseId],[HouseName],[ServiceId],[ServiceName],[ServicePrice],[Description],[StatusId],[AddTime]) "
-                + "VALUES (@p0,@p1,@p2,1,'service',@p3,1,'美国洛杉矶仓',3,'退货',5,'请退回',0,NOW())", record, m.Id, parcel, track);
-            int id = Int("SELECT [RecordId] FROM [Symevik_OrderService] WHERE [RecordNo]=@p0", record);
+            int id = ServiceRequest(m, parcel, track, "退货");
             Site site = Admin();
             site.Get("/manager/order/edit_orderservice.aspx?id=" + id);
             Assert.Contains(track, site.Html);
@@ -556,6 +562,57 @@ namespace Symevik.Tests
             Assert.Contains("增值服务更新成功", site.Html);
             Assert.Equal("1|已退回卖家", Str("SELECT CONCAT([StatusId],'|',[Attach]) FROM [Symevik_OrderService] WHERE [RecordId]=@p0", id));
             Assert.Equal("1|0|1", Str("SELECT CONCAT([IsCenceled],'|',[IsConfirmed],'|',[IsFinished]) FROM [Symevik_OrderGoods] WHERE [OrderGoodsId]=@p0", parcel));
+        }
+
+        [Fact]
+        public void PhotoServiceIsProcessedAsPhotosAndKeepsTheParcel()
+        {
+            Member m = NewMember();
+            string track = Unique("TRK");
+            int parcel = NewParcel(m, track, true);
+            int id = ServiceRequest(m, parcel, track, "验货拍照");
+            Site site = Admin();
+            Assert.Contains("样照", site.Get("/manager/order/edit_orderservice.aspx?id=" + id));
+            site.PostBack("/manager/order/edit_orderservice.aspx?id=" + id, new Dictionary<string, string> { { "attListtb", "/upfiles/service/a.jpg|/upfiles/service/b.jpg" }, { "addbtn", "处理" } });
+            Assert.Contains("增值服务更新成功", site.Html);
+            Assert.Equal("1|/upfiles/service/a.jpg|/upfiles/service/b.jpg", Str("SELECT CONCAT([StatusId],'|',[Attach]) FROM [Symevik_OrderService] WHERE [RecordId]=@p0", id));
+            Assert.Equal("0", Str("SELECT [IsCenceled] FROM [Symevik_OrderGoods] WHERE [OrderGoodsId]=@p0", parcel));
+        }
+
+        [Fact]
+        public void ServiceAndPickUpRequestsAreListedWithTheirEditPages()
+        {
+            Member m = NewMember();
+            string record = Unique("RS"), name = Unique("PK");
+            Db.Scalar("INSERT INTO [Symevik_OrderService] ([RecordNo],[UserId],[ServiceId],[ServiceName],[AddTime]) VALUES (@p0,@p1,13,'退货',NOW())", record, m.Id);
+            Db.Scalar("INSERT INTO [Symevik_Packages] ([UserId],[RealName],[Address],[Numbers],[AddTime]) VALUES (@p0,@p1,'天河路1号',2,NOW())", m.Id, name);
+            int id = Int("SELECT [RecordId] FROM [Symevik_OrderService] WHERE [RecordNo]=@p0", record);
+            int package = Int("SELECT [PackageId] FROM [Symevik_Packages] WHERE [RealName]=@p0", name);
+            Site site = Admin();
+            site.Get("/manager/order/edit_orderservice.aspx?id=0");
+            Assert.Contains("edit_orderservice.aspx?id=" + id + "\"", site.Html);
+            Assert.Contains(record, site.Html);
+            site.Get("/manager/order/edit_packages.aspx?id=" + int.MaxValue);
+            Assert.Contains("edit_packages.aspx?id=" + package + "\"", site.Html);
+            Assert.Contains(name, site.Html);
+        }
+
+        [Fact]
+        public void GroupBuyGoodsRebateIsOfferedThenPaidOnce()
+        {
+            Member m = NewMember();
+            Db.Scalar("UPDATE [Symevik_User] SET [RoleId]=4 WHERE [UserId]=@p0", m.Id);
+            Db.Scalar("INSERT INTO [Symevik_OrderGoods] ([OrderId],[ModelId],[UserId],[GoodsName],[Quantity],[ListPrice],[ItemAdjustedPrice],[IsPayed],[AddTime]) VALUES (-1,3,@p0,'团购',2,100,100,1,NOW())", m.Id);
+            int id = Int("SELECT MAX([OrderGoodsId]) FROM [Symevik_OrderGoods] WHERE [UserId]=@p0", m.Id);
+            Site site = Admin();
+            Assert.Contains("checkRebate(" + id + ", 2, 0)", site.Get("/manager/order/admin_GrouporderGoods.aspx"));
+            string ask = "/manager/inc/rebate.aspx?id=" + id + "&cost=80&num=2&s=0";
+            Assert.Contains("onclick=\"rebate()\"", site.Get(ask));
+            Assert.EndsWith("|success", site.Get(ask + "&rebate=1"));
+            Assert.Equal("1|80.00", Str("SELECT CONCAT([IsDiscount],'|',[CostPrice]) FROM [Symevik_OrderGoods] WHERE [OrderGoodsId]=@p0", id));
+            Assert.Equal(1m, Convert.ToDecimal(Db.Scalar("SELECT SUM([FrozenMoney]) FROM [Symevik_AcountLog] WHERE [UserId]=@p0", m.Id)));
+            Assert.Contains("checkRebate(" + id + ", 2, 1)", site.Get("/manager/order/admin_GrouporderGoods.aspx"));
+            Assert.Equal("已返利", site.Get("/manager/inc/rebate.aspx?id=" + id + "&cost=80&num=2&s=1"));
         }
 
         [Fact]
@@ -590,8 +647,11 @@ namespace Symevik.Tests
         // ---- 8. receipt import
 
         [Fact]
-        public async System.Threading.Tasks.Task ReceiptImportRefusesOtherFilesAndShowsTheMissingJetProvider()
+        public async System.Threading.Tasks.Task ReceiptImportStoresTheSheetsRowsAndRefusesOtherFiles()
         {
+            Member m = NewMember();
+            string added = Unique("IMP"), known = Unique("IMP");
+            int parcel = NewParcel(m, known, false);
             Site site = Admin();
             string upfiles = Path.Combine(Site.RepoRoot, "src", "upfiles");
             DateTime start = DateTime.Now.AddSeconds(-1);
@@ -601,27 +661,22 @@ namespace Symevik.Tests
                 {
                     site.Get("/manager/order/impor_receipt.aspx");
                     MultipartFormDataContent form = new MultipartFormDataContent();
-                    foreach (Match m in Regex.Matches(site.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
-                        form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+                    foreach (Match m2 in Regex.Matches(site.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+                        form.Add(new StringContent(WebUtility.HtmlDecode(m2.Groups[2].Value)), m2.Groups[1].Value);
                     form.Add(new StringContent("导入"), "addbtn");
-                    form.Add(new ByteArrayContent(new byte[] { 0xD0, 0xCF, 0x11, 0xE0 }), "fileUp", file);
+                    form.Add(new ByteArrayContent(Site.Xls(new object[] { "运单", "客户编号", "重量", "国内目的地", "仓库" },
+                        new object[] { added, m.StorageNo, 2.5, "美国", "美国洛杉矶仓" }, new object[] { known, m.StorageNo, 3.0, "美国", "美国洛杉矶仓" })), "fileUp", file);
                     HttpResponseMessage r = await http.PostAsync(Site.Root + "/manager/order/impor_receipt.aspx", form);
                     string html = await r.Content.ReadAsStringAsync();
-                    if (file == "list.txt")
-                    {
-                        Assert.Contains("指定的文件不是正确的excel文件类型", html);
-                    }
-                    else
-                    {
-                        Assert.Equal(HttpStatusCode.InternalServerError, r.StatusCode);
-                        Assert.Contains("The 'Microsoft.Jet.OLEDB.4.0' provider is not registered on the local machine.", WebUtility.HtmlDecode(html));
-                    }
+                    Assert.Contains(file == "list.txt" ? "指定的文件不是正确的excel文件类型" : "导入成功", html);
                 }
             }
             foreach (string f in Directory.GetFiles(upfiles, "*.xls"))
                 if (File.GetLastWriteTime(f) >= start)
                     File.Delete(f);
-            Assert.Contains("<html", site.Get("/"));
+            Assert.Equal(2.5m, Convert.ToDecimal(Db.Scalar("SELECT [Weight] FROM [Symevik_OrderGoods] WHERE [ShippingOrder]=@p0 AND [UserId]=@p1 AND [EnumId]=1 AND [IsConfirmed]=1", added, m.Id)));
+            Assert.Equal("3.00|1", Str("SELECT CONCAT([Weight],'|',[IsConfirmed]) FROM [Symevik_OrderGoods] WHERE [ShippingOrder]=@p0", known));
+            Assert.Equal(parcel, Int("SELECT MAX([OrderGoodsId]) FROM [Symevik_OrderGoods] WHERE [ShippingOrder]=@p0", known));
         }
     }
 }

@@ -139,14 +139,14 @@ namespace Symevik.Tests
             int uid;
             Site site = User(out uid, 100);
             int id = Stored(site);
-            decimal price = Dec(Db.Scalar("SELECT [Price] FROM [Symevik_ServicesSetting] WHERE [ServiceId]=2 AND [WarehouseId]=1"));
-            Assert.Contains("\"ServiceId\":2", site.Get("/tools/load_service.aspx?hid=" + House));
+            decimal price = Dec(Db.Scalar("SELECT [Price] FROM [Symevik_ServicesSetting] WHERE [ServiceId]=6 AND [WarehouseId]=1"));
+            Assert.Contains("\"ServiceId\":6", site.Get("/tools/load_service.aspx?hid=" + House));
             Assert.Contains("value=\"1\"", site.Get("/tools/load_services.aspx?id=" + House));
             Assert.Contains("验货拍照", site.Get("/usercenter/serviceList.aspx"));
 
             site.Get("/usercenter/addService.aspx");
             site.PostBack("/usercenter/addService.aspx", new Dictionary<string, string> {
-                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id.ToString() }, { site.NameOf("serviceListcb"), "2" },
+                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id.ToString() }, { site.NameOf("serviceListcb"), "6" },
                 { site.NameOf("teltb"), "123" }, { site.NameOf("addbtn"), "提交" } });
             Assert.Contains("附加服务提交成功", site.Html);
             int record = Int(Db.Scalar("SELECT [RecordId] FROM [Symevik_OrderService] WHERE [UserId]=@p0 AND [ItemId]=@p1 AND [IsPaid]=1", uid, id));
@@ -170,14 +170,14 @@ namespace Symevik.Tests
             int id = Stored(site);
             site.Get("/usercenter/addService.aspx");
             site.PostBack("/usercenter/addService.aspx", new Dictionary<string, string> {
-                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id.ToString() }, { site.NameOf("serviceListcb"), "2" }, { site.NameOf("addbtn"), "提交" } });
+                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id.ToString() }, { site.NameOf("serviceListcb"), "6" }, { site.NameOf("addbtn"), "提交" } });
             Assert.Contains("余额不足", site.Html);
             Assert.Null(Db.Scalar("SELECT [RecordId] FROM [Symevik_OrderService] WHERE [ItemId]=@p0", id));
 
             Db.Scalar("UPDATE [Symevik_User] SET [UserMoney]=10 WHERE [UserId]=@p0", uid);
             site.Get("/usercenter/addService.aspx");
             site.PostBack("/usercenter/addService.aspx", new Dictionary<string, string> {
-                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id.ToString() }, { site.NameOf("serviceListcb"), "2" }, { site.NameOf("addbtn"), "提交" } });
+                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id.ToString() }, { site.NameOf("serviceListcb"), "6" }, { site.NameOf("addbtn"), "提交" } });
             Db.Scalar("UPDATE [Symevik_OrderService] SET [Attach]='/upfiles/images/p1.jpg',[StatusId]=1 WHERE [ItemId]=@p0", id);
             site.Get("/usercenter/show_receipt.aspx?id=" + id);
             Assert.Contains("验货单号", site.Html);
@@ -292,6 +292,10 @@ namespace Symevik.Tests
             Db.Scalar("INSERT INTO [Symevik_Order] ([OrderNo],[ModelId],[UserId],[OrderTime]) VALUES (@p0,0,@p1,NOW())", shopNo, uid);
             Assert.Contains(shopNo, site.Get("/usercenter/order.aspx"));
             Assert.DoesNotContain(orderNo, site.Html);
+            int shopOrder = Int(Db.Scalar("SELECT [OrderId] FROM [Symevik_Order] WHERE [OrderNo]=@p0", shopNo));
+            site.Get("/usercenter/" + Regex.Match(site.Html, "href=\"([^\"]*)\">支付</a>").Groups[1].Value);
+            Assert.Equal("/usercenter/pay.aspx?orderid=" + shopOrder, site.Location.PathAndQuery);
+            Assert.Contains("paybtn", site.Html);
 
             Db.Scalar("INSERT INTO [Symevik_Content] ([ModelId],[Title],[ProductName],[ProductNo],[Price],[AddTime]) VALUES (2,'代购商品','代购商品','P-7',30,'2026-01-01 00:00:00')");
             int product = Int(Db.Scalar("SELECT MAX([CntId]) FROM [Symevik_Content] WHERE [ProductNo]='P-7'"));

@@ -98,6 +98,29 @@ namespace Symevik.Tests
         }
 
         [Fact]
+        public void BankTransferOfAnOrderAndOrdersNotFoundLeadToTheOrderList()
+        {
+            Site site = new Site();
+            string name;
+            int uid = SignedIn(site, out name);
+            int orderId = NewOrder(uid, name, 1m, 10m, 10m);
+            string path = "/usercenter/pay.aspx?orderid=" + orderId;
+            site.Get(path);
+            site.PostBack(path, new Dictionary<string, string> {
+                { Main + "paytypeListcb", Db.Scalar("SELECT [PaymentId] FROM [Symevik_Payment] WHERE [Gateway]='bank'").ToString() }, { Main + "paybtn", "确认支付" } });
+            Assert.Equal("/usercenter/myOrder.aspx", site.Location.AbsolutePath);
+            Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+            Assert.Equal(99, Convert.ToInt32(Db.Scalar("SELECT [PaymentStatus] FROM [Symevik_Order] WHERE [OrderId]=@p0", orderId)));
+
+            foreach (string page in new[] { "/usercenter/pay.aspx?orderid=", "/usercenter/confirmOrder.aspx?id=" })
+            {
+                site.Get(page + int.MaxValue);
+                Assert.Equal("/usercenter/myOrder.aspx", site.Location.AbsolutePath);
+                Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+            }
+        }
+
+        [Fact]
         public void NotEnoughBalanceIsRefused()
         {
             Site site = new Site();

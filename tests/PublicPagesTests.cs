@@ -281,9 +281,10 @@ namespace Symevik.Tests
         [Fact]
         public void SharedControlsRenderTheSiteFromTheDatabase()
         {
-            string goods = Site.Unique("Goods"), product = Site.Unique("Prod"), group = Site.Unique("Group"), link = Site.Unique("Link");
+            string goods = Site.Unique("Goods"), product = Site.Unique("Prod"), elite = Site.Unique("Elite"), group = Site.Unique("Group"), link = Site.Unique("Link");
             int goodsId = Int(Db.Scalar("INSERT INTO [Symevik_Goods] ([GoodsName],[StatusId],[IsHot],[Hits],[ShopPrice]) VALUES (@p0,99,1,999999,12.5); SELECT LAST_INSERT_ID()", goods));
             int cntId = Int(Db.Scalar("INSERT INTO [Symevik_Content] ([CategoryId],[ModelId],[Title],[StatusId],[Elite],[Price]) VALUES (0,2,@p0,99,1,'30'); SELECT LAST_INSERT_ID()", product));
+            int eliteId = Int(Db.Scalar("INSERT INTO [Symevik_Content] ([CategoryId],[ModelId],[Title],[StatusId],[Elite],[Price]) VALUES (0,93,@p0,99,1,'30'); SELECT LAST_INSERT_ID()", elite));
             int groupId = Int(Db.Scalar("INSERT INTO [Symevik_GroupPurchasing] ([GroupName],[StatusId],[Elite],[StartTime],[EndTime]) VALUES (@p0,1,1,NOW(),NOW() + INTERVAL 7 DAY); SELECT LAST_INSERT_ID()", group));
             int linkId = Int(Db.Scalar("INSERT INTO [Symevik_Link] ([TypeId],[LinkType],[LinkName],[LinkUrl],[InDefault],[Passed],[SortId]) VALUES (1,1,@p0,'https://link.example/',1,1,999999); SELECT LAST_INSERT_ID()", link));
             try
@@ -292,6 +293,7 @@ namespace Symevik.Tests
                 string html = site.Get("/");
                 Assert.Contains(goods, html);                          // GoodsListCtrl1 (hot goods)
                 Assert.Contains(product, html);                        // EliteGoodsCtrl1, OrderGoodsListCtrl1/2
+                Assert.Contains(elite, html);                          // GoodsListCtrl2
                 Assert.Contains(group, html);                          // GroupByCtrl1, GroupListControl
                 Assert.Contains(link, html);                           // FooterControl's LinkControl
                 Assert.Contains("/help/helpitem.aspx?catid=", html);   // FooterControl's help links
@@ -308,7 +310,7 @@ namespace Symevik.Tests
             finally
             {
                 Db.Scalar("DELETE FROM [Symevik_Goods] WHERE [GoodsId]=@p0", goodsId);
-                Db.Scalar("DELETE FROM [Symevik_Content] WHERE [CntId]=@p0", cntId);
+                Db.Scalar("DELETE FROM [Symevik_Content] WHERE [CntId] IN (@p0,@p1)", cntId, eliteId);
                 Db.Scalar("DELETE FROM [Symevik_GroupPurchasing] WHERE [GroupId]=@p0", groupId);
                 Db.Scalar("DELETE FROM [Symevik_Link] WHERE [LinkId]=@p0", linkId);
             }

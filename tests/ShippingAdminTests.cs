@@ -265,23 +265,26 @@ namespace Symevik.Tests
         }
 
         [Fact]
-        public void TrackImportTakesOnlyExcelAndNeedsTheJetProvider()
+        public void TrackImportTakesOnlyExcelAndAddsItsRows()
         {
+            string t = Tag();
+            int order = PaidOrder("X" + t), parcel = Parcel(order, "X" + t, "XN" + t, "收" + t);
+            byte[] sheet = Site.Xls(new object[] { "运单号", "状态", "信息" }, new object[] { "XN" + t, "ARRIVED", "到达" + t }, new object[] { "XN" + t, "SIGNED", "签收" + t });
             Site site = Admin();
             site.Get("/manager/shipping/quick_track.aspx");
-            Assert.Contains("指定的文件不是正确的excel文件类型", Upload(site, "tracks.txt"));
-            // The .xls is saved, but reading it needs Microsoft.Jet.OLEDB.4.0, a Windows-only provider.
+            Assert.Contains("指定的文件不是正确的excel文件类型", Upload(site, "tracks.txt", sheet));
             site.Get("/manager/shipping/quick_track.aspx");
-            Assert.Contains("Microsoft.Jet.OLEDB.4.0", Upload(site, "tracks.xls"));
+            Assert.Contains("物流跟踪添加成功", Upload(site, "tracks.xls", sheet));
+            Assert.Equal("ARRIVED|到达" + t + ",SIGNED|签收" + t, Db.Scalar("SELECT GROUP_CONCAT(CONCAT([ActionCode],'|',[Message]) ORDER BY [TackId]) FROM [Symevik_Delivery_Track] WHERE [DeliverId]=@p0", parcel));
         }
 
-        private static string Upload(Site site, string fileName)
+        private static string Upload(Site site, string fileName, byte[] file)
         {
             MultipartFormDataContent form = new MultipartFormDataContent();
             foreach (KeyValuePair<string, string> f in Fields(site))
                 form.Add(new StringContent(f.Value), f.Key);
             form.Add(new StringContent("x"), "importbtn");
-            form.Add(new ByteArrayContent(Encoding.ASCII.GetBytes("KN1\tSIGNED\tok\r\n")), "fileUp", fileName);
+            form.Add(new ByteArrayContent(file), "fileUp", fileName);
             using (HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }))
                 return System.Web.HttpUtility.HtmlDecode(http.PostAsync(Site.Root + "/manager/shipping/quick_track.aspx", form).Result.Content.ReadAsStringAsync().Result);
         }

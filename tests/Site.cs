@@ -156,6 +156,27 @@ namespace Symevik.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
+        /// <summary>An Excel (.xls) workbook of one sheet, "Sheet1", holding the rows: a string is text, a double a number.</summary>
+        public static byte[] Xls(params object[][] rows)
+        {
+            NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("Sheet1");
+            for (int r = 0; r < rows.Length; r++)
+            {
+                NPOI.SS.UserModel.IRow row = sheet.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    if (rows[r][c] is double)
+                        row.CreateCell(c).SetCellValue((double)rows[r][c]);
+                    else
+                        row.CreateCell(c).SetCellValue((string)rows[r][c]);
+                }
+            }
+            System.IO.MemoryStream file = new System.IO.MemoryStream();
+            book.Write(file);
+            return file.ToArray();
+        }
+
         /// <summary>The postback target of a link button in the grid row that holds the marker text.</summary>
         public static string RowLink(string html, string marker, string link)
         {

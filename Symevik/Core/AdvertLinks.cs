@@ -42,21 +42,21 @@ namespace Symevik.Core
             List<string> cond = new List<string> { "[Passed]=1" };
             if (typeId > 0)
             {
-                cond.Add("[TypeId]=" + typeId);
+                cond.Add("[TypeId]=@p0");
             }
             if (linkType > 0)
             {
-                cond.Add("[LinkType]=" + linkType);
+                cond.Add("[LinkType]=@p1");
             }
             if (areaId > 0)
             {
-                cond.Add("[AreaId]=" + areaId);
+                cond.Add("[AreaId]=@p2");
             }
             if (inDefault)
             {
                 cond.Add("[InDefault]=1");
             }
-            return DbHelper.List<LinkInfo>("SELECT * FROM " + LinkTable + " WHERE " + string.Join(" AND ", cond) + " ORDER BY [SortId] DESC,[LinkId]" + (top > 0 ? " LIMIT " + top : string.Empty));
+            return DbHelper.List<LinkInfo>("SELECT * FROM " + LinkTable + " WHERE " + string.Join(" AND ", cond) + " ORDER BY [SortId] DESC,[LinkId]" + DbHelper.Limit(top), typeId, linkType, areaId);
         }
 
         public static LinkInfo GetLinkById(int linkId)

@@ -42,14 +42,14 @@ namespace Symevik.Core
             List<string> cond = new List<string>();
             if (categoryId > 0)
             {
-                cond.Add("([CategoryId]=0 OR [CategoryId]=" + categoryId + ")");
+                cond.Add("([CategoryId]=0 OR [CategoryId]=@p0)");
             }
             if (cityId > 0)
             {
-                cond.Add("([CityId]=0 OR [CityId]=" + cityId + ")");
+                cond.Add("([CityId]=0 OR [CityId]=@p1)");
             }
             return DbHelper.List<FocusAd>("SELECT * FROM " + AdTable + (cond.Count > 0 ? " WHERE " + string.Join(" AND ", cond) : string.Empty)
-                + " ORDER BY [SortId] DESC,[FocusId] DESC" + (number > 0 ? " LIMIT " + number : string.Empty));
+                + " ORDER BY [SortId] DESC,[FocusId] DESC" + DbHelper.Limit(number), categoryId, cityId);
         }
 
         public static FocusAd GetFocusAd(int focusId)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Symevik.Common;
 using Symevik.Entity;
@@ -31,10 +32,10 @@ namespace Symevik.Core
             return DbHelper.Single<ShortGroupPurchasingInfo>("SELECT * FROM " + DbHelper.Table("GroupPurchasing") + " WHERE [GroupId]=@p0", groupId);
         }
 
-        /// <summary>One page of group purchases with all their columns (the caller's where picks the type); pageIndex is 0-based.</summary>
-        public static IList<SitePurchasingInfo> GetSitePurchasing(int pageIndex, int pageSize, string where, string order, bool fromDb)
+        /// <summary>One page of group purchases with all their columns (the caller's where picks the type); page is the 1-based page number (0 too for the first).</summary>
+        public static IList<SitePurchasingInfo> GetSitePurchasing(int page, int pageSize, string where, string order, bool fromDb)
         {
-            return DbHelper.Page<SitePurchasingInfo>("GroupPurchasing", pageIndex, pageSize, where, Order(order));
+            return DbHelper.Page<SitePurchasingInfo>("GroupPurchasing", Math.Max(page - 1, 0), pageSize, where, Order(order));
         }
 
         public static int GetSitePurchasingCount(string where)
@@ -47,10 +48,10 @@ namespace Symevik.Core
             return DbHelper.Single<SitePurchasingInfo>("SELECT * FROM " + DbHelper.Table("GroupPurchasing") + " WHERE [GroupId]=@p0", groupId);
         }
 
-        /// <summary>One page of goods group purchases (GroupType 0) within the caller's where; pageIndex is 0-based.</summary>
-        public static IList<FullSiteGoodsGroupInfo> GetSiteGoodsGroup(int pageIndex, int pageSize, string where, string order, bool fromDb)
+        /// <summary>One page of goods group purchases (GroupType 0) within the caller's where; page is the 1-based page number (0 too for the first).</summary>
+        public static IList<FullSiteGoodsGroupInfo> GetSiteGoodsGroup(int page, int pageSize, string where, string order, bool fromDb)
         {
-            return DbHelper.Page<FullSiteGoodsGroupInfo>("GroupPurchasing", pageIndex, pageSize, GoodsGroupWhere(where), Order(order));
+            return DbHelper.Page<FullSiteGoodsGroupInfo>("GroupPurchasing", Math.Max(page - 1, 0), pageSize, GoodsGroupWhere(where), Order(order));
         }
 
         public static int GetSiteGoodsGroupCount(string where)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Symevik.Entity;
 
@@ -7,12 +8,12 @@ namespace Symevik.Core
     public class GroupStoreCenter
     {
         /// <summary>
-        /// One page of stores: pageIndex is 0-based, where and order are the caller's SQL fragments (no order: by SortId, newest first).
+        /// One page of stores: page is the 1-based page number (0 too for the first), where and order are the caller's SQL fragments (no order: by SortId, newest first).
         /// The last argument is accepted for the callers' signature; rows always come from the database.
         /// </summary>
-        public static IList<StoreGroupInfo> GetStore(int pageIndex, int pageSize, string where, string order, bool fromDb)
+        public static IList<StoreGroupInfo> GetStore(int page, int pageSize, string where, string order, bool fromDb)
         {
-            return DbHelper.Page<StoreGroupInfo>("GroupStore", pageIndex, pageSize, where, string.IsNullOrEmpty(order) ? "ORDER BY [SortId],[StoreId] DESC" : order);
+            return DbHelper.Page<StoreGroupInfo>("GroupStore", Math.Max(page - 1, 0), pageSize, where, string.IsNullOrEmpty(order) ? "ORDER BY [SortId],[StoreId] DESC" : order);
         }
 
         public static int GetStoreCount(string where)

@@ -198,7 +198,7 @@ namespace Symevik.Core
                 orderId, NoOrder, ParcelModel);
             DbHelper.Execute("DELETE FROM " + DbHelper.Table("OrderGoods") + " WHERE [OrderId]=@p0 AND [ModelId]=@p1", orderId, (int)ModelType.ValueAdd);
             List<string> unsent = new List<string>();
-            foreach (DeliveryInfo delivery in DeliveryCenter.GetDelivery(0, "[OrderId] = " + orderId + " AND ([DeliveryNo] = '' OR [DeliveryNo] IS NULL)", string.Empty))
+            foreach (DeliveryInfo delivery in DbHelper.List<DeliveryInfo>("SELECT * FROM " + DbHelper.Table("Delivery") + " WHERE [OrderId]=@p0 AND ([DeliveryNo]='' OR [DeliveryNo] IS NULL)", orderId))
                 unsent.Add(delivery.DeliveryId.ToString());
             if (unsent.Count > 0)
                 new DeliveryCenter().DeleteDelivery(string.Join(",", unsent));

@@ -20,7 +20,7 @@ namespace Symevik.Core
         /// <summary>Saves an address; only the row that belongs to address.UserId is written (an address keeps its owner).</summary>
         public void UpdateShippingAddress(ShippingAddressInfo address)
         {
-            if (GetShippingAddressCount("[ShippingId] = " + address.ShippingId + " AND [UserId] = " + address.UserId) > 0)
+            if (DbHelper.Count("ShippingAddress", "[ShippingId]=@p0 AND [UserId]=@p1", address.ShippingId, address.UserId) > 0)
             {
                 DbHelper.Update("ShippingAddress", address, "ShippingId");
             }

@@ -172,4 +172,6 @@ INSERT IGNORE INTO [Symevik_Menu] ([MenuId], [ParentId], [MenuName], [Url], [Tar
 (180, 13, '运单统计', 'statisitic/delivery_static.aspx', 'main', 0, 0, '1,2', 3),
 (181, 14, '模板方案', 'templates/admin_templates.aspx', 'main', 0, 0, '1', 1),
 (182, 14, '模板文件', 'templates/admin_template.aspx', 'main', 0, 0, '1', 2),
-(183, 14, '打印模板', 'templates/admin_printTemplates.aspx', 'main', 0, 0, '1', 3);
+(183, 14, '打印模板', 'templates/admin_printTemplates.aspx', 'main', 0, 0, '1', 3),
+(184, 4, '增值服务申请', 'order/admin_orderservice.aspx', 'main', 0, 0, '1,2', 9),
+(185, 4, '上门取件', 'order/admin_packages.aspx', 'main', 0, 0, '1,2', 10);

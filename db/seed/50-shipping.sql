@@ -1,10 +1,10 @@
 -- Shipping seed: a small area tree, one currency, one warehouse, one shipping method with its route config
--- (so the estimate page works at start), two services, and one payment method per gateway the payment pages
+-- (so the estimate page works at start), the services (the ids 6 photos, 12 repacking and 13 return are
+-- the ones the service pages switch on), and one payment method per gateway the payment pages
 -- use. The gateway credentials are test values; the gateway addresses are not stored here: Web.config's appSettings
--- (AlipayGateway, YeepayGateway, ChinaBankGateway) point them at the stand-in of stubs/PaymentGateway
--- (http://127.0.0.1:8080/gateway.do), which answers unpaid. 支付宝（担保交易） and PayPal are seeded disabled:
--- usercenter/pay.aspx posts the former straight to Alipay's public gateway and sends the latter to a
--- /paypal/default.aspx the site does not have, so neither can be pointed at the stand-in.
+-- (AlipayGateway, YeepayGateway, ChinaBankGateway, PayPalGateway) point them at the stand-in of stubs/PaymentGateway
+-- (http://127.0.0.1:8080/gateway.do), which answers unpaid. 支付宝（担保交易） is seeded disabled:
+-- usercenter/pay.aspx posts it straight to Alipay's public gateway, so it can't be pointed at the stand-in.
 
 INSERT INTO [Symevik_AreaGroup] ([GroupId], [GroupName]) VALUES
     (1, '北美'),
@@ -54,12 +54,16 @@ ON DUPLICATE KEY UPDATE [ShippingId] = VALUES([ShippingId]);
 
 INSERT INTO [Symevik_Service] ([ServiceId], [ServiceName], [Description], [Module]) VALUES
     (1, '加固包装', '为包裹增加防震材料与加固胶带。', 'order'),
-    (2, '验货拍照', '到库后为商品拍照确认。', 'value-added')
+    (6, '验货拍照', '到库后为商品拍照确认。', 'value-added'),
+    (12, '拆箱重包', '拆开原包装，重新打包。', 'value-added'),
+    (13, '退货', '将包裹退回卖家。', 'value-added')
 ON DUPLICATE KEY UPDATE [ServiceName] = VALUES([ServiceName]);
 
 INSERT INTO [Symevik_ServicesSetting] ([ServiceId], [WarehouseId], [Price], [Unit], [StatusId]) VALUES
     (1, 1, 3.00, 1, 1),
-    (2, 1, 1.00, 1, 1)
+    (6, 1, 1.00, 1, 1),
+    (12, 1, 2.00, 1, 1),
+    (13, 1, 5.00, 1, 1)
 ON DUPLICATE KEY UPDATE [Price] = VALUES([Price]);
 
 INSERT INTO [Symevik_Payment] ([PaymentId], [PaymentName], [Gateway], [Charge], [IsPercent], [IsOnline], [IsCOD], [Description],
@@ -69,7 +73,7 @@ INSERT INTO [Symevik_Payment] ([PaymentId], [PaymentName], [Gateway], [Charge], 
     (3, '支付宝（担保交易）', 'alipayassure', 0, 0, 1, 0, '使用支付宝担保交易支付。', '2088000000000001', 'test-alipay-key-0000000000000000', '', '', 'seller@example.com', 6, 0),
     (4, '网银在线', 'chinabank', 0, 0, 1, 0, '使用网银在线支付。', '1000001', 'test-chinabank-key', '', '', '', 5, 1),
     (5, '易宝支付', 'yeepay_common', 0, 0, 1, 0, '使用易宝通用支付接口支付。', '10000000001', 'test-yeepay-key', '', '', '', 4, 1),
-    (6, 'PayPal', 'paypal', 0, 0, 1, 0, '使用 PayPal 账户支付。', '', 'test-paypal-token', '', '', 'seller@example.com', 3, 0),
+    (6, 'PayPal', 'paypal', 0, 0, 1, 0, '使用 PayPal 账户支付。', '', 'test-paypal-token', '', '', 'seller@example.com', 3, 1),
     (7, '银行汇款', 'bank', 0, 0, 0, 0, '请汇款至本站银行账户，并在备注中注明订单号。', '', '', '', '', '', 2, 1),
     (8, '信用卡支付', 'creditcard', 0, 0, 0, 0, '提交信用卡信息，由工作人员人工扣款。', '', '', '', '', '', 1, 1)
 ON DUPLICATE KEY UPDATE [PaymentName] = VALUES([PaymentName]);

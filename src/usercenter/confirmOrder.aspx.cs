@@ -31,7 +31,7 @@ namespace Symevik.WebSite.usercenter
                 if (oi != null)
                 {
                     if (oi.UserId != userid)
-                        Response.Redirect("myParcel.aspx");
+                        Response.Redirect("myOrder.aspx");
 
                     si = ShippingCenter.GetShippingInfoById(oi.ShippingId);
                     if (si != null)
@@ -48,7 +48,7 @@ namespace Symevik.WebSite.usercenter
                     DataBind();
                 }
                 else
-                    Response.Redirect("myParcel.aspx");
+                    Response.Redirect("myOrder.aspx");
             }
         }
         protected string GetShippingStatus(int s,int finish)

@@ -38,7 +38,7 @@ namespace Symevik.WebSite.usercenter
                 }
                 return "<a href=\"setOrderCancel.aspx?id=" + orderid + "\">退单</a>";
             }
-            return "<a href=\"/cashier.aspx?orderid=" + orderid + "\">支付</a>";
+            return "<a href=\"pay.aspx?orderid=" + orderid + "\">支付</a>";
         }
         #endregion
     }

@@ -54,7 +54,7 @@ namespace Symevik.WebSite.usercenter
                     }
                     else
                     {
-                        Response.Redirect("/myOrder.aspx");
+                        Response.Redirect("myOrder.aspx");
                     }
                 }
                 //支付方式
@@ -214,11 +214,11 @@ namespace Symevik.WebSite.usercenter
                                 orderInfo.PaymentStatus = 99;
                                 OrderCenter ordercenter = new OrderCenter();
                                 ordercenter.UpdateOrder(orderInfo);
-                                Response.Redirect("myParcel.aspx");
+                                Response.Redirect("myOrder.aspx");
                             }
                             break;
                         case "yeepay_common":
-                            Response.Redirect("/yeepay/_default.aspx?amount=" + amounttb.Text.Trim());
+                            Response.Redirect("/yeepay/default.aspx?amount=" + amounttb.Text.Trim());
                             break;
                         case "paypal":
                             Response.Redirect("/paypal/default.aspx?price=" + amounttb.Text.Trim());

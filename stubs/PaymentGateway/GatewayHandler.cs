@@ -1,6 +1,6 @@
-// Stand-in for the payment gateways (Alipay, Yeepay) on a machine that cannot reach them. It is an
-// IHttpHandler to be mapped in Web.config at the address that the appSettings "AlipayGateway" and
-// "YeepayGateway" give. A payment request posted to it is answered with a page saying that nothing was
+// Stand-in for the payment gateways (Alipay, Yeepay, ChinaBank, PayPal) on a machine that cannot reach them. It is
+// an IHttpHandler to be mapped in Web.config at the address that the appSettings "AlipayGateway", "YeepayGateway",
+// "ChinaBankGateway" and "PayPalGateway" give. A payment request posted to it is answered with a page saying that nothing was
 // paid. Alipay's notify_id check (service=notify_verify) is answered "true" only for a notify_id listed,
 // one a line, in the file named by appSettings "GatewayStandInNotifyIds" (default
 // ~/App_Data/gateway-notify-ids.txt), which only a test writes; any other id gets "false".

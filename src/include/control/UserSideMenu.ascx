@@ -5,7 +5,7 @@
 <dt>转运</dt>
 <dd><a href="/usercenter/addReceipt.aspx">预报运单</a></dd>
 <dd><a href="/usercenter/myReceipt.aspx">我的预报运单</a></dd>
-<dd><a href="/usercenter/myReceipt.aspx?status=1">在库包裹(<%= goodsCount %>)</a></dd>
+<dd><a href="/usercenter/myReceipt.aspx?status=2">在库包裹(<%= goodsCount %>)</a></dd>
 <dd><a href="/usercenter/addShipp.aspx">提交发货</a></dd>
 <dd><a href="/usercenter/myshipping.aspx">我的订单</a></dd>
 <dd><a href="/usercenter/Problems.aspx">问题件</a></dd>

@@ -4,6 +4,7 @@
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>编辑商品</title>
+<script type="text/javascript" src="/javascript/jquery/jquery.min.js"></script>
 <script type="text/javascript">
 // Attributes and specifications of the chosen goods type come from include/load_attr.aspx (s=0 attributes,
 // s=1 specifications); the ticked "set" specifications make one SKU row per combination. FillFields writes
@@ -79,6 +80,14 @@ function FillFields() {
     }
     el("uniquetb").value = u; el("idsListtb").value = a; el("idsValuetb").value = v;
     el("priceListtb").value = p; el("storeListtb").value = s; el("noListtb").value = n;
+    var pics = [], imgs = el("attList").getElementsByTagName("img");
+    for (i = 0; i < imgs.length; i++) pics.push(imgs[i].getAttribute("src"));
+    el("attListtb").value = pics.join("|");
+}
+// A picture of the album clicked becomes the goods' picture.
+function SetThumb(path) {
+    el("thumbtb").value = path;
+    if (el("thumbImg")) el("thumbImg").src = path;
 }
 window.onload = function () { if (el("typedpl") && el("typedpl").value != "0") LoadAttr(); };
 </script>
@@ -121,7 +130,7 @@ window.onload = function () { if (el("typedpl") && el("typedpl").value != "0") L
 <asp:RequiredFieldValidator ID="goodsNameValidator" runat="server" ControlToValidate="goodsNametb" EnableClientScript="false" ErrorMessage="请填写商品名称" Display="Dynamic" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" OnServerValidate="CustomValidator1_ServerValidate" ControlToValidate="goodsNametb" EnableClientScript="false" ErrorMessage="商品名称不能超过60个字符" Display="Dynamic" /></td></tr>
 <tr><td>商品图片:</td><td><asp:Literal ID="thumbImgL" runat="server" /> <asp:Image ID="goodsThumb" runat="server" AlternateText="" /><br />上传缩略图: <asp:FileUpload ID="thumbUp" runat="server" /></td></tr>
-<tr><td>商品相册:</td><td><asp:Literal ID="attListL" runat="server" /></td></tr>
+<tr><td>商品相册:</td><td id="attList"><asp:Literal ID="attListL" runat="server" /></td></tr>
 <tr><td>品牌:</td><td><sym:DropDownList ID="branddpl" runat="server" /></td></tr>
 <tr><td>供应商:</td><td><sym:DropDownList ID="sullplierdpl" runat="server"><asp:ListItem Value="0">无</asp:ListItem></sym:DropDownList></td></tr>
 <tr><td>货号:</td><td><sym:TextBox ID="SKUtb" runat="server" /></td></tr>

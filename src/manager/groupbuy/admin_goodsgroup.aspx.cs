@@ -44,7 +44,7 @@ namespace Symevik.WebSite.manager.groupbuy
             // The page index comes from the "page" query value, defaulting to 0, with 12 rows per
             // page. The same empty where filter is passed to the count, so the pager total matches
             // the rows listed.
-            cgv.DataSource = GroupPurchasingCenter.GetSiteGoodsGroup(SYMEVIKRequest.GetInt("page", 1) - 1, 12, where, string.Empty,true);
+            cgv.DataSource = GroupPurchasingCenter.GetSiteGoodsGroup(SYMEVIKRequest.GetInt("page", 0), 12, where, string.Empty,true);
             cgv.DataBind();
             Pager1.RecoardCount = GroupPurchasingCenter.GetSiteGoodsGroupCount(where);
             Pager1.PageIndex= SYMEVIKRequest.GetInt("page", 0);

@@ -25,7 +25,7 @@ namespace Symevik.WebSite.manager.groupbuy
             string where = string.Empty;
             // The page index comes from the "page" query value, 12 rows per page. The same empty
             // filter is used for the count, so the pager total matches the list.
-            cgv.DataSource = GroupStoreCenter.GetStore(SYMEVIKRequest.GetInt("page", 1) - 1, 12, where, string.Empty, true);
+            cgv.DataSource = GroupStoreCenter.GetStore(SYMEVIKRequest.GetInt("page", 0), 12, where, string.Empty, true);
             cgv.DataBind();
             Pager1.RecoardCount = GroupStoreCenter.GetStoreCount(where);
             Pager1.PageIndex = SYMEVIKRequest.GetInt("page", 0);

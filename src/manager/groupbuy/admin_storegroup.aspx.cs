@@ -43,7 +43,7 @@ namespace Symevik.WebSite.manager.groupbuy
             // Limits the list and the pager count to GroupType 1 rows. The same string is passed
             // to both calls so the total matches the rows shown.
             string where = " [GroupType] = 1 ";
-            cgv.DataSource = GroupPurchasingCenter.GetSitePurchasing(SYMEVIKRequest.GetInt("page", 1) - 1, 12, where, string.Empty,true);
+            cgv.DataSource = GroupPurchasingCenter.GetSitePurchasing(SYMEVIKRequest.GetInt("page", 0), 12, where, string.Empty,true);
             cgv.DataBind();
             Pager1.RecoardCount = GroupPurchasingCenter.GetSitePurchasingCount(where);
             Pager1.PageIndex= SYMEVIKRequest.GetInt("page", 0);

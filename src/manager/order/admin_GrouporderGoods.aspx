@@ -13,6 +13,22 @@ function setConfirm(id, s) { call("setconfirm.aspx?ogid=" + id + "&confirmid=" +
 function setCenceled(id, s) { call("setcenceled.aspx?ogid=" + id + "&c=" + s); }
 function setFinish(id) { call("setfinish.aspx?ogid=" + id); }
 function setShipping(id, s) { call("setShipping.ashx?ogid=" + id + "&shipid=" + s); }
+// The rebate column asks ../inc/rebate.aspx what the member earns on the cost typed in; its 现在返利 button calls
+// rebate(), which asks again with rebate=1 to pay it. The answer is "text|amount" (or "text|success").
+var rebateUrl = "", rebateBox = "", rebated = {};
+function checkRebate(id, num, s) {
+    rebateUrl = "../inc/rebate.aspx?id=" + id + "&cost=" + encodeURIComponent(document.getElementById("cost" + id).value)
+        + "&num=" + num + "&s=" + (rebated[id] || s);
+    rebateBox = id;
+    showRebate(rebateUrl);
+}
+function rebate() { showRebate(rebateUrl + "&rebate=1"); }
+function showRebate(url) {
+    var x = new XMLHttpRequest(); x.open("GET", url, false); x.send(null);
+    var t = x.responseText, i = t.lastIndexOf("|");
+    if (t.substring(i + 1) == "success") rebated[rebateBox] = 1;
+    document.getElementById("rebate" + rebateBox).innerHTML = i >= 0 ? t.substring(0, i) : t;
+}
 </script>
 </head>
 <body>
@@ -46,6 +62,9 @@ ID: <sym:TextBox ID="idtb" runat="server" />
 <asp:TemplateField HeaderText="付款"><ItemTemplate><%# GetPayedOperateLink(Eval("IsPayed"), Eval("IsCenceled"), Eval("IsFinished"), Eval("IsConfirmed"), Eval("OrderGoodsId")) %></ItemTemplate></asp:TemplateField>
 <asp:TemplateField HeaderText="处理"><ItemTemplate><%# GetShippingOperateLink(Eval("IsShipped"), Eval("IsCenceled"), Eval("IsFinished"), Eval("IsConfirmed"), Eval("OrderGoodsId")) %></ItemTemplate></asp:TemplateField>
 <asp:TemplateField HeaderText="取消"><ItemTemplate><a href="javascript:void(0)" onclick="setCenceled(<%# Eval("OrderGoodsId") %>, 1)">取消</a></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="返利"><ItemTemplate>成本 <input type="text" size="6" id="cost<%# Eval("OrderGoodsId") %>" value="<%# Eval("CostPrice", "{0:0.##}") %>" />
+<a href="javascript:void(0)" onclick="checkRebate(<%# Eval("OrderGoodsId") %>, <%# Eval("Quantity") %>, <%# Eval("IsDiscount") %>)">返利</a>
+<div id="rebate<%# Eval("OrderGoodsId") %>"></div></ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>
 <sym:Pager ID="Pager1" runat="server" />

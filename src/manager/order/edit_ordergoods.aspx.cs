@@ -282,13 +282,13 @@ namespace Symevik.WebSite.manager.order
                     }
                     // Saved whatever the confirmation state, after any notice has been sent.
                     oc.UpdateReceipt(ogInfo);
-                    OperateInfo1.SetInfo("", "运单信息更新成功，现在将返回用订单商品页面！<br/>如果长时间没有响应，请<a href=\"admin_receiptGoods.aspx\">点此直接返回</a>。");
+                    OperateInfo1.SetInfo("", "运单信息更新成功，现在将返回用订单商品页面！<br/>如果长时间没有响应，请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
                 }
                 else if(statuscb.Items[1].Selected && Utils.StrToInt(enumIddpl.SelectedValue, 0) <= 0)
                 {
                     // Creating a confirmed parcel needs a real warehouse; nothing is saved on this
                     // branch.
-                    OperateInfo1.SetInfo("", "运单信息添加失败，<b>原因是未选择入库仓库！</b>现在将返回用订单商品页面！<br/>如果长时间没有响应，请<a href=\"admin_receiptGoods.aspx\">点此直接返回</a>。");
+                    OperateInfo1.SetInfo("", "运单信息添加失败，<b>原因是未选择入库仓库！</b>现在将返回用订单商品页面！<br/>如果长时间没有响应，请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
                 }
                 else
                 {
@@ -383,7 +383,7 @@ namespace Symevik.WebSite.manager.order
                     }
                     else
                     {
-                        OperateInfo1.SetInfo("", "运单信息添加成功！请<a href=\"admin_receiptGoods.aspx\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "运单信息添加成功！请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
                     }
                 }
                 // Switch to the result view and record the choice in ViewState; the id of the
@@ -394,7 +394,7 @@ namespace Symevik.WebSite.manager.order
         }
         protected void backbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("admin_receiptGoods.aspx");
+            Response.Redirect("admin_storage.aspx");
         }
     }
 }

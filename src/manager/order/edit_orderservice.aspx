@@ -3,6 +3,7 @@
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server"><meta charset="utf-8" /><title>处理增值服务</title>
+<script type="text/javascript" src="/javascript/jquery/jquery.min.js"></script>
 <script type="text/javascript">
 // Photo service: pictures are uploaded through ../../include/UploadHandler.ashx (it names the saved file in the cookie
 // "lastimg"); the pictures left in the list go into attListtb, separated by "|", when the form is sent.

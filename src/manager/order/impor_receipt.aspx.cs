@@ -167,10 +167,10 @@ namespace Symevik.WebSite.manager.order
                             }
                         }
                     }
-                    OperateInfo1.SetInfo("", "导入成功，现在将返回预报列表或<a href=\"admin_receiptGoods.aspx\">点此</a>返回！");
+                    OperateInfo1.SetInfo("", "导入成功，现在将返回预报列表或<a href=\"admin_storage.aspx\">点此</a>返回！");
                     ViewState["v"] = MultiView1.ActiveViewIndex = 1;
                     // A startup script is used because the page renders normally after the import.
-                    ScriptManager.RegisterStartupScript(Page, GetType(), "back", @"setTimeout(""location.href='admin_receiptGoods.aspx'"",2000);", true);
+                    ScriptManager.RegisterStartupScript(Page, GetType(), "back", @"setTimeout(""location.href='admin_storage.aspx'"",2000);", true);
                 }
             }
             else
@@ -182,7 +182,7 @@ namespace Symevik.WebSite.manager.order
 
         protected void backbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("admin_receiptGoods.aspx");
+            Response.Redirect("admin_storage.aspx");
         }
     }
 }

@@ -83,7 +83,7 @@ namespace Symevik.WebSite.manager.order
 
         protected void backbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("admin_receiptGoods.aspx");
+            Response.Redirect("admin_storage.aspx");
         }
 
         /// <summary>
@@ -148,11 +148,11 @@ namespace Symevik.WebSite.manager.order
                             }
                         }
 
-                        OperateInfo1.SetInfo("", "运单已成功入库！<br/>如果长时间没有响应，请<a href=\"admin_receiptGoods.aspx\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "运单已成功入库！<br/>如果长时间没有响应，请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
                     }
                     else
                     {
-                        OperateInfo1.SetInfo("", "运单入库失败，所输入的入库码与客户编码不一致！<br/>如果长时间没有响应，请<a href=\"admin_receiptGoods.aspx\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "运单入库失败，所输入的入库码与客户编码不一致！<br/>如果长时间没有响应，请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
                     }
                 }
                 else //新增货品
@@ -239,11 +239,11 @@ namespace Symevik.WebSite.manager.order
                                 mc.SendGoodsNotifyMail(member.UserName, info.OrderGoodsId.ToString(), "0", info.GoodsName,member.Email);
                             }
                         }
-                        OperateInfo1.SetInfo("", "运单已成功入库！<br/>如果长时间没有响应，请<a href=\"admin_receiptGoods.aspx\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "运单已成功入库！<br/>如果长时间没有响应，请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
                     }
                     else
                     {
-                        OperateInfo1.SetInfo("", "运单入库失败，未能找到对应的会员信息（请确保入库码与客户编码一致）！<br/>如果长时间没有响应，请<a href=\"admin_receiptGoods.aspx\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "运单入库失败，未能找到对应的会员信息（请确保入库码与客户编码一致）！<br/>如果长时间没有响应，请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
                     }
                 }
                 // Switches to the result view; the script below reloads an empty booking form
