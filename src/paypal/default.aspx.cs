@@ -1,6 +1,4 @@
 using System;
-using System.Web;
-using System.Web.UI;
 using Symevik.Common;
 using Symevik.Core;
 using Symevik.Entity;
