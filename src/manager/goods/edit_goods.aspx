@@ -89,7 +89,27 @@ function SetThumb(path) {
     el("thumbtb").value = path;
     if (el("thumbImg")) el("thumbImg").src = path;
 }
-window.onload = function () { if (el("typedpl") && el("typedpl").value != "0") LoadAttr(); };
+// Album pictures are uploaded through ../../include/UploadHandler.ashx, which names the saved file in the cookie "lastimg".
+var folder = "/upfiles/images";
+function cookie(name) {
+    var m = document.cookie.match(new RegExp("(?:^|; )" + name + "=([^;]*)"));
+    return m ? decodeURIComponent(m[1]) : "";
+}
+function upload() {
+    var f = el("picfile");
+    if (!f.files.length) return;
+    var data = new FormData(); data.append("Filedata", f.files[0]); data.append("folder", folder);
+    var x = new XMLHttpRequest(); x.open("POST", "../../include/UploadHandler.ashx", false); x.send(data);
+    if (x.responseText != "1") { alert("上传失败"); return; }
+    var src = folder + "/" + cookie("lastimg"), span = document.createElement("span");
+    span.innerHTML = "<img src='" + src + "' width='65' height='65' alt='' onclick='SetThumb(\"" + src + "\")' /><input type='button' value='删除' onclick='$(this).parent().remove()' />";
+    el("attList").appendChild(span);
+    f.value = "";
+}
+window.onload = function () {
+    if (el("thumbImg") && el("thumbtb").value == "") el("thumbtb").value = el("thumbImg").getAttribute("src");
+    if (el("typedpl") && el("typedpl").value != "0") LoadAttr();
+};
 </script>
 </head>
 <body>
@@ -130,7 +150,8 @@ window.onload = function () { if (el("typedpl") && el("typedpl").value != "0") L
 <asp:RequiredFieldValidator ID="goodsNameValidator" runat="server" ControlToValidate="goodsNametb" EnableClientScript="false" ErrorMessage="请填写商品名称" Display="Dynamic" />
 <asp:CustomValidator ID="CustomValidator1" runat="server" OnServerValidate="CustomValidator1_ServerValidate" ControlToValidate="goodsNametb" EnableClientScript="false" ErrorMessage="商品名称不能超过60个字符" Display="Dynamic" /></td></tr>
 <tr><td>商品图片:</td><td><asp:Literal ID="thumbImgL" runat="server" /> <asp:Image ID="goodsThumb" runat="server" AlternateText="" /><br />上传缩略图: <asp:FileUpload ID="thumbUp" runat="server" /></td></tr>
-<tr><td>商品相册:</td><td id="attList"><asp:Literal ID="attListL" runat="server" /></td></tr>
+<tr><td>商品相册:</td><td><div id="attList"><asp:Literal ID="attListL" runat="server" /></div>
+<input type="file" id="picfile" accept="image/*" /> <input type="button" value="上传" onclick="upload()" /></td></tr>
 <tr><td>品牌:</td><td><sym:DropDownList ID="branddpl" runat="server" /></td></tr>
 <tr><td>供应商:</td><td><sym:DropDownList ID="sullplierdpl" runat="server"><asp:ListItem Value="0">无</asp:ListItem></sym:DropDownList></td></tr>
 <tr><td>货号:</td><td><sym:TextBox ID="SKUtb" runat="server" /></td></tr>
