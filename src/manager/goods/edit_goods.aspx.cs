@@ -96,7 +96,7 @@ namespace Symevik.WebSite.manager.goods
                         this.elitecb.Items[5].Selected = model.IsVirtual == 1;
 
                         this.goodsNametb.Text = model.GoodsName;
-                        if (model.GoodsThumb != string.Empty)
+                        if (model.GoodsImage != string.Empty)
                             this.thumbImgL.Text = "<img id='thumbImg' src='" + model.GoodsImage + "' alt'' />";
 
                         IList<AttachmentInfo> attachments = Attachment.GetAttachmentByCntId(productId);
