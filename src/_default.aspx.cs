@@ -71,7 +71,7 @@ namespace Symevik.WebSite
 
         protected void CodeValidator_ServerValidate(object source, ServerValidateEventArgs args)
         {
-            if (Session["VerifyCode"].ToString() != codetb.Text.ToUpper())
+            if (Session["VerifyCode"] == null || Session["VerifyCode"].ToString() != codetb.Text.ToUpper())
             {
                 args.IsValid = false;
             }
