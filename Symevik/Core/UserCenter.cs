@@ -19,6 +19,12 @@ namespace Symevik.Core
     /// </summary>
     public class UserCenter
     {
+        /// <summary>
+        /// Held by the payment pages (gateway notices and return pages) while they check that a recharge request is
+        /// unpaid and credit it, so two deliveries of one payment credit it once.
+        /// </summary>
+        public static readonly object AcountLock = new object();
+
         /// <summary>Columns of [Symevik_User]: the properties declared on ShortUserInfo.</summary>
         private static readonly string[] UserColumns = DeclaredNames(typeof(ShortUserInfo));
 

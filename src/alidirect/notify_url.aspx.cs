@@ -84,6 +84,8 @@ namespace Symevik.WebSite.alidirect
                     if (Request.Form["trade_status"] == "TRADE_FINISHED" || Request.Form["trade_status"] == "TRADE_SUCCESS")
                     {
                         //////////////////////===============
+                        lock (UserCenter.AcountLock)
+                        {
                         UserCenter uc = new UserCenter();
                         AcountInfo model = uc.GetAcountById(out_trade_no);
                         decimal paidFee;
@@ -122,12 +124,12 @@ namespace Symevik.WebSite.alidirect
                             acc.ItemId = 0;
                             acc.ItemNo = "";
                             acc.LogId = 0;
-                            // Writes the money log, then adds Amount to the member's balance, then
-                            // saves the record as paid and sets its status to 1.
-                            uc.CreateAcountLog(acc);
-                            uc.UpdateUserAcount(acd);
+                            // Saves the record as paid and sets its status to 1, then writes the
+                            // money log and adds Amount to the member's balance.
                             uc.UpdateAcount(model);
                             uc.UpdateAcountStatus(model.Id, 1);
+                            uc.CreateAcountLog(acc);
+                            uc.UpdateUserAcount(acd);
                             GeneralConfigInfo config = GeneralConfigs.GetConfig();
 
                             //判断充值利率
@@ -163,6 +165,7 @@ namespace Symevik.WebSite.alidirect
                                 acc1.LogId = 0;
                                 uc.CreateAcountLog(acc1);
                             }
+                        }
                         }
  //////////////////////////////////////////=============
                         Response.Write("success");
