@@ -293,6 +293,10 @@ namespace Symevik.Tests
             Assert.Contains("校验失败", bank.Post("/chinabank/Receive.aspx", changed));
             Assert.Equal("error", bank.Post("/chinabank/AutoReceive.aspx", changed).Trim());
             Assert.Equal(0m, Money(uid));
+            // A signed notice of a payment that failed (status other than 20) credits nothing.
+            Assert.Equal("ok", bank.Post("/chinabank/AutoReceive.aspx", ChinaBankAnswer(oid, "30", "25")).Trim());
+            Assert.Equal(0, IsPaid(oid));
+            Assert.Equal(0m, Money(uid));
 
             Assert.Contains("支付成功", bank.Post("/chinabank/Receive.aspx", ChinaBankAnswer(oid, "20", "25")));
             Assert.Equal("ok", bank.Post("/chinabank/AutoReceive.aspx", ChinaBankAnswer(oid, "20", "25")).Trim());

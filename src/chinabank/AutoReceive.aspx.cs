@@ -45,8 +45,10 @@ namespace Symevik.WebSite.chinabank
                     status_msg = "ok";
                     //订单状态
                     int orderid = Utils.StrToInt(v_oid, 0);
-                    if (orderid > 0)
+                    if (orderid > 0 && v_pstatus == "20")
                     {
+                        lock (UserCenter.AcountLock)
+                        {
                         AcountInfo AcountEntity = uc.GetAcountById(orderid);
                         if (AcountEntity != null && AcountEntity.IsPaid == 0)
                         {
@@ -115,6 +117,7 @@ namespace Symevik.WebSite.chinabank
                                 nalent.LogId = 0;
                                 uc.CreateAcountLog(nalent);
                             }
+                        }
                         }
                     }
 
