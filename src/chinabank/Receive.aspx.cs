@@ -65,6 +65,8 @@ namespace Symevik.WebSite.chinabank
                         int acid = Utils.StrToInt(v_oid, 0);
                         if (acid > 0)
                         {
+                            lock (UserCenter.AcountLock)
+                            {
                             AcountInfo acountinfo = uc.GetAcountById(acid);
                             if (acountinfo != null)
                             {
@@ -148,6 +150,7 @@ namespace Symevik.WebSite.chinabank
                             else
                             {
                                 Response.Write("您的订单记录在本站不存在，如有疑问请截屏当前页面并与本站管理员联系！");
+                            }
                             }
                         }
                     }
