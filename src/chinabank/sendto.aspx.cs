@@ -53,6 +53,11 @@ namespace Symevik.WebSite.chinabank
                 string key = pi.SecretKey; // 支付密钥
                 v_amount = SYMEVIKRequest.GetString("v_amount"); // 订单支付金额
                 v_moneytype = "CNY"; // RMB
+                decimal amount;
+                if (!decimal.TryParse(v_amount, out amount))
+                {
+                    return;
+                }
                 remark1 = SYMEVIKRequest.GetString("remark1");
 
                 AcountInfo ac = new AcountInfo();
@@ -60,7 +65,7 @@ namespace Symevik.WebSite.chinabank
                 ac.AddTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 ac.AdminNote = string.Empty;
                 ac.AdminUser = 0;
-                ac.Amount = decimal.Parse(v_amount);
+                ac.Amount = amount;
                 ac.Id = 0;
                 ac.IsPaid = 0;
                 ac.PaidTime = string.Empty;
