@@ -18,7 +18,7 @@ namespace Symevik.WebSite.include
 
             HttpPostedFile postedFile = context.Request.Files["Filedata"];
             string savepath = HttpContext.Current.Server.MapPath(context.Request["folder"]) + "/";
-            if (postedFile != null)
+            if (postedFile != null && Utils.IsImgFilename(Path.GetFileName(postedFile.FileName)))
             {
                 if (!Directory.Exists(savepath))
                 {
@@ -55,8 +55,8 @@ namespace Symevik.WebSite.include
                         sourceExportHeight = 300;
                     }
 
-                    var widthZipRate = sourceWidth / sourceExportWidth;
-                    var heightZipRate = sourceHeight / sourceExportHeight;
+                    var widthZipRate = ((double)sourceWidth / sourceExportWidth).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    var heightZipRate = ((double)sourceHeight / sourceExportHeight).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                     Utils.WriteCookie("imgJson", "{'err': 'ok','data': {'avatar': '" + context.Request["folder"].TrimEnd('/') + "/" + filename + "','widthZipRate': " + widthZipRate + ",'heightZipRate': " + heightZipRate + ",'sourceFileName': '" + filename + "', 'width':" + sourceWidth + ", 'height':" + sourceHeight + "}}");
                 }
