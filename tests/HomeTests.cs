@@ -46,7 +46,8 @@ namespace Symevik.Tests
             Site site = new Site();
             byte[] png = site.GetBytes("/include/VerifyCode.aspx");
             Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, new[] { png[0], png[1], png[2], png[3] });
-            string code = site.Cookies.GetCookies(new System.Uri(Site.Root))["code"].Value;
+            Assert.Null(site.Cookies.GetCookies(new System.Uri(Site.Root))["code"]);
+            string code = (string)site.Session("VerifyCode");
             Assert.Equal("1", site.Get("/tools/check_code.aspx?code=" + code.ToLower()));
             Assert.Equal("-1", site.Get("/tools/check_code.aspx?code=X" + code));
         }

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Web;
+using System.Web.SessionState;
 using MySqlConnector;
 
 // The tests share one started site, its database and its config files: run them one at a time.
@@ -95,11 +97,20 @@ namespace Symevik.Tests
             return Post(path, form);
         }
 
-        /// <summary>The code the verify-code image holds: the image page keeps it in the session and in the cookie "code".</summary>
+        /// <summary>The code the verify-code image holds: the image page keeps it only in the session.</summary>
         public string VerifyCode()
         {
             GetBytes("/include/VerifyCode.aspx");
-            return Cookies.GetCookies(new Uri(Root))["code"].Value;
+            return (string)Session("VerifyCode");
+        }
+
+        /// <summary>An item of this client's session, read from the site's session table.</summary>
+        public object Session(string key)
+        {
+            string items = (string)Db.Scalar("SELECT [SessionItems] FROM [Sessions] WHERE [SessionId] = @p0",
+                Cookies.GetCookies(new Uri(Root))["ASP.NET_SessionId"].Value);
+            using (BinaryReader reader = new BinaryReader(new MemoryStream(Convert.FromBase64String(items))))
+                return SessionStateItemCollection.Deserialize(reader)[key];
         }
 
         /// <summary>Registers a new user through register.aspx and returns its name (password "secret1", e-mail name@example.com).</summary>

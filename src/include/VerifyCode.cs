@@ -28,7 +28,6 @@ namespace Symevik.WebSite.include
 			vCode.Colors = new Color[]{ Color.FromArgb(23,30,75),Color.FromArgb(51,81,71),Color.FromArgb(65,85,50),Color.FromArgb(87,64,56),Color.FromArgb(59,44,67) };
 			string code = vCode.CreateVerifyCode(5,0);
 			Session["VerifyCode"] = code.ToUpper();
-            Utils.WriteCookie("code", code.ToUpper());
 			Bitmap image = vCode.CreateImage(code,false);
             
             MemoryStream ms = new MemoryStream();
