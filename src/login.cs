@@ -106,6 +106,7 @@ namespace Symevik.WebSite
                         {
                             code_result = false;
                         }
+                        Session["VerifyCode"] = null;
                     }
                     else
                     {
@@ -140,7 +141,7 @@ namespace Symevik.WebSite
                                     { }
                                     //再登录
                                     tnssession.Login(tnssession.GetUserID(UserNametb.Text.Trim()), Passwordtb.Text.Trim(), false, 100, config.CookieDomain);
-                                    if (SYMEVIKRequest.GetString("url") != string.Empty)
+                                    if (SYMEVIKRequest.GetString("url") != string.Empty && IsLocalUrl(SYMEVIKRequest.GetString("url")))
                                     {
                                         Response.Redirect(SYMEVIKRequest.GetString("url"));
                                     }
@@ -149,7 +150,7 @@ namespace Symevik.WebSite
                                         Response.Redirect("SessionCreater.aspx?next=default");
                                     }
                                 }
-                                else if (backlink != string.Empty)
+                                else if (backlink != string.Empty && IsLocalUrl(Server.UrlDecode(backlink)))
                                 {
                                     if (SYMEVIKRequest.GetString("link") != string.Empty)
                                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -112,6 +113,22 @@ namespace Symevik.Core
                 context.Items[OnlineUserKey] = NoUser;
             }
             SetOnline(null);
+        }
+
+        /// <summary>Whether a return address stays on this site: a relative path, or an http(s) address of this host.</summary>
+        protected internal bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            url = new string(url.Where(c => !char.IsControl(c)).ToArray()).Trim();
+            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\"))
+                return false;
+            Uri absolute;
+            if (!url.StartsWith("/") && Uri.TryCreate(url, UriKind.Absolute, out absolute))
+                return (absolute.Scheme == Uri.UriSchemeHttp || absolute.Scheme == Uri.UriSchemeHttps)
+                    && string.Equals(absolute.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);
+            int colon = url.IndexOf(':');
+            int sep = url.IndexOfAny(new char[] { '/', '?', '#' });
+            return colon < 0 || (sep >= 0 && sep < colon);
         }
 
         private void SetOnline(UserInfo user)
