@@ -12,9 +12,10 @@ namespace Symevik.WebSite
         {
             ShopUtils.ClearUserCookie();               // 清除用户的Cookie
 
-            if (SYMEVIKRequest.GetString("url") != string.Empty)
+            string url = SYMEVIKRequest.GetString("url");
+            if (url != string.Empty && IsLocalUrl(url))
             {
-                Response.Redirect(SYMEVIKRequest.GetString("url"));
+                Response.Redirect(url);
             }
             else
             {
