@@ -45,6 +45,7 @@ namespace Symevik.WebSite.manager
             {
                 args.IsValid = true;
             }
+            base.Session.Remove("CheckCode");
         }
 
         /// <summary>
