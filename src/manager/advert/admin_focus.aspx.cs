@@ -89,6 +89,7 @@ namespace Symevik.WebSite.manager.advert
             {
                 useAnd = true;
                 whereSb.Append("[CategoryId] = " + SYMEVIKRequest.GetInt("catid", 0));
+                categorydpl.ClearSelection();
                 foreach (ListItem li in categorydpl.Items)
                 {
                     if (li.Value == SYMEVIKRequest.GetString("catid"))
@@ -272,7 +273,7 @@ namespace Symevik.WebSite.manager.advert
         {
             // The redirect turns the form values into query values, so the results page can be
             // bookmarked and shared and the pager can rebuild it.
-            Response.Redirect("admin_focus.aspx" + string.Format(GetQueryString(), SYMEVIKRequest.GetInt("page", 1)));
+            Response.Redirect("admin_focus.aspx" + string.Format(GetQueryString(), 1));
         }
         private string GetQueryString()
         {
@@ -307,7 +308,7 @@ namespace Symevik.WebSite.manager.advert
                 {
                     // MaxNumber works as the page size here, so for example 5 yields at most the
                     // first 5 ads by SortId.
-                    IList<FocusAd> RepeaterDataSource = FocusAds.GetFocusAd(SYMEVIKRequest.GetInt("page", 1) - 1, fc.MaxNumber, GetWhereStr(), " ORDER BY [SortId] DESC", true);
+                    IList<FocusAd> RepeaterDataSource = FocusAds.GetFocusAd(0, fc.MaxNumber, GetWhereStr(), " ORDER BY [SortId] DESC", true);
                     switch (fc.Format)
                     {
                         case 0:
