@@ -88,6 +88,14 @@ namespace Symevik.WebSite.manager.advert
                         passedrb.Items[1].Selected = true;
                     }
                     qqtb.Text = fp.QQ;
+                    nametb.Text = fp.Name;
+                    sortidtb.Text = fp.SortId.ToString();
+                    ListItem typeItem = typedpl.Items.FindByValue(fp.TypeId.ToString());
+                    if (typeItem != null)
+                    {
+                        typedpl.ClearSelection();
+                        typeItem.Selected = true;
+                    }
                     connectstb.Text = fp.Connects;
                     addbtn.Text = "更新";
                 }
