@@ -65,7 +65,7 @@ namespace Symevik.WebSite.manager.content
                         // First() throws. Page 0 is stored in ViewState under "0" and "0t", and
                         // later pages under "1", "1t" and so on.
                         ViewState["0t"] = subtitle.Text = contentPage.Where(p => p.PageIndex == 0).First().PageTitle;
-                        ViewState["0"] = Server.HtmlDecode(contentPage.Where(p => p.PageIndex == 0).First().PageContent);
+                        ViewState["0"] = contentPage.Where(p => p.PageIndex == 0).First().PageContent;
                         metadesctb.Text = article.MetaDesc;
                         metakeytb.Text = article.MetaKey;
 
@@ -82,7 +82,7 @@ namespace Symevik.WebSite.manager.content
                             pagelist.Items.Add(new ListItem("第" + (j + 1).ToString() + "页"));
                         }
                         //选中第一页
-                        subtitle.Text = ViewState["0t"].ToString();
+                        subtitle.Text = Server.HtmlDecode(ViewState["0t"].ToString());
                         contenttb.Value = Server.HtmlDecode(ViewState["0"].ToString());
                         if (contentPage.Count > 1)
                         {
@@ -165,7 +165,7 @@ namespace Symevik.WebSite.manager.content
                     SourceWeb = sourceweb.Text.Trim(),
                     Title = titletb.Text.Trim(),
                     TypeId = 0,//正常
-                    UpTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),//更新日期
+                    UpTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),//更新日期
 
                     AddUser = 1,
                     AddUserName = "admin",
@@ -386,6 +386,10 @@ namespace Symevik.WebSite.manager.content
                 //显示内容
                 contenttb.Value = Server.HtmlDecode(ViewState[index.ToString()].ToString());
                 subtitle.Text = Server.HtmlDecode(ViewState[index + "t"].ToString());
+                if (index == pages - 2)
+                {
+                    nextbtn.Enabled = false;
+                }
             }
             else
             {
