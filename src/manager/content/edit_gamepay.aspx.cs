@@ -67,7 +67,7 @@ namespace Symevik.WebSite.manager.content
                     SourceWeb = string.Empty,
                     Title = titletb.Text.Trim(),
                     TypeId = 0,//正常
-                    UpTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),//更新日期
+                    UpTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),//更新日期
 
                     AddUser = 1,
                     AddUserName = admininfo.AdminName,//作者
