@@ -142,7 +142,7 @@ namespace Symevik.WebSite.manager.content
             {
                 // CntId is read from the query string again rather than from cntid, and both give
                 // the same value. A new entry gets fixed counters of 0, AddUser 1 and ModelId 2.
-                // UpTime uses "hh", a 12-hour clock with no AM/PM, so 14:05 is written as "02:05".
+                // UpTime uses "HH", a 24-hour clock, so 14:05 is written as "14:05".
                 ProductInfo info = new ProductInfo()
                 {
                     CntId = SYMEVIKRequest.GetInt("id", 0),
@@ -157,7 +157,7 @@ namespace Symevik.WebSite.manager.content
                     SourceWeb = sourceweb.Text.Trim(),
                     Title = titletb.Text.Trim(),
                     TypeId = 0,
-                    UpTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                    UpTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                     AddUser = 1,
                     AddUserName = "admin",
                     AllowReply = (byte)(attrcb.Items[2].Selected ? 1 : 0),
