@@ -123,7 +123,7 @@ namespace Symevik.WebSite.manager.content
                     ParentPath = Category.GetParentPath(Utils.StrToInt(catedpl.SelectedValue, 0), "majcms"),
                     Title = titletb.Text.Trim(),
                     TypeId = 0,
-                    UpTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                    UpTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                     AddUser = 1,
                     AddUserName = "admin",
                     AllowReply = 0,
