@@ -72,7 +72,7 @@ namespace Symevik.WebSite.manager.content
                     SourceWeb =string.Empty,
                     Title = titletb.Text.Trim(),
                     TypeId = (Byte)this.typdcb.SelectedIndex,
-                    UpTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                    UpTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                     AddUser = 1,
                     AddUserName = admininfo.AdminName,
                     AllowReply = 0,
