@@ -29,10 +29,10 @@ namespace Symevik.WebSite.manager.@global
             string commandName = e.CommandName;
             if ((commandName != null) && (commandName == "DelItem"))
             {
-                ShortContent content = Contents.GetContentById(Utils.StrToInt(e.CommandArgument, 0));
-                if (content != null)
+                int gatherId = Utils.StrToInt(e.CommandArgument, 0);
+                if (gatherId > 0)
                 {
-                    config.DeleteGatherConfig(Utils.StrToInt(e.CommandArgument, 0).ToString());
+                    config.DeleteGatherConfig(gatherId.ToString());
                 }
             }
             this.GatherLoad();
