@@ -137,20 +137,20 @@ namespace Symevik.WebSite.manager.@global
         {
             string str = "Topictitle:{0}<br/>LastPostTime:{1}<br/>Author:{2}<br/>TypeName:{3}<br/>";
             string format = "User:{0}<br/>DateTime:{1}<br/>Message:{2}<br/>";
-            str = string.Format(str, tgr.Title, tgr.LastPostTime, tgr.Author, tgr.TypeName);
+            str = string.Format(str, System.Web.HttpUtility.HtmlEncode(tgr.Title), tgr.LastPostTime, System.Web.HttpUtility.HtmlEncode(tgr.Author), System.Web.HttpUtility.HtmlEncode(tgr.TypeName));
             string str3 = "";
             if (tgr.Posts != null)
             {
                 foreach (Post post in tgr.Posts)
                 {
-                    string str4 = string.Format(format, post.PosterName, post.PostDateTime, post.Message);
+                    string str4 = string.Format(format, System.Web.HttpUtility.HtmlEncode(post.PosterName), post.PostDateTime, System.Web.HttpUtility.HtmlEncode(post.Message));
                     if (tgr.Attachments != null)
                     {
                         foreach (AttachmentInfo info in tgr.Attachments)
                         {
                             if (info.Pid == post.Pid)
                             {
-                                str4 = str4 + "Attachment:" + info.Filename + "<br/>";
+                                str4 = str4 + "Attachment:" + System.Web.HttpUtility.HtmlEncode(info.Filename) + "<br/>";
                             }
                         }
                     }
