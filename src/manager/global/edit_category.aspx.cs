@@ -444,8 +444,8 @@ namespace Symevik.WebSite.manager.global
                             {
                                 AdminRolePriv arpinfo = new AdminRolePriv();
                                 arpinfo.RoleId = Utils.StrToInt(item, 0);
-                                arpinfo.Priv = "add";
-                                arpinfo.Field = "manage";
+                                arpinfo.Priv = "manage";
+                                arpinfo.Field = "catid";
                                 arpinfo.Value = catetmp.CategoryId.ToString();
                                 ad.UpdateAdminRolePriv(arpinfo);
                             }
