@@ -19,12 +19,12 @@ namespace Symevik.WebSite.manager.global
         private string module = SYMEVIKRequest.GetString("module");
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (module == string.Empty)
+            {
+                module = "majshop";
+            }
             if (!Page.IsPostBack)
             {
-                if (module == string.Empty)
-                {
-                    module = "majshop";
-                }
                 ParentIdbind();
                 if (SYMEVIKRequest.GetInt("id", 0) > 0)
                 {
@@ -86,21 +86,22 @@ namespace Symevik.WebSite.manager.global
                 info.ClassId = id;
                 info.Message = "";
                 ClassCenter CC = new ClassCenter();
+                string encodedModule = HttpUtility.UrlEncode(module).Replace("'", "%27");
                 if (info.ClassId > 0)
                 {
                     
                     CC.UpdateClass(info);
-                    OperateInfo1.SetInfo("", "分类信息已成功更新，现在将返回用户管理页面！<br/>如果长时间没有响应，请<a href=\"admin_class.aspx?module=" + module + "\">点此直接返回</a>。");
+                    OperateInfo1.SetInfo("", "分类信息已成功更新，现在将返回用户管理页面！<br/>如果长时间没有响应，请<a href=\"admin_class.aspx?module=" + encodedModule + "\">点此直接返回</a>。");
                 }
                 else
                 {
                     if (CC.CreateClass(info) > 0)
-                        OperateInfo1.SetInfo("", "分类信息已添加，现在将返回页面！<br/>如果长时间没有响应，请<a href=\"admin_class.aspx?module=" + module + "\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "分类信息已添加，现在将返回页面！<br/>如果长时间没有响应，请<a href=\"admin_class.aspx?module=" + encodedModule + "\">点此直接返回</a>。");
                     else
-                        OperateInfo1.SetInfo("", "分类信息添加失败，现在将返回页面！<br/>如果长时间没有响应，请<a href=\"admin_class.aspx?module=" + module + "\">点此直接返回</a>。");
+                        OperateInfo1.SetInfo("", "分类信息添加失败，现在将返回页面！<br/>如果长时间没有响应，请<a href=\"admin_class.aspx?module=" + encodedModule + "\">点此直接返回</a>。");
                 }
                 MultiView1.ActiveViewIndex = 1;
-                Response.Write("<script language=\"javascript\">setTimeout(\"location.href='admin_class.aspx?module=" + module + "'\",2000);</script>");
+                Response.Write("<script language=\"javascript\">setTimeout(\"location.href='admin_class.aspx?module=" + encodedModule + "'\",2000);</script>");
             }
         }
 
