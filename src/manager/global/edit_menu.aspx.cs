@@ -50,6 +50,7 @@ namespace Symevik.WebSite.manager.global
                         }
                         csstb.Text = mi.Style;
                         jstb.Text = mi.Js;
+                        imagetb.Text = mi.Image;
                         rolescb.ClearSelection();
                         foreach (ListItem li in this.rolescb.Items)
                         {
