@@ -250,7 +250,10 @@ namespace Symevik.WebSite.manager.global
                 ConfigInfo.Exchange = decimal.Parse(exchangetb.Text.Trim());
                 ConfigInfo.Round = double.Parse(rounddpl.SelectedValue);
                 ConfigInfo.WeightUnit = weightUnittb.Text.Trim();
-                ConfigInfo.PromotionType = 2;
+                if (promotionTypecb.Items[0].Selected)
+                    ConfigInfo.PromotionType = 0;
+                else
+                    ConfigInfo.PromotionType = 2;
                 ConfigInfo.PromotionValue = promotionValuetb.Text.Trim();
 
                 ConfigInfo.PointPercent = decimal.Parse(pointpercentb.Text.Trim());
