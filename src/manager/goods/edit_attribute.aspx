@@ -25,8 +25,8 @@
 <asp:ListItem Value="2">范围检索</asp:ListItem>
 </asp:RadioButtonList></td></tr>
 <tr><td>相同属性值的商品是否关联:</td><td><asp:RadioButtonList ID="IsLinkedcb" runat="server" RepeatDirection="Horizontal">
-<asp:ListItem Value="1">是</asp:ListItem>
 <asp:ListItem Value="0" Selected="True">否</asp:ListItem>
+<asp:ListItem Value="1">是</asp:ListItem>
 </asp:RadioButtonList></td></tr>
 <tr><td>属性类型:</td><td><asp:RadioButtonList ID="AttrTypecb" runat="server" RepeatDirection="Horizontal">
 <asp:ListItem Value="0" Selected="True">唯一属性</asp:ListItem>

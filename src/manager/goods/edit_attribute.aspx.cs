@@ -63,10 +63,9 @@ namespace Symevik.WebSite.manager.goods
                         SearchIscb.ClearSelection();
                         SearchIscb.Items[model.SearchIs].Selected = true;
                         IsLinkedcb.ClearSelection();
-                        // IsLinked 1 maps to the first item and every other value to the second,
-                        // while saving stores the selected position, so a saved 0 reads back as
-                        // the second item.
-                        if (model.IsLinked == 1)
+                        // IsLinked 0 maps to the first item and every other value to the second,
+                        // matching the selected position that saving stores.
+                        if (model.IsLinked == 0)
                             IsLinkedcb.Items[0].Selected = true;
                         else
                             IsLinkedcb.Items[1].Selected = true;
