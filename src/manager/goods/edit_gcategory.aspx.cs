@@ -47,11 +47,11 @@ namespace Symevik.WebSite.manager.goods
                     GoodsCategoryInfo cre = GoodsCategory.GetCategoryById((short)SYMEVIKRequest.GetInt("id", 0));
                     if (cre != null)
                     {
-                        // Only the first entry whose value equals the loaded category's id is
-                        // selected.
+                        // Only the first entry whose value equals the loaded category's parent id
+                        // is selected.
                         foreach (ListItem li in catedpl.Items)
                         {
-                            if (li.Value == cre.CategoryId.ToString())
+                            if (li.Value == cre.ParentId.ToString())
                             {
                                 li.Selected = true;
                                 break;
