@@ -47,7 +47,7 @@ namespace Symevik.WebSite.manager.goods
                         if (((ShortContent)cinfo).ModelId == 6)//作品
                         {
                             cntIdtb.Value = cntId.ToString();
-                            aboutGoodsL.Text = "<div class=\"aboutGoods\">相关作品：<a href=\"../content/edit_photo.aspx?id=" + cntId + "\">" + ((ShortContent)cinfo).Title + "</a> 作者：" + ((ShortContent)cinfo).AddUserName + "</div>";
+                            aboutGoodsL.Text = "<div class=\"aboutGoods\">相关作品：<a href=\"../content/edit_photo.aspx?id=" + cntId + "\">" + Server.HtmlEncode(((ShortContent)cinfo).Title) + "</a> 作者：" + Server.HtmlEncode(((ShortContent)cinfo).AddUserName) + "</div>";
                         }
                         else
                         {
@@ -323,7 +323,7 @@ namespace Symevik.WebSite.manager.goods
                         StartTime = starttimetb.Text.Trim(),
                         StatusId = (byte)(this.statusIdcb.SelectedIndex == 0 ? 0 : 99),
                         Stock = Utils.StrToInt(this.storetb.Text.Trim(), 0),
-                        SullpierId = 0,
+                        SullpierId = Utils.StrToInt(this.sullplierdpl.SelectedValue, 0),
                         SupplierName = string.Empty,
                         Ticket = false,
                         Title = titletb.Text.Trim(),
