@@ -30,7 +30,7 @@ namespace Symevik.WebSite.manager.groupbuy
             var x = GroupStoreCenter.GetStoreById(Utils.StrToInt(shopid, 0));
             if (x != null)
             {
-                return "<a href=\"" + x.StoreUrl + "\" target=\"_blank\">" + x.StoreName + "</a>";
+                return "<a href=\"" + Server.HtmlEncode(x.StoreUrl) + "\" target=\"_blank\">" + Server.HtmlEncode(x.StoreName) + "</a>";
             }
             return string.Empty;
         } 
