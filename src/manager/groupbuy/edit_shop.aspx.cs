@@ -69,7 +69,7 @@ namespace Symevik.WebSite.manager.groupbuy
             if (Page.IsValid)
             {
                 // The record is built fresh from the form, so Bad, Best, Good, Elite, Groups and
-                // Hits are written as 0 on update as well.
+                // Hits start at 0; an update carries over the stored values.
                 StoreGroupInfo store = new StoreGroupInfo()
                 {
                     StoreId = storeId,
@@ -99,6 +99,16 @@ namespace Symevik.WebSite.manager.groupbuy
                 // for the save to count as a success.
                 if (store.StoreId > 0)
                 {
+                    StoreGroupInfo oldStore = GroupStoreCenter.GetStoreById(store.StoreId);
+                    if (oldStore != null)
+                    {
+                        store.Bad = oldStore.Bad;
+                        store.Best = oldStore.Best;
+                        store.Good = oldStore.Good;
+                        store.Elite = oldStore.Elite;
+                        store.Groups = oldStore.Groups;
+                        store.Hits = oldStore.Hits;
+                    }
                     storeCenter.UpdateStore(store);
                     OperateInfo1.SetInfo("", "团购商铺已成功更新，现在将返回管理页面！<br/>如果长时间没有响应，请<a href=\"admin_shop.aspx\">点此直接返回</a>。");
                 }
