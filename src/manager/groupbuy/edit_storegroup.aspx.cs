@@ -92,8 +92,8 @@ namespace Symevik.WebSite.manager.groupbuy
                     storeGroupInfo.SiteName = this.siteNametb.Text.Trim();
                     storeGroupInfo.SiteUrl = this.siteUrltb.Text.Trim();
                     storeGroupInfo.StoreLogo = this.storeLogotb.Text.Trim();
-                    // StoreName is not copied on update, so an existing store keeps its old name
-                    // even if the text box was changed.
+                    // StoreName is copied on update too, so an existing store takes the edited name.
+                    storeGroupInfo.StoreName = this.storeNametb.Text.Trim();
                     storeGroupInfo.StoreUrl = this.storeUrltb.Text.Trim();
                     center.UpdateStore(storeGroupInfo);
                 }
