@@ -166,6 +166,7 @@ namespace Symevik.WebSite.manager.help
                         this.displaycb.Items[0].Selected = categoryById.DisplayInSide;
                         this.displaycb.Items[1].Selected = categoryById.DisplayInBottom;
                         this.displaycb.Items[2].Selected = categoryById.DisplayInParent;
+                        this.displaycb.Items[3].Selected = categoryById.NewWin;
                         this.messagetb.Value = base.Server.HtmlDecode(categoryById.Message);
                         this.descriptiontb.Text = categoryById.Description;
                         if (categoryById.ChannelLogo != string.Empty)
