@@ -63,6 +63,7 @@ namespace Symevik.WebSite.manager.help
                     this.displaycb.Items[0].Selected = model.DisplayInSide;
                     this.displaycb.Items[1].Selected = model.DisplayInBottom;
                     this.displaycb.Items[2].Selected = model.DisplayInParent;
+                    this.displaycb.Items[3].Selected = model.NewWin;
                     this.messagetb.Value = Server.HtmlDecode(model.Message);
                     this.desctb.Text = model.Description;
                 }
