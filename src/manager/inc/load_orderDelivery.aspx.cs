@@ -40,7 +40,7 @@ namespace Symevik.WebSite.manager.inc
                             html.Append("<td id=\"no" + deliveryItem.DeliveryId + "\">" + deliveryItem.ShippingName + " " + deliveryItem.DeliveryNo + "</td>");
                         }
                         html.Append("<th>收货地址：</th>");
-                        html.Append("<td>" + AreaCenter.GetAreaName(deliveryItem.Country) + " " + AreaCenter.GetAreaName(deliveryItem.Province) + " " + AreaCenter.GetAreaName(deliveryItem.City) + " " + deliveryItem.Address + "</td>");
+                        html.Append("<td>" + AreaCenter.GetAreaName(deliveryItem.Country) + " " + AreaCenter.GetAreaName(deliveryItem.Province) + " " + AreaCenter.GetAreaName(deliveryItem.City) + " " + HttpUtility.HtmlEncode(deliveryItem.Address) + "</td>");
                         if (deliveryItem.DeliveryNo == string.Empty)
                         {
                             html.Append("<td id=\"op" + deliveryItem.DeliveryId + "\" style=\"text-align:center\"><input id=\"shipbtn" + deliveryItem.DeliveryId + "\" class=\"btn\" type=\"button\" value=\"生成\" onclick=\"CreateDelivery(" + deliveryItem.DeliveryId + ")\" />");
