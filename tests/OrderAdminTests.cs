@@ -283,6 +283,9 @@ namespace Symevik.Tests
             Assert.Equal("1|20.00", Str("SELECT CONCAT([IsDiscount],'|',[CostPrice]) FROM [Symevik_OrderGoods] WHERE [OrderGoodsId]=@p0", id));
             Assert.Equal(10 * rate, Convert.ToDecimal(Db.Scalar("SELECT [FrozenMoney] FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ChangeType]=2", m.Id)));
             Assert.Equal("已返利", site.Get("/manager/inc/rebate.aspx?id=" + id + "&s=1"));
+            // Asked again with the status it was listed with (0), the paid rebate is not paid twice.
+            Assert.Equal("已返利", site.Get("/manager/inc/rebate.aspx?id=" + id + "&cost=20&num=2&s=0&rebate=1"));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ChangeType]=2", m.Id));
         }
 
         [Fact]

@@ -30,7 +30,11 @@ namespace Symevik.WebSite.manager.inc
             else if (ogId > 0 && userid > 0 && isdiscount == (int)OrderDiscount.Nodis)
             {
                 OrderGoodsInfo oginfo = OrderCenter.GetOrderGoodsById(ogId);
-                if (oginfo != null)
+                if (oginfo != null && oginfo.IsDiscount == (byte)OrderDiscount.Confirm)
+                {
+                    result.Append("已返利");
+                }
+                else if (oginfo != null)
                 {
                     ShortUserInfo suinfo = UserCenter.GetUserInfo(oginfo.UserId);
                     if (suinfo != null)
