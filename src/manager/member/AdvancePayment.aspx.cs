@@ -99,7 +99,7 @@ namespace Symevik.WebSite.manager.member
 
 
 
-            if (start != string.Empty)
+            if (start != string.Empty && Utils.IsDateString(start))
             {
                 if (conditionBoolean)
                 {
@@ -114,7 +114,7 @@ namespace Symevik.WebSite.manager.member
 
             }
 
-            if (end != string.Empty)
+            if (end != string.Empty && Utils.IsDateString(end))
             {
                 if (conditionBoolean)
                 {
