@@ -229,7 +229,7 @@ namespace Symevik.WebSite.manager.member
             #endregion
 
             // 会员组
-            if (group > 0)
+            if (group > -1)
             {
                 if (conditionBoolean)
                 {
