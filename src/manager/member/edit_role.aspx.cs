@@ -77,6 +77,12 @@ namespace Symevik.WebSite.manager.member
         {
             if (Page.IsValid)
             {
+                decimal discount, rebate;
+                if (!Decimal.TryParse(discounttb.Text.Trim(), out discount) || !Decimal.TryParse(rebatetb.Text.Trim(), out rebate))
+                {
+                    Response.Write("<script language=\"javascript\">alert('非法操作！');history.go(-1);</script>");
+                    return;
+                }
                 RoleInfo roleinfo = new RoleInfo
                 {
                     RoleId = SYMEVIKRequest.GetInt("id", 0),
@@ -91,14 +97,14 @@ namespace Symevik.WebSite.manager.member
                     AllowExt = allowextb.Text.Trim(),
                     MaxSize = Symevik.Common.Utils.StrToInt(maxsizetb.Text.Trim(), 0),
                     MaxSpace = Symevik.Common.Utils.StrToInt(maxSpacetb.Text.Trim(), 0),
-                    Discount = Decimal.Parse(discounttb.Text.Trim()),
+                    Discount = discount,
                     Billing = Billingtb.SelectedIndex,
                     Subtract = Symevik.Common.Utils.StrToInt(Subtracttb.Text.Trim(), 0),
                     CheckType = checktypetb.SelectedIndex,
                     AllowReg = allowregtb.Items[0].Selected ? 1 : 0,
                     Powers = string.Empty,
                     IsMerchant = 0,
-                    Rebate =Decimal.Parse(rebatetb.Text.Trim())/100
+                    Rebate =rebate/100
                 };
                 string powerValue = "";
                 foreach (ListItem li in msgcb.Items)
