@@ -32,7 +32,7 @@ namespace Symevik.WebSite.manager.member
                         return;
                     }
                     usernameL.Text = pmf.MsgTo;
-                    titleL.Text = pmf.Subject;
+                    titleL.Text = HttpUtility.HtmlEncode(pmf.Subject);
                     msgL.Text = pmf.Message;
                 }
                 else
