@@ -263,7 +263,7 @@ namespace Symevik.WebSite.manager.order
         private string GetQuerystring()
         {
             StringBuilder querystring = new StringBuilder();
-            querystring.Append("?statusid=" + SYMEVIKRequest.GetInt("statusid", 0));
+            querystring.Append("?statusid=" + SYMEVIKRequest.GetInt("statusid", -1));
             if (goodsnametb.Text != string.Empty)
             {
                 querystring.Append("&goodsname=" + Utils.CleanInput(goodsnametb.Text.Trim()));
@@ -290,7 +290,7 @@ namespace Symevik.WebSite.manager.order
 
         protected void allbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("admin_GrouporderGoods.aspx?statusid=" + SYMEVIKRequest.GetInt("statusid", 0));
+            Response.Redirect("admin_GrouporderGoods.aspx?statusid=" + SYMEVIKRequest.GetInt("statusid", -1));
         }
     }
 }
