@@ -104,7 +104,7 @@ namespace Symevik.WebSite.manager.order
                         return "<a class=\"orderBtn\" href=\"edit_ordergoods.aspx?type=2&id=" + orderGoodsId + "\">编辑</a>\r\n";
                     }
                 case 3:
-                    return "<span class=\"red\">已销毁</span><a class=\"orderBtn\" href=\"setRestore(" + orderGoodsId + ")\">重新入库</a>\r\n";
+                    return "<span class=\"red\">已销毁</span><a class=\"orderBtn\" href=\"javascript:setRestore(" + orderGoodsId + ")\">重新入库</a>\r\n";
             }
             return "";
         }
