@@ -22,7 +22,7 @@ namespace Symevik.WebSite.manager.order
                     if (appinfo != null)
                     {
                         msgL.Text = appinfo.Message;
-                        rmsgtb.Text = appinfo.SalerMessage;
+                        rmsgtb.Text = Server.HtmlDecode(appinfo.SalerMessage);
                         statuscb.ClearSelection();
                         if (appinfo.StatusId == 99)
                         {
