@@ -37,7 +37,7 @@ namespace Symevik.WebSite.manager.order
                         serviceNameL.Text = m.ServiceName;
                         weightL.Text = m.Weight.ToString();
                         servicePriceL.Text = m.ServicePrice.ToString("N2");
-                        descriptionL.Text = m.Description;
+                        descriptionL.Text = HttpUtility.HtmlEncode(m.Description);
                         userInfoL.Text = "会员：" + UserCenter.GetUserName(m.UserId) + "，电话:" + m.Tel;
                         addTimeL.Text = m.AddTime.ToString("yyyy-MM-dd HH:mm:ss");
                         // The service id decides which rows show and whether a description is
