@@ -35,11 +35,14 @@ namespace Symevik.WebSite.manager.order
             // sheet row is treated as headers, so data starts on the second row.
             string connstr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties=Excel 8.0;";
 
-            OleDbConnection conn = new OleDbConnection(connstr);
-            conn.Open();
-            DataTable dtable = conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, null);
-            // The third schema column is the table name, so only the first sheet listed is read.
-            string tablename = dtable.Rows[0][2].ToString().Trim();
+            string tablename;
+            using (OleDbConnection conn = new OleDbConnection(connstr))
+            {
+                conn.Open();
+                DataTable dtable = conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Tables, null);
+                // The third schema column is the table name, so only the first sheet listed is read.
+                tablename = dtable.Rows[0][2].ToString().Trim();
+            }
             string strsql = "";
             OleDbDataAdapter objadapter1 = null;
             DataSet objds = null;
@@ -100,9 +103,11 @@ namespace Symevik.WebSite.manager.order
                     {
                         int uid=UserCenter.GetUserIdByStorageNo(dtable.Rows[i][1].ToString());
                         int wid=WarehouseCenter.GetWarehouseId(AreaCenter.GetAreaId(dtable.Rows[i][3].ToString()),dtable.Rows[i][4].ToString());
-                        // Rows whose user or warehouse cannot be resolved are skipped without any
-                        // notice.
-                        if (uid > 0 && wid>0)
+                        decimal weight;
+                        bool weightOk = decimal.TryParse(dtable.Rows[i][2].ToString(), out weight);
+                        // Rows whose user, warehouse or weight cannot be resolved are skipped
+                        // without any notice.
+                        if (uid > 0 && wid>0 && weightOk)
                         {
                             // A shipping order that already exists is updated rather than
                             // duplicated.
@@ -134,7 +139,7 @@ namespace Symevik.WebSite.manager.order
                                     ShippingQuantity = 0,
                                     SKU = string.Empty,
                                     Thumb = "",
-                                    Weight = decimal.Parse(dtable.Rows[i][2].ToString()),
+                                    Weight = weight,
                                     Remark = string.Empty,
                                     AddTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                                     UserId = uid,
@@ -158,7 +163,7 @@ namespace Symevik.WebSite.manager.order
                                 ReceiptInfo receiptInfo = OrderCenter.GetReceiptById(oid);
                                 // An update resets the weight and sets the receipt back to
                                 // confirmed, paid and not shipped.
-                                receiptInfo.Weight = decimal.Parse(dtable.Rows[i][2].ToString());
+                                receiptInfo.Weight = weight;
                                 receiptInfo.IsConfirmed = (byte)OrderIsConfirmedEnum.Yes;
                                 receiptInfo.IsPayed = (byte)OrderIsPayedEnum.AlreadyPayed;
                                 receiptInfo.IsShipped = (byte)OrderIsShippedEnum.No;
