@@ -65,7 +65,7 @@ namespace Symevik.WebSite.manager.order
                         else { html.Append("<input id=\"ptn" + item.DeliveryId + "\" onclick=\"printDelivery(" + orderId + "," + item.DeliveryId + ")\" type=\"button\" value=\"打印运单\" />"); }
                         html.Append("</td>");
                         html.Append("<th>收货地址：</th>");
-                        html.Append("<td>" + Symevik.Core.AreaCenter.GetAreaName(item.Country) + " " + Symevik.Core.AreaCenter.GetAreaName(item.Province) + " " + Symevik.Core.AreaCenter.GetAreaName(item.City) + " " + item.Address);
+                        html.Append("<td>" + Symevik.Core.AreaCenter.GetAreaName(item.Country) + " " + Symevik.Core.AreaCenter.GetAreaName(item.Province) + " " + Symevik.Core.AreaCenter.GetAreaName(item.City) + " " + HttpUtility.HtmlEncode(item.Address));
                         html.Append(" &nbsp; <a href=\"../shipping/edit_delivery.aspx?id=" + item.DeliveryId + "\" target=\"_blank\">运单详细</a>");
                         html.Append("</td></tr>");
                     }
