@@ -76,7 +76,7 @@ namespace Symevik.WebSite.manager.order
                             if (deliveryNo != string.Empty)
                             {
                                 // 修改快递号
-                                expPrint = Replace(expPrint, @"\{\$delivery.DeliveryNo\s*\}", deliveryNo);
+                                expPrint = Replace(expPrint, @"\{\$delivery.DeliveryNo\s*\}", HttpUtility.HtmlEncode(deliveryNo));
                                 expPrint = Replace(expPrint, @"\{\$delivery.CodeImage\s*\}", GetCodeImage(orderInfo.OrderNo, deliveryNo));
                                 expPrint = Replace(expPrint, @"\{\$delivery.CodeImage128\s*\}", GetCode128Image(orderInfo.OrderNo, deliveryNo));
                             }
@@ -94,7 +94,7 @@ namespace Symevik.WebSite.manager.order
                             expPrint = Replace(expPrint, @"\{\$delivery.LengthCM\s*\}", ((di.Length * (decimal)2.54)).ToString());
                             expPrint = Replace(expPrint, @"\{\$delivery.WidthCM\s*\}", ((di.Width * (decimal)2.54)).ToString());
                             expPrint = Replace(expPrint, @"\{\$delivery.HeightCM\s*\}", ((di.Height * (decimal)2.54)).ToString());
-                            expPrint = Replace(expPrint, @"\{\$delivery.VolumeCM\s*\}", ((di.Height * di.Width * di.Length) * (decimal)2.54).ToString());
+                            expPrint = Replace(expPrint, @"\{\$delivery.VolumeCM\s*\}", ((di.Height * di.Width * di.Length) * (decimal)2.54 * (decimal)2.54 * (decimal)2.54).ToString());
 
                             expPrint = Replace(expPrint, @"\{\$delivery.Value\s*\}", orderInfo.GoodsPrice.ToString());
                             expPrint = Replace(expPrint, @"\{\$delivery.ShipTo\s*\}", di.ShipTo);
