@@ -185,7 +185,7 @@ namespace Symevik.WebSite.manager.order
                             body = base.Replace(body, @"\{\$delivery.LengthCM\s*\}", (di.Length * 2.54m).ToString());
                             body = base.Replace(body, @"\{\$delivery.WidthCM\s*\}", (di.Width * 2.54m).ToString());
                             body = base.Replace(body, @"\{\$delivery.HeightCM\s*\}", (di.Height * 2.54m).ToString());
-                            body = base.Replace(body, @"\{\$delivery.VolumeCM\s*\}", (di.Height * di.Width * di.Length * 2.54m).ToString());
+                            body = base.Replace(body, @"\{\$delivery.VolumeCM\s*\}", (di.Height * di.Width * di.Length * 2.54m * 2.54m * 2.54m).ToString());
                             body = base.Replace(body, @"\{\$delivery.Value\s*\}", di.GoodsPrice.ToString());
                             body = base.Replace(body, @"\{\$delivery.ShipTo\s*\}", HttpUtility.HtmlEncode(di.ShipTo));
                             body = base.Replace(body, @"\{\$delivery.ProvinceName\s*\}", AreaCenter.GetAreaName((int)di.Province));
