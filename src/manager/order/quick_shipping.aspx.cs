@@ -55,12 +55,12 @@ namespace Symevik.WebSite.manager.order
                     order.UpdateOrderShippingStatus(info.OrderId, (byte)1);
                     order.SetOrderGoodsIsShippedStatus(info.OrderId, (byte)1);
 
-                    // The log records who confirmed the dispatch. The 12-hour hh format without AM
-                    // or PM makes morning and afternoon times look the same.
+                    // The log records who confirmed the dispatch. The 24-hour HH format keeps
+                    // morning and afternoon times apart.
                     OrderLogInfo info2 = new OrderLogInfo
                     {
                         ActionCode = "ORDERSHIPPING",
-                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         ItemId = info.OrderId,
                         ItemType = (byte)0,
                         LogId = 0,
