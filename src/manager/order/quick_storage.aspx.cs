@@ -100,9 +100,9 @@ namespace Symevik.WebSite.manager.order
                 ReceiptInfo info = OrderCenter.GetReceiptByShippingOrder(shippingOrdertb.Text.Trim());
                 if (info != null)
                 {
-                    // Booking is refused unless the stored code number and storage number resolve
-                    // to the same user id.
-                    if (UserCenter.GetUserIdByCodeNo(info.CodeNo) == UserCenter.GetUserIdByStorageNo(info.StorageNo))
+                    // Booking is refused unless the stored code number and the typed storage number
+                    // resolve to the same user id.
+                    if (UserCenter.GetUserIdByCodeNo(info.CodeNo) == UserCenter.GetUserIdByStorageNo(storageNotb.Text.Trim()))
                     {
                         info.EnumId = Utils.StrToInt(enumIddpl.SelectedValue, 0);
                         // Booked parcels are marked paid (2), unshipped and confirmed, the same
@@ -115,7 +115,7 @@ namespace Symevik.WebSite.manager.order
                         info.Weight = decimal.Parse(weighttb.Text.Trim());
                         info.CustodialTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         // The storage number is overwritten with the typed value after the match
-                        // check, which used the stored number.
+                        // check, which used the typed number.
                         info.StorageNo = storageNotb.Text.Trim();
                         info.Remark = Remarktb.Text.Trim();
                         // The problem flag is only ever raised here; unchecking the box leaves an
@@ -234,9 +234,9 @@ namespace Symevik.WebSite.manager.order
                             }
                             else if (UserCenter.HavePower(power, "mail"))
                             {
-                                // Unlike the SMS path, this mail sends OrderGoodsId and "0" in
-                                // place of the tracking number and courier name.
-                                mc.SendGoodsNotifyMail(member.UserName, info.OrderGoodsId.ToString(), "0", info.GoodsName,member.Email);
+                                // Like the SMS path, this mail sends the tracking number and
+                                // courier name.
+                                mc.SendGoodsNotifyMail(member.UserName, info.ShippingOrder, info.ShippingName, info.GoodsName,member.Email);
                             }
                         }
                         OperateInfo1.SetInfo("", "运单已成功入库！<br/>如果长时间没有响应，请<a href=\"admin_storage.aspx\">点此直接返回</a>。");
