@@ -33,7 +33,7 @@ namespace Symevik.WebSite.manager.order
                 {
                     LogId = 0,
                     ActionCode = "ORDERSHIPPING",
-                    ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                    ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                     ItemId = orderid,
                     ItemType = (byte)OrderGoodsType.OrderType,
                     Remark = "订单状态更改为" + OrderCenter.GetOrderShippingString((byte)status),
