@@ -280,10 +280,11 @@ namespace Symevik.WebSite.manager.order
             if (Page.IsValid)
             {
 
-                // Status is checked again against the ViewState copy. This is because a postback
+                // Status is checked again against a fresh copy from the database. This is because a postback
                 // can arrive after the page was rendered.
-                if (((orderInfo.PaymentStatus != 1) && orderInfo.RefundStatus == 0
-                        && orderInfo.StatusId == 0) )
+                OrderInfo currentOrder = OrderCenter.GetOrderById(orderId);
+                if (((currentOrder.PaymentStatus != 1) && currentOrder.RefundStatus == 0
+                        && currentOrder.StatusId == 0) )
                 {
 
                     if (itemListtb.Value != string.Empty)
@@ -350,7 +351,15 @@ namespace Symevik.WebSite.manager.order
 
                             // Reloads the order from the database, replacing the copy restored
                             // from ViewState. Later fields are set on this fresh object.
+                            var shippingId = orderInfo.ShippingId;
+                            var areaId = orderInfo.AreaId;
+                            var shippingName = orderInfo.ShippingName;
+                            var lastModifier = orderInfo.LastModifier;
                             orderInfo = OrderCenter.GetOrderById(orderId);
+                            orderInfo.ShippingId = shippingId;
+                            orderInfo.AreaId = areaId;
+                            orderInfo.ShippingName = shippingName;
+                            orderInfo.LastModifier = lastModifier;
                             // Order weight and base shipping price are rebuilt from every delivery
                             // of the order. Deliveries missing from the posted list keep their
                             // stored values.
@@ -443,7 +452,7 @@ namespace Symevik.WebSite.manager.order
                                         #region 修改会员账户信息
                                         AcountDetail acount = new AcountDetail();
                                         // The negative AddIn debits the converted amount from the
-                                        // member account. This happens before the fund log is
+                                        // member account. This happens after the fund log is
                                         // written.
                                         acount.AddIn = -(orderInfo.TotalPrice * config.Exchange);
                                         acount.AddInPoints = 0;
@@ -453,7 +462,6 @@ namespace Symevik.WebSite.manager.order
                                         acount.UpPoints = 0;
                                         acount.UpTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                                         acount.UserId = orderInfo.UserId;
-                                        userDc.UpdateUserAcount(acount);
                                         #endregion
 
                                         #region 生成资金记录
@@ -476,14 +484,15 @@ namespace Symevik.WebSite.manager.order
 
                                         // The order is marked paid, and goods are flagged as paid,
                                         // only when the fund log insert reports success. If res is
-                                        // 0 or less, PaymentStatus stays 0 even though the account
-                                        // update has already been issued.
+                                        // 0 or less, PaymentStatus stays 0 and the account
+                                        // is not debited.
                                         if (res > 0)
                                         {
+                                            userDc.UpdateUserAcount(acount);
                                             // Score is the shipping price converted by
                                             // config.Exchange and truncated to an int. For
                                             // example, 12.3 × 6.5 = 79.95 gives 79.
-                                            userDc.AddUserScore(userid, (int)(orderInfo.ShippingPrice * config.Exchange));
+                                            userDc.AddUserScore(orderInfo.UserId, (int)(orderInfo.ShippingPrice * config.Exchange));
                                             orderInfo.PaymentStatus = (byte)1;
                                             dc.SetOrderGoodsIsPayedStatus(orderId, (byte)1);
                                             #region 订单日志
