@@ -250,8 +250,15 @@ namespace Symevik.Tests
             Site site = Admin();
             Assert.Equal("1", site.Get("/manager/order/setcenceled.aspx?ogid=" + id + "&c=1"));
             Assert.Equal("0", site.Get("/manager/order/setcenceled.aspx?ogid=" + id + "&c=1"));
+            Assert.Equal("1", site.Get("/manager/order/setcenceled.aspx?ogid=" + id + "&c=2"));
             Assert.Equal("70.00", Str("SELECT [UserMoney] FROM [Symevik_User] WHERE [UserId]=@p0", m.Id));
             Assert.Equal(1, Int("SELECT COUNT(*) FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [UserMoney]=70", m.Id));
+
+            // A line the member cancelled (1) is refunded when the back office confirms it (2).
+            Db.Scalar("INSERT INTO [Symevik_OrderGoods] ([OrderId],[ModelId],[UserId],[GoodsName],[Quantity],[ItemAdjustedPrice],[ShippingPrice],[IsPayed],[IsCenceled],[AddTime]) VALUES (-1,1,@p0,@p1,1,5,0,1,1,NOW())", m.Id, name + "c");
+            int cancelled = Int("SELECT [OrderGoodsId] FROM [Symevik_OrderGoods] WHERE [GoodsName]=@p0", name + "c");
+            Assert.Equal("1", site.Get("/manager/order/setcenceled.aspx?ogid=" + cancelled + "&c=2"));
+            Assert.Equal("75.00", Str("SELECT [UserMoney] FROM [Symevik_User] WHERE [UserId]=@p0", m.Id));
         }
 
         [Fact]

@@ -50,9 +50,11 @@ namespace Symevik.WebSite.manager.order
                                 UserId = userid,
                                 UserName = username
                             };
-                            // Only ModelId values below 2 are refunded: unit price times quantity
-                            // plus shipping, e.g. 30×2+10 = 70.
-                            if (info.ModelId < 2)
+                            // Only ModelId values below 2 are refunded, once: a change after an earlier one
+                            // from this page (which wrote a SETCENCEL log) pays nothing. A member's own
+                            // cancel (1) is refunded when it is confirmed here. The refund is unit price
+                            // times quantity plus shipping, e.g. 30×2+10 = 70.
+                            if (info.ModelId < 2 && OrderCenter.GetLogCount("[ActionCode] = 'SETCENCEL' AND [ItemType] = 1 AND [ItemId] = " + ogid) == 0)
                             {
                                 UserCenter user = new UserCenter();
                                 AcountDetail acc = new AcountDetail()
