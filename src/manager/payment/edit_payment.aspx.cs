@@ -43,6 +43,7 @@ namespace Symevik.WebSite.manager.payment
                         }
                         chargetb.Text = pmi.Charge.ToString();
                         ispercentcb.Checked = pmi.IsPercent;
+                        sortidtb.Text = pmi.SortId.ToString();
                         // The description is stored HTML-encoded, as on save, so it is decoded
                         // before it goes back into the editor.
                         desctb.Value = Server.HtmlDecode(pmi.Description);
