@@ -36,7 +36,7 @@ namespace Symevik.WebSite.manager.shipping {
                         }
                     }
                     Nametb.Text = info.Name;
-                    boldcb.Checked = info.Style.ToLower().Contains("font-weigh:bold");
+                    boldcb.Checked = info.Style.ToLower().Contains("font-weight:bold");
                     foreach (ListItem item in areagroupdpl.Items) {
                         if (item.Value == info.GroupId.ToString()) {
                             item.Selected = true;
@@ -82,9 +82,16 @@ namespace Symevik.WebSite.manager.shipping {
                     StaticPath = string.Empty,
                     Children = string.Empty, Hits = 0,
                     Name = Nametb.Text.Trim(), Domain = string.Empty, ParentId = Utils.StrToInt(Parentdpl.SelectedValue, 0),
-                    SortId = 0, Style = string.Empty, ParentPath = string.Empty, Template = string.Empty,
+                    SortId = 0, Style = boldcb.Checked ? "font-weight:bold;" : string.Empty, ParentPath = string.Empty, Template = string.Empty,
                     GroupId = Utils.StrToInt(areagroupdpl.SelectedValue, 0)
                 };
+                AreaInfo old = info.Id > 0 ? AreaCenter.GetAreaById(info.Id) : null;
+                if (old != null) {
+                    info.SubCount = old.SubCount; info.StaticPath = old.StaticPath; info.Children = old.Children;
+                    info.Hits = old.Hits; info.SortId = old.SortId; info.ParentPath = old.ParentPath;
+                    info.Template = old.Template; info.Domain = old.Domain;
+                    info.Style = (old.Style ?? string.Empty).Replace("font-weight:bold;", string.Empty).Replace("font-weight:bold", string.Empty) + info.Style;
+                }
                 AreaCenter bll = new AreaCenter();
                 // An id above 0 means an existing region is being edited. A CreateArea result of 0
                 // or less is reported to the user as a region that already exists.
