@@ -434,10 +434,16 @@ namespace Symevik.WebSite.manager.shipping
                 string extension = Path.GetExtension(filename);
                 // The saved name is the ID card number plus the sign letter and the uploaded
                 // extension. For example, card text "X12" with a .jpg upload for the obverse gives
-                // "X12o.jpg". Path.GetFileName keeps only the last path segment of the typed card
+                // "X12o.jpg". An empty card number is replaced by a new unique id.
+                // Path.GetFileName keeps only the last path segment of the typed card
                 // text. Two deliveries with the same card number share one file, and the later
                 // upload overwrites the earlier one.
-                filename = Path.GetFileName(idCardtb.Text.Trim() + sign + extension);
+                string baseName = idCardtb.Text.Trim();
+                if (baseName == string.Empty)
+                {
+                    baseName = Guid.NewGuid().ToString("N");
+                }
+                filename = Path.GetFileName(baseName + sign + extension);
                 string filepath = Server.MapPath("~/upfiles/images/");
                 if (!Directory.Exists(filepath))
                 {
