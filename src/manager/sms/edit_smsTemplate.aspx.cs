@@ -65,8 +65,8 @@ namespace Symevik.WebSite.manager.sms
             {
                 MailTemplateInfo mti = new MailTemplateInfo();
                 mti.TemplateId = id;
-                // "hh" is the 12-hour clock with no AM/PM marker, so 14:05 is written as 02:05.
-                mti.AddTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+                // "HH" is the 24-hour clock, so 14:05 is written as 14:05.
+                mti.AddTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 mti.AddUser = username;
                 mti.IsHtml = 1;
                 mti.LastPost = string.Empty;
