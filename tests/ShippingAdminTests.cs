@@ -349,9 +349,9 @@ namespace Symevik.Tests
             string range = "?time1=" + y + "-03-01&time2=" + y + "-03-10";
             Site site = Admin();
 
-            // order_stats: the end date counts up to its midnight, the carrier chart takes the whole end day.
+            // order_stats and its carrier chart take the whole end day.
             string stats = site.Get("/manager/statisitic/order_stats.aspx" + range);
-            Assert.Equal("1", Chart(stats, "已成交"));
+            Assert.Equal("2", Chart(stats, "已成交"));
             Assert.Equal("1", Chart(stats, "无效或已撤消"));
             Assert.Equal("3", Chart(stats, "S" + t));
             Export(site, "/manager/statisitic/order_stats.aspx" + range, "__EVENTTARGET", "createExcelbtn");

@@ -137,9 +137,9 @@ namespace Symevik.WebSite.manager.statisitic
         private int GetOrderCount(int status)
         {
             int onum = 0;
-            // Both bounds become midnight DATETIME values, so orders later on the end day fall
-            // outside: an end of 2024-03-05 stops at 2024-03-05 00:00.
-            string curtime = "[OrderTime] >= CAST('" + GetDateText(starttimetb.Text) + "' AS DATETIME) AND [OrderTime] <=  CAST('" + GetDateText(endtimetb.Text) + "' AS DATETIME)";
+            // Both bounds become midnight DATETIME values; the upper bound is the midnight after
+            // the end day, so an end of 2024-03-05 includes all of 2024-03-05.
+            string curtime = "[OrderTime] >= CAST('" + GetDateText(starttimetb.Text) + "' AS DATETIME) AND [OrderTime] <  CAST('" + DateTime.Parse(GetDateText(endtimetb.Text)).AddDays(1).ToString("yyyy-MM-dd") + "' AS DATETIME)";
             switch (status)
             {
                 case 0: //已确认
@@ -186,9 +186,9 @@ namespace Symevik.WebSite.manager.statisitic
 
             Worksheet sheet3 = xls.Workbook.Worksheets.Add("配送方式");
             IList<BaseClass> bcs = oc.GetOrderGoodsShippingStatistic(GetDateText(starttimetb.Text), GetDateText(endtimetb.Text));
-            // The title merge spans one column per shipping method, so with no rows the merge runs
-            // from column 1 to column 0.
-            mergeArea1 = new MergeArea(1, 1, 1, bcs.Count);
+            // The title merge spans one column per shipping method, and at least one column when
+            // there are no rows.
+            mergeArea1 = new MergeArea(1, 1, 1, Math.Max(1, bcs.Count));
             sheet3.AddMergeArea(mergeArea1);
             cell = sheet3.Cells.Add(1, 1, "配送方式");
             cell.Font.Weight = FontWeight.Bold;
@@ -201,7 +201,7 @@ namespace Symevik.WebSite.manager.statisitic
 
             Worksheet sheet4 = xls.Workbook.Worksheets.Add("支付方式");
             IList<BaseClass> payments = uc.GetPaymentStatistic(GetDateText(starttimetb.Text), GetDateText(endtimetb.Text));
-            mergeArea1 = new MergeArea(1, 1, 1, payments.Count);
+            mergeArea1 = new MergeArea(1, 1, 1, Math.Max(1, payments.Count));
             sheet4.AddMergeArea(mergeArea1);
             cell = sheet4.Cells.Add(1, 1, "支付方式");
             cell.Font.Weight = FontWeight.Bold;
