@@ -70,14 +70,14 @@ namespace Symevik.WebSite.manager.storage
         protected void delbtn_Click(object sender, System.EventArgs e)
         {
             string id = HiddenField1.Value;
-            // Only entries that parse as integers are kept, so the id list passed on holds just
-            // digits and commas, with a trailing comma.
+            // Only entries that parse as integers, other than 6, 12 and 13, are kept, so the id list
+            // passed on holds just digits and commas, with a trailing comma.
             string[] carr = id.Split(new char[] { ',' });
             id = string.Empty;
             foreach (string a in carr)
             {
                 int n;
-                if (int.TryParse(a.Trim(), out n))
+                if (int.TryParse(a.Trim(), out n) && n != 6 && n != 12 && n != 13)
                 {
                     id = id + n + ",";
                 }
@@ -85,7 +85,7 @@ namespace Symevik.WebSite.manager.storage
             if (id != string.Empty)
             {
                 WarehouseCenter wc = new WarehouseCenter();
-                // The batch path does not skip services 6, 12 and 13 as the row command does.
+                // Services 6, 12 and 13 were left out above, as the row command skips them.
                 wc.DeleteService(id);
             }
             CgvGridBind();
