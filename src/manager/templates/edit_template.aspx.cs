@@ -37,7 +37,7 @@ namespace Symevik.WebSite.manager.templates
                             this.filenametb.Text = file.Name;
                             templatecnttb.Text = ShopUtils.Read_File(path, Encoding.UTF8);
                         }
-                        fileInfo = "<a href='/template/" + SYMEVIKRequest.GetString("dir") + "/" + SYMEVIKRequest.GetString("folder") + "/" + SYMEVIKRequest.GetString("file") + "' title=\"查看\" target=\"_blank\">/template/" + SYMEVIKRequest.GetString("dir") + "/" + SYMEVIKRequest.GetString("folder") + "/" + SYMEVIKRequest.GetString("file") + "</a>(上次修改时间：" + file.LastWriteTime + ")";
+                        fileInfo = "<a href='/template/" + Server.HtmlEncode(SYMEVIKRequest.GetString("dir")) + "/" + Server.HtmlEncode(SYMEVIKRequest.GetString("folder")) + "/" + Server.HtmlEncode(SYMEVIKRequest.GetString("file")) + "' title=\"查看\" target=\"_blank\">/template/" + Server.HtmlEncode(SYMEVIKRequest.GetString("dir")) + "/" + Server.HtmlEncode(SYMEVIKRequest.GetString("folder")) + "/" + Server.HtmlEncode(SYMEVIKRequest.GetString("file")) + "</a>(上次修改时间：" + (file != null ? file.LastWriteTime.ToString() : string.Empty) + ")";
                     }
                     else
                     {
@@ -46,7 +46,7 @@ namespace Symevik.WebSite.manager.templates
                         {
                             Utils.CreateDir(path);
                         }
-                        fileInfo = "/template/" + SYMEVIKRequest.GetString("dir") + "/" + SYMEVIKRequest.GetString("folder");
+                        fileInfo = "/template/" + Server.HtmlEncode(SYMEVIKRequest.GetString("dir")) + "/" + Server.HtmlEncode(SYMEVIKRequest.GetString("folder"));
                     }
                 }
                 
