@@ -71,7 +71,7 @@ namespace Symevik.WebSite.manager.templates
                     Folder = this.foldertb.Text.Trim(),
                     Description = this.desctb.Text.Trim(),
                     Copyright = this.copyrighttb.Text.Trim(),
-                    Id = SYMEVIKRequest.GetInt("id", 0),
+                    Id = (SYMEVIKRequest.GetInt("id", 0) == 0 && SYMEVIKRequest.GetString("f") != string.Empty) ? -1 : SYMEVIKRequest.GetInt("id", 0),
                     IsDefault = Utils.StrToInt(isdeftb.Value, 0),
                     UpdateTime = DateTime.Now
                 };
