@@ -15,7 +15,12 @@ namespace Symevik.WebSite.tools
     {
         private string userName = SYMEVIKRequest.GetString("username");
         private string pwd = SYMEVIKRequest.GetString("password");
-        private bool remember = bool.Parse(SYMEVIKRequest.GetString("remember"));
+        private bool remember = ParseFlag(SYMEVIKRequest.GetString("remember"));
+        private static bool ParseFlag(string value)
+        {
+            bool result;
+            return bool.TryParse(value, out result) && result;
+        }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (userName != string.Empty && pwd != string.Empty)
