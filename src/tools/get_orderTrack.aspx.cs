@@ -74,6 +74,7 @@ namespace Symevik.WebSite.tools
                                 }
                             }
                             Response.Write(html.ToString());
+                            html.Length = 0;
                         }
                     }
                 }
