@@ -87,13 +87,15 @@ namespace Symevik.WebSite.tools
                                     else
                                     {
                                         Uri uri = new Uri(Server.UrlDecode(partner.ActionUrl) + "?" + string.Format(Server.UrlDecode(partner.ParamList), deliveryInfo.PartnerNo, deliveryInfo.Tel.Substring(deliveryInfo.Tel.Length - 4)));
-                                        WebClient wc = new WebClient();
-                                        wc.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
-                                        Stream resultStream = wc.OpenRead(uri);
-
-                                        System.IO.StreamReader sr = new System.IO.StreamReader(resultStream, System.Text.Encoding.GetEncoding(partner.Encoding.Trim()));
-
-                                        page = sr.ReadToEnd();
+                                        using (WebClient wc = new WebClient())
+                                        {
+                                            wc.Headers.Add("user-agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)");
+                                            using (Stream resultStream = wc.OpenRead(uri))
+                                            using (System.IO.StreamReader sr = new System.IO.StreamReader(resultStream, System.Text.Encoding.GetEncoding(partner.Encoding.Trim())))
+                                            {
+                                                page = sr.ReadToEnd();
+                                            }
+                                        }
                                     }
 
                                     html.Append("<div class=\"delivery_info\">");
@@ -198,7 +200,7 @@ namespace Symevik.WebSite.tools
                                     IList<FilterWordsInfo> filterwodsList = FilterWordsCenter.GetFilterWords(0, "[Module] = 'track'", string.Empty);
                                     foreach (FilterWordsInfo filterwordsInfo in filterwodsList)
                                     {
-                                        string[] wordsArr = filterwordsInfo.FilterWords.Split(new char[] { ',' });
+                                        string[] wordsArr = filterwordsInfo.FilterWords.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                         foreach (string s in wordsArr)
                                         {
                                             html.Replace(s, filterwordsInfo.ReplaceWords);
@@ -264,6 +266,12 @@ namespace Symevik.WebSite.tools
             {
                 err = ex.Message;
                 return string.Empty;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
+                if (instream != null) instream.Close();
+                if (response != null) response.Close();
             }
         }
 
