@@ -30,7 +30,7 @@ namespace Symevik.WebSite.tools
                         {
                             html.Append("<li>");
                             html.Append("<input id=\"og-" + receiptList[i].OrderGoodsId + "\" type=\"checkbox\" value=\"" + receiptList[i].OrderGoodsId + "\" rel=\"" + receiptList[i].Weight + "\" length=\"" + receiptList[i].Length + "\" w=\"" + receiptList[i].Width + "\" h=\"" + receiptList[i].Height + "\" custodialfee=\"" + receiptList[i].CustodialFee + "\" onclick=\"CheckGoods()\" />");
-                            html.Append("<lable for=\"og-" + receiptList[i].OrderGoodsId + "\">" + (i + 1) + "：" + receiptList[i].ShippingOrder + " &nbsp; " + receiptList[i].GoodsName + " &nbsp; <span class=\"red\">" + receiptList[i].Weight + config.WeightUnit + "</span> &nbsp; 到货" + GetDays(receiptList[i].CustodialTime) + "天");
+                            html.Append("<lable for=\"og-" + receiptList[i].OrderGoodsId + "\">" + (i + 1) + "：" + HttpUtility.HtmlEncode(receiptList[i].ShippingOrder) + " &nbsp; " + HttpUtility.HtmlEncode(receiptList[i].GoodsName) + " &nbsp; <span class=\"red\">" + receiptList[i].Weight + config.WeightUnit + "</span> &nbsp; 到货" + GetDays(receiptList[i].CustodialTime) + "天");
                             if (receiptList[i].CustodialFee > 0)
                             {
                                 html.Append("（仓储费：" + Math.Round(receiptList[i].CustodialFee, 2) + "）");
