@@ -95,6 +95,19 @@ namespace Symevik.WebSite.usercenter
                         }
                         shippingOrdertb.Text = roi.ShippingOrder;
                         shippingTeltb.Text = roi.ShippingTel;
+                        pricetb.Text = roi.AdjustedPrice.ToString();
+                        lengthtb.Text = roi.Length.ToString();
+                        widthtb.Text = roi.Width.ToString();
+                        heighttb.Text = roi.Height.ToString();
+                        foreach (ListItem li in salerdpl.Items)
+                        {
+                            if (li.Value == roi.Saler)
+                            {
+                                li.Selected = true;
+                                break;
+                            }
+                        }
+                        salerNumbertb.Text = roi.SalerNumber;
                         addbtn.Text = "更新";
                         // Binds last so bound expressions see the loaded receipt values.
                         Page.DataBind();
