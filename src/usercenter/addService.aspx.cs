@@ -53,7 +53,7 @@ namespace Symevik.WebSite.usercenter
                             foreach (string itm in idlist)
                             {
                                 ReceiptInfo receipt = OrderCenter.GetReceiptById(Utils.StrToInt(itm, 0));
-                                if (receipt != null)
+                                if (receipt != null && receipt.UserId == userid)
                                 {
                                     OrderServiceInfo info = new OrderServiceInfo()
                                     {
