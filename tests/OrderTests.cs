@@ -194,8 +194,16 @@ namespace Symevik.Tests
             Assert.Contains("og-" + a, site.Get("/tools/load_orderGoods.aspx?e=" + House));
             Assert.Contains("value=\"" + Route + "\"", site.Get("/tools/load_shipping.aspx?hid=" + House));
 
+            string form = site.Get("/usercenter/addShipp.aspx");
             int order = Ship(site, uid, a + "," + b, "1");
             Assert.Contains("订单提交成功", site.Html);
+            // The same form sent again, as a refresh of the result sends it, makes no second order.
+            site.Html = form;
+            site.PostBack("/usercenter/addShipp.aspx", new Dictionary<string, string> {
+                { site.NameOf("enumIddpl"), House }, { site.NameOf("goodsIdstb"), a + "," + b }, { site.NameOf("shippingtb"), Route },
+                { site.NameOf("servicestb"), "1" }, { site.NameOf("goodsPricetb"), "100" }, { site.NameOf("addbtn"), "提交订单" } });
+            Assert.Contains("请勿重复操作", site.Html);
+            Assert.Equal(1, Int(Db.Scalar("SELECT COUNT(*) FROM [Symevik_Order] WHERE [UserId]=@p0", uid)));
             string orderNo = (string)Db.Scalar("SELECT [OrderNo] FROM [Symevik_Order] WHERE [OrderId]=@p0", order);
             Assert.Matches("^SE" + DateTime.Now.ToString("yyyyMMdd") + "\\d{4}$", orderNo);
             Assert.Equal(2, Int(Db.Scalar("SELECT COUNT(*) FROM [Symevik_OrderGoods] WHERE [OrderId]=@p0 AND [OrderNo]=@p1 AND [ModelId]=2", order, orderNo)));

@@ -18,6 +18,7 @@ namespace Symevik.WebSite.usercenter
             this.Title = "提交发货-" + pagetitle;
             if (!IsPostBack)
             {
+                Session["addShipp_post"] = null;
                 AdminLoad();
                 AddressLoad();
                 EnumLoad();
@@ -138,9 +139,10 @@ namespace Symevik.WebSite.usercenter
         {
             if (Page.IsValid)
             {
-                if (this.ViewState["post"] == null)
+                if (Session["addShipp_post"] == null)
                 {
-                    this.ViewState["post"] = true;
+                    Session["addShipp_post"] = true;
+                    bool created = false;
                     OrderCenter ordercenter = new OrderCenter();
                     DeliveryCenter deliverycenter = new DeliveryCenter();
                     UserCenter usercenter = new UserCenter();
@@ -455,6 +457,7 @@ namespace Symevik.WebSite.usercenter
                                                 int id = ordercenter.CreateOrder(model);
                                                 if (id > 0)
                                                 {
+                                                    created = true;
                                                     model.OrderId = id;
                                                     ordercenter.SetOrderGoodsPackage(userid, id, model.OrderNo, idlist);
                                                     foreach (OrderGoodsInfo goods in goodslist)
@@ -547,6 +550,7 @@ namespace Symevik.WebSite.usercenter
                                                 int orderid = ordercenter.CreateOrder(model);
                                                 if (orderid > 0)
                                                 {
+                                                    created = true;
                                                     model.OrderId = orderid;
                                                     ordercenter.SetOrderGoodsPackage(userid, orderid, model.OrderNo, idlist);
                                                     foreach (OrderGoodsInfo goods in goodslist)
@@ -623,7 +627,10 @@ namespace Symevik.WebSite.usercenter
                     {
                         OperateControl1.SetInfo("", "<span class=\"red\">下单失败！</span>请确保已选择出货仓库和配送线路。");
                     }
-                    this.ViewState["post"] = null;
+                    if (!created)
+                    {
+                        Session["addShipp_post"] = null;
+                    }
                 }
                 else
                 {
