@@ -204,6 +204,11 @@ namespace Symevik.WebSite.usercenter
                         ShopUtils.Delete_File(si.IdPositive);
                         si.IdPositive = "";
                     }
+                    if (si.IdObverse != string.Empty)
+                    {
+                        ShopUtils.Delete_File(si.IdObverse);
+                        si.IdObverse = "";
+                    }
                 }
 
                 if (!isCompanycb.Checked)
@@ -307,7 +312,7 @@ namespace Symevik.WebSite.usercenter
                 if (Utils.IsImgFilename(filename))
                 {
                     string extname = System.IO.Path.GetExtension(filename);
-                    string newfilename = (idnotb.Text.Trim()+sign + extname);
+                    string newfilename = (idnotb.Text.Trim()+sign + Guid.NewGuid().ToString("N") + extname);
                     if (newfilename.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0)
                     {
                         return oldefile;
