@@ -241,8 +241,7 @@ namespace Symevik.WebSite.usercenter
                     }
                 }
                 MultiView1.ActiveViewIndex = 1;
-                ClientScript.RegisterStartupScript(GetType(), "success", "<script language=\"javascript\">setTimeout(\"location.href='/creditCard.aspx/'\",2000);</script>");
-                Response.Redirect("creditCard.aspx");
+                ClientScript.RegisterStartupScript(GetType(), "success", "<script language=\"javascript\">setTimeout(\"location.href='creditCard.aspx'\",2000);</script>");
             }
         }
     }
