@@ -51,12 +51,13 @@ namespace Symevik.WebSite.usercenter
             {
                 try
                 {
-                    decimal NeedPay = decimal.Parse(NeedPaytb.Value);// 价格单位为元
+                    OrderGoodsInfo currentGoods = OrderCenter.GetOrderGoodsById(SYMEVIKRequest.GetInt("id", 0));
+                    decimal NeedPay = decimal.Parse(pricetb.Text.Trim()) * Utils.StrToInt(quantitytb.Text.Trim(), 0) - currentGoods.ItemAdjustedPrice * currentGoods.Quantity;// 价格单位为元
                     if (NeedPay > 0)
                     {
                         // 验证用户是否有充足资金
                         UserCenter us = new UserCenter();
-                        if (oluserinfo.FrozenMoeny + oluserinfo.UserMoney + oluserinfo.PayPoints * config.PayPoints > NeedPay)
+                        if (oluserinfo.FrozenMoeny + oluserinfo.UserMoney + Math.Min(oluserinfo.PayPoints, (int)(NeedPay * (decimal)config.MaxPointPerOrder / config.PayPoints)) * config.PayPoints > NeedPay)
                         {
                             decimal AddPoint = NeedPay * (decimal)config.MaxPointPerOrder;//订单能够用来抵扣的金额
                             int needPoint = (int)(AddPoint / config.PayPoints);
@@ -88,8 +89,6 @@ namespace Symevik.WebSite.usercenter
                                 Promotion = 0,
                                 PromotionPoints = 0
                             };
-                            us.UpdateUserAcount(acount);
-
                             // 消费，产生资金日记账
                             AcountLogInfo log = new AcountLogInfo()
                             {
@@ -107,6 +106,7 @@ namespace Symevik.WebSite.usercenter
                             int id = us.CreateAcountLog(log);
                             if (id > 0)
                             {
+                                us.UpdateUserAcount(acount);
                                 us.AddUserScore(userid, (int)NeedPay);
                                 // 更新订单商品
                                 OrderGoodsInfo orderGoodsInfo = OrderCenter.GetOrderGoodsById(SYMEVIKRequest.GetInt("id", 0));
