@@ -156,7 +156,7 @@ namespace Symevik.WebSite.usercenter
                             string partner = info.MerchantCode;
                             string _input_charset = "utf-8";
                             string show_url = config.WebUrl.TrimEnd('/') + "/usercenter/pay.aspx";
-                            string out_trade_no = "Norvale" + DateTime.Now.ToString("yyyyMMddhhssmm");
+                            string out_trade_no = "Norvale" + DateTime.Now.ToString("yyyyMMddHHmmss");
                             //订单名称
                             string subject = "账户充值";
                             //订单描述
@@ -166,7 +166,7 @@ namespace Symevik.WebSite.usercenter
                             //物流类型
                             string logistics_type = "POST";
                             //物流费
-                            string logistics_fee = Convert.ToString((Convert.ToInt32(total_fee) * Convert.ToInt32(quantity) * 0.015));
+                            string logistics_fee = Convert.ToString((Convert.ToDouble(total_fee) * Convert.ToInt32(quantity) * 0.015));
                             //物流支付方
                             string logistics_payment = "SELLER_PAY";
                             string notify_url = config.WebUrl.TrimEnd('/') + "/include/gateway/Alipay_Notify.aspx";
