@@ -83,7 +83,8 @@ namespace Symevik.Tests
             Db.Scalar("UPDATE [Symevik_User] SET [UserMoney]=100 WHERE [UserId]=@p0", uid);
             int orderId = NewOrder(uid, name, 0.3m, 10m, 10m);
 
-            Assert.Contains("33.33", site.Get("/usercenter/pay_order.aspx?order=" + orderId));
+            string form = site.Get("/usercenter/pay_order.aspx?order=" + orderId);
+            Assert.Contains("33.33", form);
             PayOrder(site, orderId);
 
             Assert.Contains("订单支付成功", site.Html);
@@ -92,9 +93,12 @@ namespace Symevik.Tests
             Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT [IsPayed] FROM [Symevik_OrderGoods] WHERE [OrderId]=@p0", orderId)));
             Assert.Equal(-33.33m, Convert.ToDecimal(Db.Scalar("SELECT [UserMoney] FROM [Symevik_AcountLog] WHERE [UserId]=@p0 AND [ActionCode]='PAY' AND [ChangeType]=3 AND [ItemId]=@p1", uid, orderId)));
             Assert.Equal("ORDERPAY", Db.Scalar("SELECT [ActionCode] FROM [Symevik_OrderLog] WHERE [ItemId]=@p0 AND [ItemType]=0", orderId));
-            // A paid order is not offered again.
+            // A paid order is not offered again, and its form sent again from a page opened before takes nothing more.
             site.Get("/usercenter/pay_order.aspx?order=" + orderId);
             Assert.DoesNotContain("pay_order.aspx", site.Location.ToString());
+            site.Html = form;
+            site.PostBack("/usercenter/pay_order.aspx?order=" + orderId, new Dictionary<string, string> { { Main + "paybtn", "确认支付" } });
+            Assert.Equal(66.67m, Money(uid));
         }
 
         [Fact]

@@ -124,7 +124,7 @@ namespace Symevik.WebSite.usercenter
 
                 ShortShippingConfigInfo sci = (ShortShippingConfigInfo)this.ViewState["sci"];
 
-                if (orderInfo != null && orderInfo.UserId == userid)
+                if (orderInfo != null && orderInfo.UserId == userid && orderInfo.PaymentStatus != 1)
                 {
                     CurrencyInfo cinfo = Currency.GetCurrencyByCode(orderInfo.CurrencyCode);
 
@@ -176,7 +176,7 @@ namespace Symevik.WebSite.usercenter
                         {
                             points2rmb = totalrmb - prepaidcard - usecoupon;
 
-                            usepoints = (int)((double)points2rmb / exchange);
+                            usepoints = (int)(points2rmb / config.PayPoints);
                         }
 
                         decimal realpayrmb = totalrmb - prepaidcard - usecoupon - points2rmb;
@@ -187,10 +187,11 @@ namespace Symevik.WebSite.usercenter
 
                             UserCenter ucenter = new UserCenter();
 
-                            int regUse = acountDetail.RegPoints;
+                            int regUse = 0;
 
                             if (sci.UseRegPoints > 0 && usepoints > 0)
                             {
+                                regUse = acountDetail.RegPoints;
                                 if (usepoints > regUse)
                                 {
                                     usepoints -= regUse;
@@ -393,6 +394,10 @@ namespace Symevik.WebSite.usercenter
                             }
                             else
                             {
+                                orderInfo.PaymentStatus = 1;
+                                oc.UpdateOrder(orderInfo);
+                                oc.SetOrderGoodsIsPayedStatus(orderId, 1);
+
                                 OperateControl1.SetInfo("", "订单提交成功，但未能成功生成支付日志！已从您的余额中扣除" + orderInfo.TotalPrice.ToString("N2") + orderInfo.CurrencyName + "(折合" +
                                     ((double)orderInfo.TotalPrice * exchange).ToString("N2") + "元人民币）。");
                             }
