@@ -103,7 +103,7 @@ namespace Symevik.WebSite.usercenter
 
                     //变更状态
                     Symevik.Entity.AcountInfo ainfo = uc.GetAcountById(id);
-                    if (ainfo != null)
+                    if (ainfo != null && ainfo.UserId == this.userid)
                     {
                         if (ainfo.IsPaid != 1)
                         {
