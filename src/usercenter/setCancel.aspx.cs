@@ -65,7 +65,7 @@ namespace Symevik.WebSite.usercenter
                 OrderGoodsInfo info = OrderCenter.GetOrderGoodsById(id);
                 UserCenter uc = new UserCenter();
                 OrderCenter center = new OrderCenter();
-                if (info != null)
+                if (info != null && info.IsCenceled <= 0)
                 {
                     //基础处理
                     decimal decrement = (info.CostPrice + info.ItemAdjustedPrice * info.Quantity);
