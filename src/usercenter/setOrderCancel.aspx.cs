@@ -64,10 +64,14 @@ namespace Symevik.WebSite.usercenter
             if (this.Page.IsValid)
             {
                 orderInfo = (OrderInfo)ViewState["order"];
+                if (orderInfo != null)
+                {
+                    orderInfo = OrderCenter.GetOrderById(orderInfo.OrderId);
+                }
 
                 UserCenter uc = new UserCenter();
                 OrderCenter center = new OrderCenter();
-                if (orderInfo != null)
+                if (orderInfo != null && orderInfo.StatusId <= 0)
                 {
                     orderInfo.StatusId = 1;
 
