@@ -76,7 +76,7 @@ namespace Symevik.WebSite.usercenter
                         Promotion=0,
                         PromotionPoints=0,
                         UpPoints=50,
-                        UpTime=DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                        UpTime=DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         UserId=userid,
                         RegPoints=0
                         
@@ -90,7 +90,7 @@ namespace Symevik.WebSite.usercenter
                         FrozenMoney = 0,
                         RankPoints = 50,
                         PayPoints = 0,
-                        ChangeTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                        ChangeTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         ChangeDesc = "上传头像获得50积分",
                         ChangeType =(short) 0,
                         LogId=0,
