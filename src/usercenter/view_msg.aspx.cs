@@ -31,8 +31,8 @@ namespace Symevik.WebSite.usercenter
                         if ((message.MsgToId == userid && (message.Folder != 2 && message.Folder != 1))
                            || (message.MsgFromId == userid && (message.Folder == 2||message.Folder==1)))
                         {
-                            fromL.Text = message.MsgFrom;
-                            subjectL.Text = message.Subject;
+                            fromL.Text = HttpUtility.HtmlEncode(message.MsgFrom);
+                            subjectL.Text = HttpUtility.HtmlEncode(message.Subject);
                             msgL.Text = message.Message;
                             if (message.NewIs == 1)
                             {
