@@ -34,11 +34,16 @@ namespace Symevik.WebSite.yeepay
             reqURL_onLine = yeebuy.GetBuyUrl();
             p1_MerId = yeebuy.GetMerId();
             Response.ContentEncoding = System.Text.Encoding.GetEncoding("gb2312"); 
+            decimal amount;
+            if (!decimal.TryParse(Request.Form["p3_Amt"], out amount))
+            {
+                return;
+            }
             AcountInfo acd = new AcountInfo
             {
                  AdminNote=string.Empty,
                  AdminUser=0,
-                 Amount=decimal.Parse(Request.Form["p3_Amt"]),
+                 Amount=amount,
                  AddTime=DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                  Id=0,//主键
                  IsPaid=0,//状态，0未支付，1已支付
