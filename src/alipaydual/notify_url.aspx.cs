@@ -91,6 +91,8 @@ namespace Symevik.WebSite.alipaydual
 
                         //////////////////////======================
 
+                        lock (UserCenter.AcountLock)
+                        {
                         UserCenter uc = new UserCenter();
                         AcountInfo model = uc.GetAcountById(out_trade_no);
                         decimal paidFee;
@@ -170,6 +172,7 @@ namespace Symevik.WebSite.alipaydual
                                 acc1.LogId = 0;
                                 uc.CreateAcountLog(acc1);
                             }
+                        }
                         }
                         //////////////////////==========
                         Response.Write("success");

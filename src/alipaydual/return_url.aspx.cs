@@ -89,6 +89,8 @@ namespace Symevik.WebSite.alipaydual
                     else if (Request.QueryString["trade_status"] == "TRADE_FINISHED")//为非担保交易
                     {
                         //用户充值处理
+                        lock (UserCenter.AcountLock)
+                        {
                         UserCenter uc = new UserCenter();
                         AcountInfo AcountEntity = uc.GetAcountById(orderid);
 
@@ -176,6 +178,7 @@ namespace Symevik.WebSite.alipaydual
                             this.lbTrade_status.Text = "您的订单记录在本站不存在，如有疑问请截屏当前页面并与本站管理员联系！";
                             this.lbVerify.Text = "验证错误";
 
+                        }
                         }
                     }
                     else
