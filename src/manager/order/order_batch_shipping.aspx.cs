@@ -48,7 +48,7 @@ namespace Symevik.WebSite.manager.order
                     oc.SetOrderGoodsIsShippedStatus(item.OrderId, 1);
                     var log = new OrderLogInfo() { 
                         ActionCode = "ORDERSHIPPING",
-                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         ItemId = item.OrderId,
                         ItemType = 0,
                         LogId = 0,

@@ -32,7 +32,7 @@ namespace Symevik.WebSite.manager.order
                     {
                         LogId = 0,
                         ActionCode = "SETPAY",
-                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         ItemId = orderid,
                         ItemType = (byte)OrderGoodsType.OrderType,
                         Remark = "订单费用已由管理员" + username + "由未支付状态更改为已支付。",

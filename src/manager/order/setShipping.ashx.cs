@@ -32,7 +32,7 @@ namespace Symevik.WebSite.manager.order
                     {
                         LogId = 0,
                         ActionCode = "SETPAY",
-                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         ItemId = ogid,
                         ItemType = (byte)OrderGoodsType.OrderGoodsType,
                         Remark = "支付状态更改为" + OrderCenter.GetGoodsPayString((byte)OrderGoodsPayStatus.Payed),
@@ -46,7 +46,7 @@ namespace Symevik.WebSite.manager.order
                     {
                         LogId = 0,
                         ActionCode = "SETCONFIRM",
-                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                        ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                         ItemId = ogid,
                         ItemType = (byte)OrderGoodsType.OrderGoodsType,
                         Remark = "确认状态更改为" + OrderCenter.GetGoodsConfirmString((byte)OrderGoodsConfirmStatus.CanConfirm),
@@ -67,7 +67,7 @@ namespace Symevik.WebSite.manager.order
                 {
                     LogId = 0,
                     ActionCode = "SETSHIPPING",
-                    ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                    ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                     ItemId = ogid,
                     ItemType = (byte)OrderGoodsType.OrderGoodsType,
                     Remark = "货运状态更改为" + OrderCenter.GetGoodsShippingString(ship),

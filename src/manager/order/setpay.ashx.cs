@@ -42,7 +42,7 @@ namespace Symevik.WebSite.manager.order
                             {
                                 LogId = 0,
                                 ActionCode = "SETCONFIRM",
-                                ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                                ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                                 ItemId = ogid,
                                 ItemType = (byte)OrderGoodsType.OrderGoodsType,
                                 Remark = "确认状态由管理员" + username + "更改为" + OrderCenter.GetGoodsConfirmString(99),
@@ -56,7 +56,7 @@ namespace Symevik.WebSite.manager.order
                         {
                             LogId = 0,
                             ActionCode = "SETPAY",
-                            ActionTime = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"),
+                            ActionTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
                             ItemId = ogid,
                             ItemType = (byte)OrderGoodsType.OrderGoodsType,
                             Remark = "支付状态由管理员" + username + "更改为" + OrderCenter.GetGoodsPayString(pay),
