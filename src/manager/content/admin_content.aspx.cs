@@ -344,7 +344,7 @@ namespace Symevik.WebSite.manager.content
             }
             // The title is cut to 30 characters, and the current cid is carried so the edit page
             // can return to the same filter.
-            strTemp += "&cid=" + SYMEVIKRequest.GetInt("cid", 0) + "\">" + Utils.CutString(titlestr, 0, 30) + "</a>";
+            strTemp += "&cid=" + SYMEVIKRequest.GetInt("cid", 0) + "\">" + HttpUtility.HtmlEncode(Utils.CutString(titlestr, 0, 30)) + "</a>";
             return strTemp;
         }
 

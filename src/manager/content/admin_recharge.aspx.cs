@@ -318,7 +318,7 @@ namespace Symevik.WebSite.manager.content
 
             link += "&cid=" + SYMEVIKRequest.GetInt("cid", 0);
 
-            link += "\">" + Utils.CutString(titlestr, 0, 30) + "</a>";
+            link += "\">" + HttpUtility.HtmlEncode(Utils.CutString(titlestr, 0, 30)) + "</a>";
 
             return link;
         }
