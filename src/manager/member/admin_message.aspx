@@ -17,7 +17,7 @@ function getCheckedIds() {
 <Columns>
 <asp:TemplateField HeaderText="选择"><ItemTemplate><input type="checkbox" name="mid" value="<%# Eval("MessageId") %>" /></ItemTemplate></asp:TemplateField>
 <asp:BoundField DataField="MsgTo" HeaderText="收件人" />
-<asp:TemplateField HeaderText="标题"><ItemTemplate><a href="view_message.aspx?id=<%# Eval("MessageId") %>"><%# Eval("Subject") %></a></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="标题"><ItemTemplate><a href="view_message.aspx?id=<%# Eval("MessageId") %>"><%# HttpUtility.HtmlEncode(Eval("Subject")) %></a></ItemTemplate></asp:TemplateField>
 <asp:BoundField DataField="PostDateTime" HeaderText="发送时间" />
 <asp:TemplateField HeaderText="状态"><ItemTemplate><%# Convert.ToInt32(Eval("NewIs")) == 1 ? "未读" : "已读" %></ItemTemplate></asp:TemplateField>
 </Columns>
