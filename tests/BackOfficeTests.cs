@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Symevik.Tests
 {
-    /// <summary>The back office (issue 10): frame and menu under the licence check, members, groups, admins, notices, mail and money.</summary>
+    /// <summary>The back office: frame and menu under the licence check, members, groups, admins, notices, mail and money.</summary>
     public class BackOfficeTests
     {
         private static Site Founder()

@@ -10,7 +10,7 @@ using Xunit;
 namespace Symevik.Tests
 {
     /// <summary>
-    /// The back office's content (issue 12): articles and the other content kinds, consultations, help, focus pictures,
+    /// The back office's content: articles and the other content kinds, consultations, help, focus pictures,
     /// links and shop sites.
     /// </summary>
     public class ContentAdminTests

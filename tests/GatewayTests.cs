@@ -11,7 +11,7 @@ using Xunit;
 namespace Symevik.Tests
 {
     /// <summary>
-    /// Online top-up through the payment gateways (issue 9). The gateways are the stand-in at /gateway.do, which takes a
+    /// Online top-up through the payment gateways. The gateways are the stand-in at /gateway.do, which takes a
     /// request and answers that nothing was paid; it confirms an Alipay notify_id only when this test listed it in
     /// src/App_Data/gateway-notify-ids.txt. Notices are signed here with the payment's key from the database, as the
     /// gateway would sign them.

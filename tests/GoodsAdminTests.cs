@@ -7,7 +7,7 @@ using Xunit;
 namespace Symevik.Tests
 {
     /// <summary>
-    /// The back office of issue 13: brands, goods categories, goods types and attributes, goods with SKU, group buying,
+    /// The back office: brands, goods categories, goods types and attributes, goods with SKU, group buying,
     /// asks, SMS (through the stand-in of stubs/SmsGateway), coupons, payments and currencies.
     /// </summary>
     public class GoodsAdminTests

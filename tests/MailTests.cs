@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Symevik.Tests
 {
-    /// <summary>Forgotten password, password reset and the tool that sends a test mail (issue 5), read back from the SMTP sink.</summary>
+    /// <summary>Forgotten password, password reset and the tool that sends a test mail, read back from the SMTP sink.</summary>
     public class MailTests
     {
         /// <summary>

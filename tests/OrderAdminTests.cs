@@ -11,7 +11,7 @@ using Xunit;
 namespace Symevik.Tests
 {
     /// <summary>
-    /// Back office orders (issue 14): storage, packing, shipping out, printing, status handlers, appraisals and the
+    /// Back office orders: storage, packing, shipping out, printing, status handlers, appraisals and the
     /// order helpers, tried as an admin on parcels and orders stored the way the user centre stores them.
     /// </summary>
     public class OrderAdminTests

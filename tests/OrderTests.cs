@@ -7,7 +7,7 @@ using Xunit;
 namespace Symevik.Tests
 {
     /// <summary>
-    /// The user centre's parcels, services, shipping orders, cancel, refund and confirmation (issue 7). A parcel the
+    /// The user centre's parcels, services, shipping orders, cancel, refund and confirmation. A parcel the
     /// warehouse receives is set the way the back office's storage page sets it (quick_storage).
     /// </summary>
     public class OrderTests

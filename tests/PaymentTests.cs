@@ -8,7 +8,7 @@ using Xunit;
 namespace Symevik.Tests
 {
     /// <summary>
-    /// The user centre's money pages (issue 8): paying an order, offline top-up, prepaid and credit cards, coupons, points,
+    /// The user centre's money pages: paying an order, offline top-up, prepaid and credit cards, coupons, points,
     /// account records, asks and complaints, consultations and reviews.
     /// </summary>
     public class PaymentTests

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Symevik.Tests
 {
-    /// <summary>Articles, help, shop directory, consultations, reviews and the shared controls (issue 3).</summary>
+    /// <summary>Articles, help, shop directory, consultations, reviews and the shared controls.</summary>
     public class PublicPagesTests
     {
         private static int NewId()

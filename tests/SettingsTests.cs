@@ -8,7 +8,7 @@ using Xunit;
 namespace Symevik.Tests
 {
     /// <summary>
-    /// The back office's global settings and templates (issue 11): site settings, registration info, menus, classes and
+    /// The back office's global settings and templates: site settings, registration info, menus, classes and
     /// categories, enums, filter words, partners, forum integration, gather config, mail templates, backup, templates.
     /// </summary>
     public class SettingsTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Symevik.Tests
 {
-    /// <summary>Issue 15: back office areas, shipping methods, deliveries, tracks, warehouses, services, statistics.</summary>
+    /// <summary>Back office areas, shipping methods, deliveries, tracks, warehouses, services, statistics.</summary>
     public class ShippingAdminTests
     {
         private static string Tag()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Symevik.Tests
 {
-    /// <summary>Issue 4: shipping estimate, delivery tracking, order detail and the cart / order-goods helpers.</summary>
+    /// <summary>Shipping estimate, delivery tracking, order detail and the cart / order-goods helpers.</summary>
     public class ShippingTests
     {
         private static string Tag()

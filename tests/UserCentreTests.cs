@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Symevik.Tests
 {
-    /// <summary>The user centre (issue 6): dashboard, profile, password, avatar, addresses, messages, invitations.</summary>
+    /// <summary>The user centre: dashboard, profile, password, avatar, addresses, messages, invitations.</summary>
     public class UserCentreTests
     {
         /// <summary>A 1x1 PNG.</summary>

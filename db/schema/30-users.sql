@@ -1,4 +1,4 @@
--- Users (H3): member accounts and profile fields, member groups, recharge/withdrawal requests, the fund journal and
+-- Users: member accounts and profile fields, member groups, recharge/withdrawal requests, the fund journal and
 -- balance totals, private messages, delivery addresses, mail/SMS templates, prepaid cards, credit cards, coupons,
 -- SMS gateways and accounts, back-office administrators, their groups and rights, the back-office menu.
 -- MariaDB run with sql_mode=MSSQL: [Bracket] names. Every column has a default so partial inserts work.

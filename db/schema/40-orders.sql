@@ -1,4 +1,4 @@
--- Orders (H4): orders, order goods lines (parcels, value-added services, bought-for and group-buy goods),
+-- Orders: orders, order goods lines (parcels, value-added services, bought-for and group-buy goods),
 -- order services, order logs, reviews, questions/complaints, pick-up requests, shopping cart.
 -- MariaDB run with sql_mode=MSSQL: [Bracket] names. Columns are nullable with defaults so partial inserts work.
 

@@ -1,4 +1,4 @@
--- Content (H6): categories (one tree per module, ids counted per module), content of every model (articles, products,
+-- Content: categories (one tree per module, ids counted per module), content of every model (articles, products,
 -- promotions, recharge/service items) in one table, classifications, shopping sites, consultations, friend links,
 -- focus pictures and their code templates, attachments, enum lists, word filters, third-party carriers, gather
 -- settings, stored templates.

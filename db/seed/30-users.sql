@@ -1,4 +1,4 @@
--- Users (H3): the rows the site needs at start.
+-- Users: the rows the site needs at start.
 -- Founder: member and administrator 1, user name "admin", password "admin888" (stored as SHA-256 hex, as the code checks it).
 
 -- Member groups: 1 administrators, 2 ordinary members (registration default), 5 members waiting for activation

@@ -1,4 +1,4 @@
--- Content (H6) rows the public pages and the back office read at start: the site channels (top menu; channel 7
+-- Content rows the public pages and the back office read at start: the site channels (top menu; channel 7
 -- holds the offers the home page tabs list), the help centre (help/ opens help category 1; the footer lists the
 -- help categories and their entries), a few articles, the home page focus pictures and their code template,
 -- friend links, the shopping-site directory, the enum lists the pages read by group id (2 couriers, 3 weight
