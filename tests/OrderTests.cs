@@ -138,7 +138,7 @@ namespace Symevik.Tests
         {
             int uid;
             Site site = User(out uid, 100);
-            int id = Stored(site);
+            int id = Stored(site), second = Stored(site);
             decimal price = Dec(Db.Scalar("SELECT [Price] FROM [Symevik_ServicesSetting] WHERE [ServiceId]=6 AND [WarehouseId]=1"));
             Assert.Contains("\"ServiceId\":6", site.Get("/tools/load_service.aspx?hid=" + House));
             Assert.Contains("value=\"1\"", site.Get("/tools/load_services.aspx?id=" + House));
@@ -146,12 +146,14 @@ namespace Symevik.Tests
 
             site.Get("/usercenter/addService.aspx");
             site.PostBack("/usercenter/addService.aspx", new Dictionary<string, string> {
-                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id.ToString() }, { site.NameOf("serviceListcb"), "6" },
+                { site.NameOf("warehousedpl"), House }, { site.NameOf("goodsIdstb"), id + "," + second }, { site.NameOf("serviceListcb"), "6" },
                 { site.NameOf("teltb"), "123" }, { site.NameOf("addbtn"), "提交" } });
             Assert.Contains("附加服务提交成功", site.Html);
-            int record = Int(Db.Scalar("SELECT [RecordId] FROM [Symevik_OrderService] WHERE [UserId]=@p0 AND [ItemId]=@p1 AND [IsPaid]=1", uid, id));
+            int record = Int(Db.Scalar("SELECT [RecordId] FROM [Symevik_OrderService] WHERE [UserId]=@p0 AND [ItemId]=@p1 AND [IsPaid]=1", uid, second));
             Assert.Equal(price, Dec(Db.Scalar("SELECT [ServicePrice] FROM [Symevik_OrderService] WHERE [RecordId]=@p0", record)));
-            Assert.Equal(100m - price, Dec(Db.Scalar("SELECT [UserMoney] FROM [Symevik_User] WHERE [UserId]=@p0", uid)));
+            Assert.Equal(100m - 2 * price, Dec(Db.Scalar("SELECT [UserMoney] FROM [Symevik_User] WHERE [UserId]=@p0", uid)));
+            // Each parcel's service order has a number of its own, though both were made in the same second.
+            Assert.Equal(2, Int(Db.Scalar("SELECT COUNT(DISTINCT [RecordNo]) FROM [Symevik_OrderService] WHERE [UserId]=@p0", uid)));
 
             string recordNo = (string)Db.Scalar("SELECT [RecordNo] FROM [Symevik_OrderService] WHERE [RecordId]=@p0", record);
             Assert.Contains(recordNo, site.Get("/usercenter/myService.aspx"));
@@ -324,6 +326,19 @@ namespace Symevik.Tests
 
             Assert.Contains("备注信息更改为蓝色", site.Get("/usercenter/order_goods_detail.aspx?id=" + line));
             Assert.Contains("商品数量更改为3", site.Get("/usercenter/myLog.aspx"));
+
+            // Another member is sent back to his own list from these pages, and his postback changes nothing.
+            int other;
+            Site stranger = User(out other, 1000);
+            foreach (string page in new[] { "order_goods_detail.aspx?id=" + line, "edit_orderGoods.aspx?id=" + line, "pay.aspx?orderid=" + shopOrder })
+            {
+                Assert.DoesNotContain("P-7", stranger.Get("/usercenter/" + page));
+                Assert.Equal("/usercenter/myOrder.aspx", stranger.Location.AbsolutePath);
+            }
+            stranger.Get("/usercenter/edit_orderGoods.aspx");
+            stranger.PostBack("/usercenter/edit_orderGoods.aspx?id=" + line, new Dictionary<string, string> {
+                { stranger.NameOf("pricetb"), "30" }, { stranger.NameOf("quantitytb"), "3" }, { stranger.NameOf("attributetb"), "黑色" }, { stranger.NameOf("addbtn"), "确认修改" } });
+            Assert.Equal("蓝色", Db.Scalar("SELECT [Attribute] FROM [Symevik_OrderGoods] WHERE [OrderGoodsId]=@p0", line));
         }
 
         [Fact]
@@ -368,6 +383,18 @@ namespace Symevik.Tests
             int parcel = Stored(site);
             int order = Ship(site, uid, parcel.ToString());
             decimal total = Dec(Db.Scalar("SELECT [TotalPrice] FROM [Symevik_Order] WHERE [OrderId]=@p0", order));
+            // Another member is sent back from the order and his postback for the parcel is refused.
+            int other;
+            Site stranger = User(out other);
+            stranger.Get("/usercenter/setOrderCancel.aspx?id=" + order);
+            Assert.Equal("/usercenter/order.aspx", stranger.Location.AbsolutePath);
+            stranger.Get("/usercenter/setCancel.aspx?id=" + parcel);
+            Assert.Equal("/usercenter/myOrder.aspx", stranger.Location.AbsolutePath);
+            stranger.Get("/usercenter/setCancel.aspx");
+            stranger.PostBack("/usercenter/setCancel.aspx?id=" + parcel, new Dictionary<string, string> { { stranger.NameOf("addbtn"), "确认退单" } });
+            Assert.Contains("页面非法访问", stranger.Html);
+            Assert.Equal(0, Int(Db.Scalar("SELECT [IsCenceled] FROM [Symevik_OrderGoods] WHERE [OrderGoodsId]=@p0", parcel)));
+
             site.Get("/usercenter/setOrderCancel.aspx?id=" + order);
             site.PostBack("/usercenter/setOrderCancel.aspx?id=" + order, new Dictionary<string, string> { { site.NameOf("usernotetb"), "不要了" }, { site.NameOf("addbtn"), "确认退单" } });
             Assert.Contains("退单申请已提交", site.Html);

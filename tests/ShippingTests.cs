@@ -301,6 +301,8 @@ namespace Symevik.Tests
             Assert.Contains("还需另外支付", answer);
             Assert.Equal("-1", site.Get("/include/edit_og.aspx?id=" + ogId + "&price=abc&num=3"));
             Assert.Equal("0", site.Get("/include/edit_og.aspx?id=999999&price=12&num=3"));
+            int other; string otherName;
+            Assert.Equal("0", Member(out other, out otherName).Get("/include/edit_og.aspx?id=" + ogId + "&price=12&num=3"));
         }
 
         [Fact]

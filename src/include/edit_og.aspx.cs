@@ -20,7 +20,7 @@ namespace Symevik.WebSite.include
             if (id > 0 && price != string.Empty && number >= 0)
             {
                 OrderGoodsInfo ogi = OrderCenter.GetOrderGoodsById(id);
-                if (ogi != null)
+                if (ogi != null && ogi.UserId == userid)
                 {
                     try
                     {

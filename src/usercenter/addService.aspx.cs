@@ -70,7 +70,7 @@ namespace Symevik.WebSite.usercenter
                                         ItemType = 2,
                                         Module = "service",
                                         RecordId = 0,
-                                        RecordNo = "S" + DateTime.Now.ToString("yyyyMMddHHmmss"),
+                                        RecordNo = "S" + DateTime.Now.ToString("yyyyMMddHHmmss") + receipt.OrderGoodsId,
                                         ServiceId = Utils.StrToInt(serviceListcb.SelectedValue, 0),
                                         ServiceName = serviceListcb.SelectedItem.Text,
                                         ServicePrice = servicesItem.Price,

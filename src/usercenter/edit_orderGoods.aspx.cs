@@ -24,7 +24,7 @@ namespace Symevik.WebSite.usercenter
                 if (id > 0)
                 {
                     OrderGoodsInfo orderGoodsInfo = OrderCenter.GetOrderGoodsById(id);
-                    if (orderGoodsInfo != null)
+                    if (orderGoodsInfo != null && orderGoodsInfo.UserId == userid)
                     {
                         titleL.Text = orderGoodsInfo.GoodsName;
                         pricetb.Text = orderGoodsInfo.ItemAdjustedPrice.ToString();
@@ -52,6 +52,7 @@ namespace Symevik.WebSite.usercenter
                 try
                 {
                     OrderGoodsInfo currentGoods = OrderCenter.GetOrderGoodsById(SYMEVIKRequest.GetInt("id", 0));
+                    if (currentGoods.UserId != userid) Response.Redirect("myOrder.aspx");
                     decimal NeedPay = decimal.Parse(pricetb.Text.Trim()) * Utils.StrToInt(quantitytb.Text.Trim(), 0) - currentGoods.ItemAdjustedPrice * currentGoods.Quantity;// 价格单位为元
                     if (NeedPay > 0)
                     {

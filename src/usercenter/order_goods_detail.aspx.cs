@@ -26,7 +26,7 @@ namespace Symevik.WebSite.usercenter
                 {
                     ogInfo = OrderCenter.GetOrderGoodsById(ogId);
                     ViewState["ogINfo"] = ogInfo;
-                    if (ogInfo != null)
+                    if (ogInfo != null && ogInfo.UserId == userid)
                     {
                         Title = "代购商品详细-" + pagetitle;
                         pi = Contents.GetProductById(ogInfo.GoodsId);

@@ -37,7 +37,7 @@ namespace Symevik.WebSite.usercenter
                 if (orderId > 0)//订单支付
                 {
                     orderInfo = OrderCenter.GetOrderById(orderId);
-                    if (orderInfo != null)
+                    if (orderInfo != null && orderInfo.UserId == userid)
                     {
                         //金额只能为整数
                         if (oluserinfo.UserMoney < orderInfo.ShippingPrice)

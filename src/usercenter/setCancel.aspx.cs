@@ -32,7 +32,7 @@ namespace Symevik.WebSite.usercenter
                 if (id > 0)
                 {
                     OrderGoodsInfo info = OrderCenter.GetOrderGoodsById(id);
-                    if (info != null)
+                    if (info != null && info.UserId == userid)
                     {
                         #region 输出表单
 
@@ -65,7 +65,7 @@ namespace Symevik.WebSite.usercenter
                 OrderGoodsInfo info = OrderCenter.GetOrderGoodsById(id);
                 UserCenter uc = new UserCenter();
                 OrderCenter center = new OrderCenter();
-                if (info != null && info.IsCenceled <= 0)
+                if (info != null && info.UserId == userid && info.IsCenceled <= 0)
                 {
                     //基础处理
                     decimal decrement = (info.CostPrice + info.ItemAdjustedPrice * info.Quantity);

@@ -35,7 +35,7 @@ namespace Symevik.WebSite.usercenter
                 if (id > 0)
                 {
                     ViewState["order"] = orderInfo = OrderCenter.GetOrderById(id);
-                    if (orderInfo != null)
+                    if (orderInfo != null && orderInfo.UserId == userid)
                     {
                         #region 输出表单
 
