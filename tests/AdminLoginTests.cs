@@ -11,6 +11,11 @@ namespace Symevik.Tests
             Site site = new Site();
             site.Get("/manager/admin_main.aspx");
             Assert.Contains("/manager/admin_login.aspx", site.Location.AbsolutePath);
+            foreach (string page in new[] { "/manager/global/admin_category.aspx", "/manager/member/admin_add.aspx", "/tools/send_mail.aspx?host=127.0.0.1&port=2525&mailto=x@example.com" })
+            {
+                site.Get(page);
+                Assert.Equal("/manager/admin_login.aspx", site.Location.AbsolutePath);
+            }
         }
 
         [Fact]

@@ -150,6 +150,7 @@ namespace Symevik.Tests
         {
             string to = "smtp" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@example.com";
             Site site = new Site();
+            site.LoginAdmin();
             Assert.Equal("发送成功！", site.Get("/tools/send_mail.aspx?host=127.0.0.1&from=admin@symevik.local&name=&pwd=&port=2525&check=0&mailto=" + to));
             Assert.Contains("SMTP", MailTo(to));
             Assert.Equal("发送失败，请检查设置是否正确！", site.Get("/tools/send_mail.aspx?host=127.0.0.1:1&from=admin@symevik.local&check=0&mailto=x" + to));

@@ -7,7 +7,7 @@ using Symevik.Common;
 
 namespace Symevik.WebSite.tools
 {
-    public partial class send_mail : PageBase
+    public partial class send_mail : AdminPage
     {
         private string host = SYMEVIKRequest.GetString("host");
         private string from = SYMEVIKRequest.GetString("from");

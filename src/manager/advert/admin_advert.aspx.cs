@@ -13,7 +13,7 @@ namespace Symevik.WebSite.manager.advert
     /// <summary>
     /// Placeholder page with no server-side logic.
     /// </summary>
-    public class admin_advert : Page
+    public class admin_advert : Symevik.Core.AdminPage
     {
         protected HtmlForm form1;
 

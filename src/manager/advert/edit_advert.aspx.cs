@@ -11,7 +11,7 @@ using Symevik.Control;
 
 namespace Symevik.WebSite.manager.advert
 {
-    public partial class edit_advert : System.Web.UI.Page
+    public partial class edit_advert : AdminPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -8,7 +8,7 @@ namespace Symevik.WebSite.manager.@global
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
 
-    public class admin_category : Page
+    public class admin_category : AdminPage
     {
         protected GridView cgv;
         protected HtmlForm form1;

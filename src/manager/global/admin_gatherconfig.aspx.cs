@@ -11,7 +11,7 @@ namespace Symevik.WebSite.manager.@global
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
 
-    public class admin_gatherconfig : Page
+    public class admin_gatherconfig : AdminPage
     {
         protected GridView cgv;
         protected Symevik.Control.Button delbtn;

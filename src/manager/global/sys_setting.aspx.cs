@@ -11,7 +11,7 @@ using Symevik.Common;
 
 namespace Symevik.WebSite.manager.global
 {
-    public partial class sys_setting : System.Web.UI.Page
+    public partial class sys_setting : Symevik.Core.AdminPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {

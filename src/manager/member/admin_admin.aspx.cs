@@ -11,7 +11,7 @@ using Symevik.Config;
 
 namespace Symevik.WebSite.manager.member
 {
-    public class admin_admin : System.Web.UI.Page
+    public class admin_admin : AdminPage
     {
         protected HtmlHead Head1;
         protected HtmlForm form1;

@@ -12,7 +12,7 @@ using Symevik.Config;
 
 namespace Symevik.WebSite.manager.member
 {
-    public class admin_role : System.Web.UI.Page
+    public class admin_role : AdminPage
     {
         protected HtmlHead Head1;
         protected HtmlForm form1;

@@ -9,7 +9,7 @@ using Symevik.Core;
 
 namespace Symevik.WebSite.manager.member
 {
-    public class edit_adminRole : System.Web.UI.Page
+    public class edit_adminRole : AdminPage
     {
         protected System.Web.UI.HtmlControls.HtmlHead Head1;
         protected System.Web.UI.HtmlControls.HtmlForm form1;

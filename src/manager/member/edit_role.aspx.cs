@@ -11,7 +11,7 @@ using Symevik.Entity;
 
 namespace Symevik.WebSite.manager.member
 {
-    public partial class edit_role : System.Web.UI.Page
+    public partial class edit_role : AdminPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {

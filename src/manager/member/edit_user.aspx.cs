@@ -12,7 +12,7 @@ using Symevik.Entity;
 
 namespace Symevik.WebSite.manager.member
 {
-    public partial class edit_user : System.Web.UI.Page
+    public partial class edit_user : AdminPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {

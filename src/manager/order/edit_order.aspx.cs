@@ -10,7 +10,7 @@ using Symevik.Entity;
 
 namespace Symevik.WebSite.manager.order
 {
-    public partial class edit_order : System.Web.UI.Page
+    public partial class edit_order : AdminPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
