@@ -284,7 +284,7 @@ namespace Symevik.Tests
             int id = Convert.ToInt32(Db.Scalar("SELECT [AdminId] FROM [Symevik_Admin] WHERE [AdminName]=@p0", name));
             Assert.Equal(Symevik.Common.Utils.SHA256("secret5"), Db.Scalar("SELECT [Password] FROM [Symevik_Admin] WHERE [AdminId]=@p0", id));
             Assert.True(UserId(name) > 0);
-            site.Get("/manager/member/admin_add.aspx?id=" + id);
+            Assert.DoesNotContain(Symevik.Common.Utils.SHA256("secret5"), site.Get("/manager/member/admin_add.aspx?id=" + id));
             site.PostBack("/manager/member/admin_add.aspx?id=" + id, new Dictionary<string, string> { { "adminRoledpl", "1" }, { "realnametb", "张三" }, { "setbtn", "保存" } });
             Assert.Contains("管理员信息已成功更新", site.Html);
             Assert.Equal("1,张三," + Symevik.Common.Utils.SHA256("secret5"), Db.Scalar("SELECT CONCAT([AdminRoleId],',',[RealName],',',[Password]) FROM [Symevik_Admin] WHERE [AdminId]=@p0", id));

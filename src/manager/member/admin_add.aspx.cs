@@ -15,7 +15,7 @@ using Symevik.Config;
 
 namespace Symevik.WebSite.manager.member
 {
-    public class admin_add : System.Web.UI.Page
+    public class admin_add : AdminPage
     {
         protected HtmlHead Head1;
         protected HtmlForm form1;
@@ -86,7 +86,6 @@ namespace Symevik.WebSite.manager.member
                     }
                     SequCodetb.Text = admin.SequCode;
                     adminPwdtb.CanBeNull = "可为空";
-                    oldtb.Value = admin.Password;
                     adminPwdtb.CanBeNull = "可为空";
                     isShowcb.ClearSelection();
                     isShowcb.Items[admin.IsShow].Selected = true;
@@ -135,10 +134,6 @@ namespace Symevik.WebSite.manager.member
                         if (adminPwdtb.Text.Trim() != string.Empty)
                         {
                             admin.Password = adminPwdtb.Text.Trim();
-                        }
-                        else
-                        {
-                            admin.Password = oldtb.Value;
                         }
                        
                         admin.SequCode = SequCodetb.Text.Trim();
