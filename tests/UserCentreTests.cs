@@ -208,6 +208,12 @@ namespace Symevik.Tests
             string saved = HttpUtility.UrlDecode(site.Cookies.GetCookies(new Uri(Site.Root))["lastimg"].Value);
             Assert.True(File.Exists(Path.Combine(Site.RepoRoot, "src/upfiles/avatar/" + saved)));
             Assert.Contains("'width':1", HttpUtility.UrlDecode(site.Cookies.GetCookies(new Uri(Site.Root))["imgJson"].Value));
+
+            // A folder outside upfiles is refused.
+            content = new MultipartFormDataContent();
+            content.Add(new StringContent("/upfiles/../bin/"), "folder");
+            content.Add(new ByteArrayContent(Png), "Filedata", "pic.png");
+            Assert.Equal("0", PostMultipart(site, "/include/UploadHandler.ashx", content));
         }
 
         [Fact]

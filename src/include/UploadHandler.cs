@@ -18,7 +18,7 @@ namespace Symevik.WebSite.include
 
             HttpPostedFile postedFile = context.Request.Files["Filedata"];
             string savepath = HttpContext.Current.Server.MapPath(context.Request["folder"]) + "/";
-            if (postedFile != null && Utils.IsImgFilename(Path.GetFileName(postedFile.FileName)))
+            if (postedFile != null && Utils.IsImgFilename(Path.GetFileName(postedFile.FileName)) && Path.GetFullPath(savepath).StartsWith(Path.GetFullPath(context.Server.MapPath("~/upfiles/"))))
             {
                 if (!Directory.Exists(savepath))
                 {
