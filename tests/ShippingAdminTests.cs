@@ -262,6 +262,14 @@ namespace Symevik.Tests
 
             Post(site, "/manager/shipping/admin_track.aspx?did=" + parcel, Site.RowCheckBox(site.Html, "已签收" + t), "on", "delbtn", "x");
             Assert.Equal(0, Db.Int("SELECT COUNT(*) FROM [Symevik_Delivery_Track] WHERE [TackId]=@p0", id));
+
+            // A partner's waybill shows what the partner's page says as text. The partner page here is the site's own
+            // order track, which shows a log's markup as it is.
+            int partner = Insert("INSERT INTO [Symevik_Partner] ([PartnerName],[PartnerCode],[ActionUrl],[Method],[ParamList],[Encoding],[ItemList]) VALUES (@p0,'T',@p1,'POST','orderno={0}','utf-8',@p2)",
+                "P" + t, Site.Root + "/tools/get_orderTrack.aspx", "<td>(?<date>[^<]*)</td><td style=\"width:400px;text-align:left\">(?<status>.*?)</td>");
+            Db.Scalar("INSERT INTO [Symevik_OrderLog] ([ActionCode],[ActionTime],[ItemType],[ItemId],[Remark],[UserName]) VALUES ('X','2026-01-01',0,@p0,'<b>揽收</b>','x')", order);
+            Db.Scalar("UPDATE [Symevik_Delivery] SET [PartnerId]=@p0,[PartnerNo]=@p1 WHERE [DeliveryId]=@p2", partner, "K" + t, parcel);
+            Assert.Contains("&lt;b&gt;揽收&lt;/b&gt;", new Site().Get("/tools/get_track.aspx?delivery=KN" + t));
         }
 
         [Fact]

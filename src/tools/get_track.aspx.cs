@@ -107,7 +107,7 @@ namespace Symevik.WebSite.tools
                                         Match regMatch = reg.Match(page);
                                         if (regMatch.Success)
                                         {
-                                            html.Append("<span>始发地：" + regMatch.Groups["from"].ToString() + "</span>");
+                                            html.Append("<span>始发地：" + HttpUtility.HtmlEncode(regMatch.Groups["from"].ToString()) + "</span>");
                                         }
                                     }
 
@@ -117,7 +117,7 @@ namespace Symevik.WebSite.tools
                                         Match regMatch = reg.Match(page);
                                         if (regMatch.Success)
                                         {
-                                            html.Append("<span>目的地：" + regMatch.Groups["to"].ToString() + "</span>");
+                                            html.Append("<span>目的地：" + HttpUtility.HtmlEncode(regMatch.Groups["to"].ToString()) + "</span>");
                                         }
                                     }
 
@@ -127,7 +127,7 @@ namespace Symevik.WebSite.tools
                                         Match regMatch = reg.Match(page);
                                         if (regMatch.Success)
                                         {
-                                            html.Append("<span>件数：" + regMatch.Groups["quantity"].ToString() + "</span>");
+                                            html.Append("<span>件数：" + HttpUtility.HtmlEncode(regMatch.Groups["quantity"].ToString()) + "</span>");
                                         }
                                     }
 
@@ -137,7 +137,7 @@ namespace Symevik.WebSite.tools
                                         Match regMatch = reg.Match(page);
                                         if (regMatch.Success)
                                         {
-                                            html.Append("<span>状态：" + regMatch.Groups["status"].ToString() + "</span>");
+                                            html.Append("<span>状态：" + HttpUtility.HtmlEncode(regMatch.Groups["status"].ToString()) + "</span>");
                                         }
                                     }
 
@@ -147,7 +147,7 @@ namespace Symevik.WebSite.tools
                                         Match regMatch = reg.Match(page);
                                         if (regMatch.Success)
                                         {
-                                            html.Append("<span>到达时间：" + regMatch.Groups["time"].ToString() + "</span>");
+                                            html.Append("<span>到达时间：" + HttpUtility.HtmlEncode(regMatch.Groups["time"].ToString()) + "</span>");
                                         }
                                     }
 
@@ -157,7 +157,7 @@ namespace Symevik.WebSite.tools
                                         Match regMatch = reg.Match(page);
                                         if (regMatch.Success)
                                         {
-                                            html.Append("<span>签收人：" + regMatch.Groups["sign"].ToString() + "</span>");
+                                            html.Append("<span>签收人：" + HttpUtility.HtmlEncode(regMatch.Groups["sign"].ToString()) + "</span>");
                                         }
                                     }
                                     html.Append("</div>");
@@ -169,7 +169,7 @@ namespace Symevik.WebSite.tools
                                         foreach (Match match in reg.Matches(page))
                                         {
                                             html.Append("<tr>");
-                                            html.Append("<td>" + match.Groups["date"].ToString() + "</td><td>" + match.Groups["area"].ToString() + "</td><td style=\"width:400px;text-align:left\">" + match.Groups["status"].ToString() + "</td>");
+                                            html.Append("<td>" + HttpUtility.HtmlEncode(match.Groups["date"].ToString()) + "</td><td>" + HttpUtility.HtmlEncode(match.Groups["area"].ToString()) + "</td><td style=\"width:400px;text-align:left\">" + HttpUtility.HtmlEncode(match.Groups["status"].ToString()) + "</td>");
                                             html.Append("</tr>");
                                         }
                                         html.Append("</table>");
@@ -180,13 +180,13 @@ namespace Symevik.WebSite.tools
                                         Match regMatch = reg.Match(page);
                                         if (regMatch.Success)
                                         {
-                                            html.Append("<table class=\"orderTb\"><tr><th>发货日期</th><td>" + regMatch.Groups["time"].ToString() + "</td></tr>");
+                                            html.Append("<table class=\"orderTb\"><tr><th>发货日期</th><td>" + HttpUtility.HtmlEncode(regMatch.Groups["time"].ToString()) + "</td></tr>");
                                             
                                             reg = new Regex(Utils.HtmlDecode(partner.Status), RegexOptions.IgnoreCase | RegexOptions.Compiled);
                                             regMatch = reg.Match(page);
                                             if (regMatch.Success)
                                             {
-                                                html.Append("<tr><th>状态：</th><td>" + regMatch.Groups["track"].ToString() + "</td></tr>");
+                                                html.Append("<tr><th>状态：</th><td>" + HttpUtility.HtmlEncode(regMatch.Groups["track"].ToString()) + "</td></tr>");
                                             }
                                             html.Append("</table>");
                                         }
