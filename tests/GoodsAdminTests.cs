@@ -123,8 +123,12 @@ namespace Symevik.Tests
             // A static path already taken, and a parent inside the category's own subtree, are refused.
             Assert.Contains("指定的静态目录已存在", Save(s, edit, "catelistdpl", "0", "categoryNametb", "c" + t, "staticpathtb", "b" + t));
             Assert.Contains("分类不可以设置为自身子类的子类", Save(s, edit + "?id=" + top, "catelistdpl", child.ToString()));
+            Assert.Contains("指定的静态目录已存在", Save(s, edit + "?id=" + child, "staticpathtb", "a" + t));
+            // An edit keeps the type and model that the form does not show.
+            Db.Scalar("UPDATE [Symevik_Category] SET [CType]=1,[ModelId]=2 WHERE [Module]='majshop' AND [CategoryId]=@p0", child);
             Assert.Contains("已成功更新", Save(s, edit + "?id=" + child, "catelistdpl", top.ToString(), "categoryNametb", "d" + t));
             Assert.Contains("d" + t, s.Get(list));
+            Assert.Equal("1|2|b" + t, Str("SELECT CONCAT([CType],'|',[ModelId],'|',[StaticPath]) FROM [Symevik_Category] WHERE [Module]='majshop' AND [CategoryId]=@p0", child));
             Delete(s, list, top, "DelLink");
             Assert.Equal(0, Int("SELECT COUNT(*) FROM [Symevik_Category] WHERE [Module]='majshop' AND [StaticPath] IN (@p0,@p1)", "a" + t, "b" + t));
         }
@@ -142,7 +146,12 @@ namespace Symevik.Tests
             Assert.Equal("0," + top + "|1|1", Str("SELECT CONCAT([ParentPath],'|',[Depth],'|',[ShowInTop]) FROM [Symevik_GoodsCategory] WHERE [CategoryId]=@p0", child));
             Assert.Equal(child + "|1", Str("SELECT CONCAT([Children],'|',[SubCount]) FROM [Symevik_GoodsCategory] WHERE [CategoryId]=@p0", top));
             Assert.Contains("├ c" + t, s.Get("/manager/goods/admin_gcategory.aspx"));
+            Assert.Contains("├ c" + t, s.PostBack("/manager/goods/admin_gcategory.aspx", Form()));
             Assert.Contains("value=\"c" + t + "\"", s.Get(edit + "?id=" + child));
+            // An edit saves the form and moves the category with its tree columns.
+            Assert.Contains("商品分类信息已成功更新", Save(s, edit + "?id=" + child, "catedpl", "0", "categorynametb", "e" + t));
+            Assert.Equal("e" + t + "|0|0", Str("SELECT CONCAT([CategoryName],'|',[ParentPath],'|',[Depth]) FROM [Symevik_GoodsCategory] WHERE [CategoryId]=@p0", child));
+            Assert.Equal("|0|1", Str("SELECT CONCAT([Children],'|',[SubCount],'|',[LastIs]) FROM [Symevik_GoodsCategory] WHERE [CategoryId]=@p0", top));
             Db.Scalar("DELETE FROM [Symevik_GoodsCategory] WHERE [CategoryId] IN (@p0,@p1)", top, child);
         }
 

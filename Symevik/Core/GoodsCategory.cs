@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Symevik.Entity;
 
@@ -91,6 +92,35 @@ namespace Symevik.Core
                 DbHelper.Execute("UPDATE " + DbHelper.Table("GoodsCategory") + " SET [Children]=@p0,[SubCount]=[SubCount]+1,[LastIs]=0 WHERE [CategoryId]=@p1", children, parent.CategoryId);
             }
             return id;
+        }
+
+        /// <summary>
+        /// Saves the form's fields of a category (name, parent, meta words, link, menus); after a move the tree columns
+        /// of every category are worked out again from ParentId. Returns the id, or 0 when the category or the new
+        /// parent does not exist or the parent lies in the category's own subtree.
+        /// </summary>
+        public int UpdateCategory(GoodsCategoryInfo info)
+        {
+            GoodsCategoryInfo old = GetCategoryById(info.CategoryId), parent = info.ParentId > 0 ? GetCategoryById(info.ParentId) : null;
+            if (old == null || (info.ParentId > 0 && (parent == null || Array.IndexOf((parent.ParentPath + "," + parent.CategoryId).Split(','), old.CategoryId.ToString()) >= 0)))
+                return 0;
+            DbHelper.Execute("UPDATE " + DbHelper.Table("GoodsCategory") + " SET [CategoryName]=@p0,[ParentId]=@p1,[MetaKey]=@p2,[MetaDesc]=@p3,[LinkUrl]=@p4,[ShowInTop]=@p5,[ShowInSide]=@p6 WHERE [CategoryId]=@p7",
+                info.CategoryName, info.ParentId > 0 ? info.ParentId : 0, info.MetaKey, info.MetaDesc, info.LinkUrl, info.ShowInTop, info.ShowInSide, old.CategoryId);
+            if (old.ParentId != info.ParentId)
+            {
+                // Tree order puts every parent before its children, so a parent's new path is known when they come.
+                List<GoodsCategoryInfo> all = new List<GoodsCategoryInfo>(GetCategory());
+                Dictionary<int, string> paths = new Dictionary<int, string> { { 0, "0" } };
+                foreach (GoodsCategoryInfo c in all)
+                {
+                    string path = paths.ContainsKey(c.ParentId) ? paths[c.ParentId] : "0";
+                    paths[c.CategoryId] = path + "," + c.CategoryId;
+                    List<GoodsCategoryInfo> kids = all.FindAll(k => k.ParentId == c.CategoryId && k.CategoryId != c.CategoryId);
+                    DbHelper.Execute("UPDATE " + DbHelper.Table("GoodsCategory") + " SET [ParentPath]=@p0,[Depth]=@p1,[Children]=@p2,[SubCount]=@p3,[LastIs]=@p4 WHERE [CategoryId]=@p5",
+                        path, path.Split(',').Length - 1, string.Join(",", kids.ConvertAll(k => k.CategoryId.ToString())), kids.Count, kids.Count == 0, c.CategoryId);
+                }
+            }
+            return old.CategoryId;
         }
     }
 }

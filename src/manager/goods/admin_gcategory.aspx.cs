@@ -18,10 +18,10 @@ namespace Symevik.WebSite.manager.goods
             if (!IsPostBack)
             {
                 CgvGridBind();
+                // Only on the first request: on a postback the grid has no data source, and binding
+                // it again would clear the rows kept in view state.
+                Page.DataBind();
             }
-            // Runs on every request, including postbacks, so page-level binding expressions are
-            // evaluated each time.
-            Page.DataBind();
         }
         private void CgvGridBind()
         {

@@ -146,13 +146,13 @@ namespace Symevik.WebSite.manager.goods
                     Unit = 0,
                     ShopId=0
                 };
-                // A positive id only shows the update message. Only the create branch below calls
-                // the component, and a result of 0 or less from it counts as failure.
-                if (_props.CategoryId > 0)
+                // A positive id updates that category, no id creates one; a result of 0 or less from
+                // the component counts as failure.
+                if (_props.CategoryId > 0 && _component.UpdateCategory(_props) > 0)
                 {
                     OperateInfo1.SetInfo("", "商品分类信息已成功更新，现在将返回商品分类页面！<br/>如果长时间没有响应，请<a href=\"admin_gcategory.aspx\">点此直接返回</a>。");
                 }
-                else if (_component.CreateCategory(_props) > 0)
+                else if (_props.CategoryId <= 0 && _component.CreateCategory(_props) > 0)
                 {
                     OperateInfo1.SetInfo("", "商品分类信息已成功添加，现在将返回商品分类页面！<br/>如果长时间没有响应，请<a href=\"admin_gcategory.aspx\">点此直接返回</a>。");
                 }

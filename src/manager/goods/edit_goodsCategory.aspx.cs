@@ -142,9 +142,9 @@ namespace Symevik.WebSite.manager.goods
             if (Page.IsValid)
             {
                 bool bol = true;
-                // The static path must be unique, but this is only checked when creating. On
-                // update the path can be changed to one that is already taken.
-                if (SYMEVIKRequest.GetInt("id", 0) == 0)
+                // The static path must be unique: a new category may take no used path, an edited
+                // one none used by another category.
+                if (SYMEVIKRequest.GetInt("id", 0) == 0 || Category.GetCategoryId(staticpathtb.Text.Trim().ToLower(), "majshop") != SYMEVIKRequest.GetInt("id", 0))
                 {
                     if (Category.GetCategoryId(staticpathtb.Text.Trim().ToLower(), "majshop") > 0)
                     {
@@ -185,8 +185,8 @@ namespace Symevik.WebSite.manager.goods
                 {
                     // Only the form fields are taken from input. Structural fields such as
                     // ParentPath, Depth, Children and SubCount are passed empty or zero, and CType
-                    // and ModelId are fixed at 0. On update, the UpdateCategoryMode and
-                    // UpdateCategoryCType calls below write those 0 values back.
+                    // and ModelId are fixed at 0. On update, the stored CType and ModelId are taken
+                    // back before the UpdateCategoryMode and UpdateCategoryCType calls below.
                     CategoryInfo categoryInfo = new CategoryInfo
                                                     {
                                                         CategoryId = SYMEVIKRequest.GetInt("id", 0),
@@ -272,6 +272,9 @@ namespace Symevik.WebSite.manager.goods
                     }
                     else
                     {
+                        CategoryInfo stored = Category.GetCategoryById(categoryInfo.CategoryId, "majshop") ?? categoryInfo;
+                        categoryInfo.CType = stored.CType;
+                        categoryInfo.ModelId = stored.ModelId;
                         nc.UpdateCategory(categoryInfo);
                         nc.UpdateCategoryMode(categoryInfo.CategoryId, categoryInfo.ModelId, "majshop");
                         nc.UpdateCategoryCType(categoryInfo.CategoryId, categoryInfo.CType, "majshop");
