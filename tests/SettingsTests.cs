@@ -275,6 +275,15 @@ namespace Symevik.Tests
             Assert.Contains(child, site.Html);
             Click(site, "/manager/global/admin_class.aspx?module=shopsite", Site.RowLink(site.Html, "edit_class.aspx?id=" + parentId + "&amp;", "DelLink"));
             Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Class] WHERE [ClassName] IN (@p0,@p1)", parent, child));
+
+            // Opened without a module the list is of majshop, and so is a delete made there.
+            string shop = Site.Unique("分类");
+            site.Get("/manager/global/edit_class.aspx?module=majshop");
+            Save(site, "/manager/global/edit_class.aspx?module=majshop", site.NameOf("addbtn"), "classnametb", shop);
+            int shopId = Db.Int("SELECT [ClassId] FROM [Symevik_Class] WHERE [ClassName]=@p0", shop);
+            site.Get("/manager/global/admin_class.aspx");
+            Click(site, "/manager/global/admin_class.aspx", Site.RowLink(site.Html, "edit_class.aspx?id=" + shopId + "&amp;", "DelLink"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM [Symevik_Class] WHERE [ClassName]=@p0", shop));
         }
 
         // Job 5: enums.

@@ -58,12 +58,12 @@ namespace Symevik.WebSite.manager.@global
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (this.module == string.Empty)
+            {
+                this.module = "majshop";
+            }
             if (!base.IsPostBack)
             {
-                if (this.module == string.Empty)
-                {
-                    this.module = "majshop";
-                }
                 this.CgvGridBind();
             }
         }
