@@ -1,5 +1,5 @@
 // Replacement for System.Data.OleDb on this machine, for the Excel imports of impor_receipt.aspx and quick_track.aspx.
-// Those pages read the sheets through the Microsoft Jet 4.0 OLE DB provider, which only Windows has, and Mono's own
+// Those pages read the sheets through the Microsoft Jet 4.0 (.xls) and ACE 12.0 (.xlsx) OLE DB providers, which only Windows has, and Mono's own
 // System.Data.OleDb is not implemented (its OleDbConnection throws even from its finalizer, which ends the web server).
 // These types take precedence over the imported ones (compiler warning CS0436) and hand the work to NPOI: the workbook
 // is the file the connection string's "Data Source" names, its sheets are the tables ("Sheet1$"), and a sheet is

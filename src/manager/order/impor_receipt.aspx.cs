@@ -31,9 +31,10 @@ namespace Symevik.WebSite.manager.order
         /// <returns></returns>
         public DataSet ExcelToDS(string Path)
         {
-            // This uses the Jet 4.0 provider with Excel 8.0 properties. By Jet's default the first
-            // sheet row is treated as headers, so data starts on the second row.
-            string connstr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties=Excel 8.0;";
+            // An .xls workbook is read by the Jet 4.0 provider (Excel 8.0), an .xlsx one by the ACE 12.0
+            // provider (Excel 12.0 Xml). By default the first sheet row is treated as headers, so data
+            // starts on the second row.
+            string connstr = Path.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + Path + ";Extended Properties=\"Excel 12.0 Xml\";" : "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties=Excel 8.0;";
 
             string tablename;
             using (OleDbConnection conn = new OleDbConnection(connstr))

@@ -42,13 +42,13 @@ namespace Symevik.WebSite.manager.shipping
         protected View View2;
 
         /// <summary>
-        /// Reads the first table the Jet provider lists in the workbook's schema, which is usually
+        /// Reads the first table the provider (Jet for .xls, ACE for .xlsx) lists in the workbook's schema, which is usually
         /// the first worksheet. An empty schema makes Rows[0] throw. The connection opened here is
         /// never closed; the adapter below opens its own connection from the same string.
         /// </summary>
         public DataSet ExcelToDS(string Path)
         {
-            string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties=Excel 8.0;";
+            string connectionString = Path.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + Path + ";Extended Properties=\"Excel 12.0 Xml\";" : "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path + ";Extended Properties=Excel 8.0;";
             OleDbConnection oleDbConnection = new OleDbConnection(connectionString);
             oleDbConnection.Open();
          
@@ -104,8 +104,6 @@ namespace Symevik.WebSite.manager.shipping
          
                 this.ViewState["v"] = (this.MultiView1.ActiveViewIndex = 1);
          
-                // The Jet 4.0 "Excel 8.0" provider reads the .xls format; an .xlsx file passes
-                // IsExcelFilename but may fail to open here.
                 DataTable table = this.ExcelToDS(base.Server.MapPath(this.ViewState["file"].ToString())).Tables[0];
                 if (table.Columns.Count >= 3)
                 {
