@@ -75,7 +75,10 @@ namespace Symevik.WebSite.usercenter
             {
                 prepaidInfo = PrepaidCenter.GetPrepaidById(id);
 
-                if (this.oluserinfo.UserMoney >= prepaidInfo.Price)
+                // One purchase at a time checks and takes the balance, read afresh, so two at once cannot overspend it.
+                lock (UserCenter.AcountLock)
+                {
+                if (UserCenter.GetFullUserInfo(this.userid).UserMoney >= prepaidInfo.Price)
                 {
                     UserCenter uc = new UserCenter();
                     
@@ -121,6 +124,7 @@ namespace Symevik.WebSite.usercenter
                 {
                     //余额不足！
                     this.OperateControl1.SetInfo("", "<span class=\"red\">下单失败！</span>您的余额不足，请充值后下单。");
+                }
                 }
 
                 this.MultiView1.ActiveViewIndex = 1;
