@@ -201,6 +201,8 @@ namespace Symevik.Tests
             int id = Int("SELECT [OrderGoodsId] FROM [Symevik_OrderGoods] WHERE [GoodsName]=@p0", name);
             Site site = Admin();
             Assert.Contains("setPay(" + id + ", 1)", site.Get("/manager/order/admin_GrouporderGoods.aspx?name=" + m.Name));
+            Assert.Contains("setPay(" + id + ", 1)", site.Get("/manager/order/admin_GrouporderGoods.aspx?goodsname=" + name));
+            Assert.DoesNotContain("setPay(" + id + ", 1)", site.Get("/manager/order/admin_GrouporderGoods.aspx?goodsname=" + name + "x"));
 
             Assert.Equal("1", site.Get("/manager/order/setpay.ashx?ogid=" + id + "&payid=1"));
             Assert.Equal("1|99", Str("SELECT CONCAT([IsPayed],'|',[IsConfirmed]) FROM [Symevik_OrderGoods] WHERE [OrderGoodsId]=@p0", id));

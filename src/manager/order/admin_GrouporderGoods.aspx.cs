@@ -118,6 +118,10 @@ namespace Symevik.WebSite.manager.order
             {
                 where.Append(" AND [OrderNo] LIKE '" + Utils.CleanInput(ordernotb.Text.Trim()).Replace("'", "''") + "%'");
             }
+            if (goodsnametb.Text.Trim() != string.Empty)
+            {
+                where.Append(" AND [GoodsName] LIKE '%" + Utils.CleanInput(goodsnametb.Text.Trim()).Replace("'", "''") + "%'");
+            }
             if (usernametb.Text.Trim() != string.Empty)
             {
                 int userid = UserCenter.GetUserId(usernametb.Text.Trim());
