@@ -96,7 +96,7 @@ namespace Symevik.Core
 
         /// <summary>
         /// Saves the form's fields of a category (name, parent, meta words, link, menus); after a move the tree columns
-        /// of every category are worked out again from ParentId. Returns the id, or 0 when the category or the new
+        /// of every category are worked out again from ParentId, and the rows whose columns changed are written. Returns the id, or 0 when the category or the new
         /// parent does not exist or the parent lies in the category's own subtree.
         /// </summary>
         public int UpdateCategory(GoodsCategoryInfo info)
@@ -116,8 +116,10 @@ namespace Symevik.Core
                     string path = paths.ContainsKey(c.ParentId) ? paths[c.ParentId] : "0";
                     paths[c.CategoryId] = path + "," + c.CategoryId;
                     List<GoodsCategoryInfo> kids = all.FindAll(k => k.ParentId == c.CategoryId && k.CategoryId != c.CategoryId);
-                    DbHelper.Execute("UPDATE " + DbHelper.Table("GoodsCategory") + " SET [ParentPath]=@p0,[Depth]=@p1,[Children]=@p2,[SubCount]=@p3,[LastIs]=@p4 WHERE [CategoryId]=@p5",
-                        path, path.Split(',').Length - 1, string.Join(",", kids.ConvertAll(k => k.CategoryId.ToString())), kids.Count, kids.Count == 0, c.CategoryId);
+                    string children = string.Join(",", kids.ConvertAll(k => k.CategoryId.ToString()));
+                    if (path != c.ParentPath || children != c.Children || kids.Count != c.SubCount)
+                        DbHelper.Execute("UPDATE " + DbHelper.Table("GoodsCategory") + " SET [ParentPath]=@p0,[Depth]=@p1,[Children]=@p2,[SubCount]=@p3,[LastIs]=@p4 WHERE [CategoryId]=@p5",
+                            path, path.Split(',').Length - 1, children, kids.Count, kids.Count == 0, c.CategoryId);
                 }
             }
             return old.CategoryId;
